@@ -669,8 +669,28 @@ namespace JaldeVo {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Zwolnij();
             System.GC.SuppressFinalize(this);
+        }
+        
+        ~IOICFiscalPrinterEvents_EventProvider() {
+            this.Zwolnij();
+        }
+        
+        /// <summary>
+        /// Unadvises every sink still connected and releases the connection point.
+        /// </summary>
+        private void Zwolnij() {
+            lock (this) {
+                if ((this.m_ConnectionPoint != null)) {
+                    foreach (IOICFiscalPrinterEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
         }
     }
 }

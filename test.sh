@@ -1,0 +1,34 @@
+#!/usr/bin/env bash
+# Installs what the tests need, starts MariaDB on localhost, makes an empty test database and runs the tests.
+set -e
+cd "$(dirname "$0")"
+
+potrzebne=()
+command -v mono >/dev/null || potrzebne+=(mono-complete)
+command -v xvfb-run >/dev/null || potrzebne+=(xvfb xauth)
+command -v mariadbd >/dev/null || potrzebne+=(mariadb-server)
+if [ ${#potrzebne[@]} -gt 0 ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${potrzebne[@]}" >/dev/null
+fi
+
+if ! mariadb-admin ping --silent 2>/dev/null; then
+  dane=${ZALDEVEL_DB_DIR:-/tmp/zaldevel-mariadb}
+  mkdir -p /run/mysqld
+  [ -d "$dane/mysql" ] || mariadb-install-db --user=root --datadir="$dane" >/dev/null
+  setsid nohup mariadbd --user=root --datadir="$dane" --bind-address=127.0.0.1 --port=3306 \
+    >"$dane.log" 2>&1 < /dev/null &
+  for i in $(seq 60); do mariadb-admin ping --silent 2>/dev/null && break; sleep 1; done
+fi
+
+mariadb <<'SQL'
+DROP DATABASE IF EXISTS zaldevel_test;
+CREATE DATABASE zaldevel_test CHARACTER SET utf8mb4;
+CREATE USER IF NOT EXISTS 'zaldevel'@'localhost' IDENTIFIED BY 'zaldevel';
+CREATE USER IF NOT EXISTS 'zaldevel'@'127.0.0.1' IDENTIFIED BY 'zaldevel';
+GRANT ALL ON zaldevel_test.* TO 'zaldevel'@'localhost';
+GRANT ALL ON zaldevel_test.* TO 'zaldevel'@'127.0.0.1';
+SQL
+
+export MONO_IOMAP=all
+xvfb-run -a dotnet test tests/ZaldeVel.Tests
