@@ -12,13 +12,13 @@ if [ ${#potrzebne[@]} -gt 0 ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${potrzebne[@]}" >/dev/null
 fi
 
-if ! mariadb-admin ping --silent 2>/dev/null; then
+if ! mariadb-admin ping --silent >/dev/null 2>&1; then
   dane=${ZALDEVEL_DB_DIR:-/tmp/zaldevel-mariadb}
   mkdir -p /run/mysqld
   [ -d "$dane/mysql" ] || mariadb-install-db --user=root --datadir="$dane" >/dev/null
   setsid nohup mariadbd --user=root --datadir="$dane" --bind-address=127.0.0.1 --port=3306 \
     >"$dane.log" 2>&1 < /dev/null &
-  for i in $(seq 60); do mariadb-admin ping --silent 2>/dev/null && break; sleep 1; done
+  for i in $(seq 60); do mariadb-admin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 
 mariadb <<'SQL'
@@ -31,4 +31,6 @@ GRANT ALL ON zaldevel_test.* TO 'zaldevel'@'127.0.0.1';
 SQL
 
 export MONO_IOMAP=all
+# The program keeps its data folder under the user's application data; the tests get their own.
+export XDG_CONFIG_HOME=$(mktemp -d)
 xvfb-run -a dotnet test tests/ZaldeVel.Tests

@@ -398,7 +398,7 @@ namespace ZaldeVel
                 mTypDok.pokazKod = cbPokazKod.Checked ? (byte)1 : (byte)0;
                 mTypDok.pokazEAN = cbPokazEAN.Checked ? (byte)1 : (byte)0;
                 mTypDok.Zapisz(m_id);
-                Functions.OknoWiadomosciInformacyjne("Dane zostały zapisane");
+                cFunkcje.OknoWiadomosciInformacyjne("Dane zostały zapisane");
                 btZapisz.Enabled = true;
                 mDanePodstawowe.mParametry.Odswiez();
             }
@@ -663,7 +663,7 @@ namespace ZaldeVel
                 }
 
                 btZapisz.Enabled = true;
-                Functions.OknoWiadomosciInformacyjne("Dane zostały zapisane");
+                cFunkcje.OknoWiadomosciInformacyjne("Dane zostały zapisane");
                 mDanePodstawowe.mParametry.Odswiez();
             }
 

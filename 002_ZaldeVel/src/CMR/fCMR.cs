@@ -1597,7 +1597,7 @@ namespace ZaldeVel.CMR
 
 
             if (mNotatka != "") btNotatka.Image = cFunkcje.Icona("icon_notatka_edit");
-            else btNotatka.Image = ZaldeVel.Class.cFunkcje.Icona("icon_notatka");
+            else btNotatka.Image = cFunkcje.Icona("icon_notatka");
 
             fr.ShowDialog();
 

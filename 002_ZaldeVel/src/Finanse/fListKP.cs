@@ -1019,7 +1019,7 @@ namespace ZaldeVel.Finanse
                 btDrukuj.Text = "";
                 float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
                 spliter.SplitterDistance = (int)(54 * skala);
-                btMinMax.BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max");
+                btMinMax.BackgroundImage = cFunkcje.Icona("icon_max");
             }
             else
             {
@@ -1029,7 +1029,7 @@ namespace ZaldeVel.Finanse
                 btDrukuj.Text = "Wydruki (F12)";
                 float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
                 spliter.SplitterDistance = (int)(126 * skala);
-                btMinMax.BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min");
+                btMinMax.BackgroundImage = cFunkcje.Icona("icon_min");
             }
 
 
@@ -1071,11 +1071,11 @@ namespace ZaldeVel.Finanse
             
             if (panelPrzyciski.Width > originalWidth)
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min2");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_min2");
             }
             else
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max2");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_max2");
             }
         }
 
@@ -1091,11 +1091,11 @@ namespace ZaldeVel.Finanse
             
             if (panelPrzyciski.Width > originalWidth)
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_min");
             }
             else
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_max");
             }
         }
         private void btReload_Click(object sender, EventArgs e)

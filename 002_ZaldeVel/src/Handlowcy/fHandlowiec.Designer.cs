@@ -239,7 +239,7 @@ internal class fHandlowiec : Form
                 // zapisujemy nowy rekord 
                 IZestawRekordowService rekord =
                     new ZestawRekordowService("select skrot from handlowiec where skrot='" +
-                                              Functions.KonwersjaDoSql(txtSkrot.Text) + "'");
+                                              cFunkcje.KonwersjaDoSql(txtSkrot.Text) + "'");
                 if (rekord.czyKoniec())
                 {
                     Handlowiec.Dodaj();
@@ -247,7 +247,7 @@ internal class fHandlowiec : Form
                 }
                 else
                 {
-                    Functions.OknoWiadomosciOstrzezenie("Handlowiec o skrócie: '" + txtSkrot.Text +
+                    cFunkcje.OknoWiadomosciOstrzezenie("Handlowiec o skrócie: '" + txtSkrot.Text +
                                                         "' istnieje w bazie. Podaj inny.");
                     txtSkrot.Focus();
                 }
@@ -255,7 +255,7 @@ internal class fHandlowiec : Form
         }
         else
         {
-            Functions.OknoWiadomosciOstrzezenie(lblOpis.Text);
+            cFunkcje.OknoWiadomosciOstrzezenie(lblOpis.Text);
         }
 
         btZapisz.Enabled = true;
@@ -268,7 +268,7 @@ internal class fHandlowiec : Form
 
     private void txtNazwa_Leave(object sender, EventArgs e)
     {
-        if (string.IsNullOrEmpty(txtSkrot.Text)) txtSkrot.Text = Extensions.PrzytnijTekst(txtNazwa.Text, 3);
+        if (string.IsNullOrEmpty(txtSkrot.Text)) txtSkrot.Text = cRozszerzenia.PrzytnijTekst(txtNazwa.Text, 3);
 
         przepiszOpis();
     }

@@ -456,7 +456,7 @@ namespace ZaldeVel.Kilometrowka
             }
             else
             {
-                Functions.OknoWiadomosciOstrzezenie(lblOpis.Text);
+                cFunkcje.OknoWiadomosciOstrzezenie(lblOpis.Text);
             }
             // This also runs after Close on the success path.
             SaveButton.Enabled = true;

@@ -300,7 +300,7 @@ namespace ZaldeVel.Kilometrowka
             }
             else
             {
-                Functions.OknoWiadomosciOstrzezenie(lblOpis.Text);
+                cFunkcje.OknoWiadomosciOstrzezenie(lblOpis.Text);
             }
             SaveButton.Enabled = true;
         }

@@ -903,42 +903,42 @@ namespace ZaldeVel.Noty
 
         private void btDodaj_MouseDown(object sender, MouseEventArgs e)
         {
-            btDodaj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_dodaj2");
+            btDodaj.Image = cFunkcje.Icona("icon_dodaj2");
         }
 
         private void btDodaj_MouseUp(object sender, MouseEventArgs e)
         {
-            btDodaj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_dodaj");
+            btDodaj.Image = cFunkcje.Icona("icon_dodaj");
         }
 
         private void btEdycja_MouseDown(object sender, MouseEventArgs e)
         {
-            btEdycja.Image = ZaldeVel.Class.cFunkcje.Icona("icon_edytuj2");
+            btEdycja.Image = cFunkcje.Icona("icon_edytuj2");
         }
 
         private void btEdycja_MouseUp(object sender, MouseEventArgs e)
         {
-            btEdycja.Image = ZaldeVel.Class.cFunkcje.Icona("icon_edytuj");
+            btEdycja.Image = cFunkcje.Icona("icon_edytuj");
         }
 
         private void btUsun_MouseDown(object sender, MouseEventArgs e)
         {
-            btUsun.Image = ZaldeVel.Class.cFunkcje.Icona("icon_usun2");
+            btUsun.Image = cFunkcje.Icona("icon_usun2");
         }
 
         private void btUsun_MouseUp(object sender, MouseEventArgs e)
         {
-            btUsun.Image = ZaldeVel.Class.cFunkcje.Icona("icon_usun");
+            btUsun.Image = cFunkcje.Icona("icon_usun");
         }
 
         private void btDrukuj_MouseDown(object sender, MouseEventArgs e)
         {
-            btDrukuj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_drukuj2");
+            btDrukuj.Image = cFunkcje.Icona("icon_drukuj2");
         }
 
         private void btDrukuj_MouseUp(object sender, MouseEventArgs e)
         {
-            btDrukuj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_drukuj");
+            btDrukuj.Image = cFunkcje.Icona("icon_drukuj");
         }
 
         private void btDrukuj_Click(object sender, EventArgs e)
@@ -1019,7 +1019,7 @@ namespace ZaldeVel.Noty
 
                 float scaleFactor = mDanePodstawowe.CalculateScaleFactor(this);
                 spliter.SplitterDistance = (int)(54 * scaleFactor);
-                btMinMax.BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max"); 
+                btMinMax.BackgroundImage = cFunkcje.Icona("icon_max"); 
             }
             else
             {
@@ -1030,7 +1030,7 @@ namespace ZaldeVel.Noty
 
                 float scaleFactor = mDanePodstawowe.CalculateScaleFactor(this);
                 spliter.SplitterDistance = (int)(126 * scaleFactor);
-                btMinMax.BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min");
+                btMinMax.BackgroundImage = cFunkcje.Icona("icon_min");
             }
         }
 
@@ -1069,11 +1069,11 @@ namespace ZaldeVel.Noty
             // while expanded, the max icon while collapsed.
             if (panelPrzyciski.Width > przyciskiWidth)
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min2");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_min2");
             }
             else
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max2");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_max2");
             }
         }
 
@@ -1089,11 +1089,11 @@ namespace ZaldeVel.Noty
 
             if (panelPrzyciski.Width > przyciskiWidth)
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_min");
             }
             else
             {
-                ((Button)sender).BackgroundImage =  ZaldeVel.Class.cFunkcje.Icona("icon_max");
+                ((Button)sender).BackgroundImage =  cFunkcje.Icona("icon_max");
             }
         }
 

@@ -801,52 +801,52 @@ namespace ZaldeVel.Zakupy
 
         private void btDodaj_MouseDown(object sender, MouseEventArgs e)
         {
-            btDodaj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_dodaj2");
+            btDodaj.Image = cFunkcje.Icona("icon_dodaj2");
         }
 
         private void btDodaj_MouseUp(object sender, MouseEventArgs e)
         {
-            btDodaj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_dodaj");
+            btDodaj.Image = cFunkcje.Icona("icon_dodaj");
         }
 
         private void btEdycja_MouseDown(object sender, MouseEventArgs e)
         {
-            btEdycja.Image = ZaldeVel.Class.cFunkcje.Icona("icon_edytuj2");
+            btEdycja.Image = cFunkcje.Icona("icon_edytuj2");
         }
 
         private void btEdycja_MouseUp(object sender, MouseEventArgs e)
         {
-            btEdycja.Image = ZaldeVel.Class.cFunkcje.Icona("icon_edytuj");
+            btEdycja.Image = cFunkcje.Icona("icon_edytuj");
         }
 
         private void btUsun_MouseDown(object sender, MouseEventArgs e)
         {
-            btUsun.Image = ZaldeVel.Class.cFunkcje.Icona("icon_usun2");
+            btUsun.Image = cFunkcje.Icona("icon_usun2");
         }
 
         private void btUsun_MouseUp(object sender, MouseEventArgs e)
         {
-            btUsun.Image = ZaldeVel.Class.cFunkcje.Icona("icon_usun");
+            btUsun.Image = cFunkcje.Icona("icon_usun");
         }
 
         private void btKorekta_MouseDown(object sender, MouseEventArgs e)
         {
-            btKorekta.Image = ZaldeVel.Class.cFunkcje.Icona("icon_korekta2");
+            btKorekta.Image = cFunkcje.Icona("icon_korekta2");
         }
 
         private void btKorekta_MouseUp(object sender, MouseEventArgs e)
         {
-            btKorekta.Image = ZaldeVel.Class.cFunkcje.Icona("icon_korekta");
+            btKorekta.Image = cFunkcje.Icona("icon_korekta");
         }
 
         private void btDrukuj_MouseDown(object sender, MouseEventArgs e)
         {
-            btDrukuj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_drukuj2");
+            btDrukuj.Image = cFunkcje.Icona("icon_drukuj2");
         }
 
         private void btDrukuj_MouseUp(object sender, MouseEventArgs e)
         {
-            btDrukuj.Image = ZaldeVel.Class.cFunkcje.Icona("icon_drukuj");
+            btDrukuj.Image = cFunkcje.Icona("icon_drukuj");
         }
 
         private void mnuOplac_Click(object sender, EventArgs e)
@@ -927,7 +927,7 @@ namespace ZaldeVel.Zakupy
                 // The narrow 54 and wide 126 splitter widths are scaled to DPI, so the saved
                 // collapsed state and the width check in btMinMax_Click stay consistent.
                 spliter.SplitterDistance = (int)(54 * scale2);
-                btMinMax.BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max");
+                btMinMax.BackgroundImage = cFunkcje.Icona("icon_max");
             }
             else
             {
@@ -940,7 +940,7 @@ namespace ZaldeVel.Zakupy
 
                 float scale = mDanePodstawowe.CalculateScaleFactor(this);
                 spliter.SplitterDistance = (int)(126 * scale);
-                btMinMax.BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min");
+                btMinMax.BackgroundImage = cFunkcje.Icona("icon_min");
             }
 
         }
@@ -973,11 +973,11 @@ namespace ZaldeVel.Zakupy
             }
             if (panelPrzyciski.Width > wartosc)
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min2");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_min2");
             }
             else
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max2");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_max2");
             }
         }
 
@@ -991,11 +991,11 @@ namespace ZaldeVel.Zakupy
             }
             if (panelPrzyciski.Width > wartosc)
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_min");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_min");
             }
             else
             {
-                ((Button)sender).BackgroundImage = ZaldeVel.Class.cFunkcje.Icona("icon_max");
+                ((Button)sender).BackgroundImage = cFunkcje.Icona("icon_max");
             }
         }
 
@@ -1479,7 +1479,7 @@ namespace ZaldeVel.Zakupy
             if (Grid.Columns[e.ColumnIndex].Name == "colCzyNota" && e.RowIndex == -1)
             {
                 e.PaintBackground(e.ClipBounds, false);
-                ZaldeVel.Class.cFunkcje.IkonaNaTytuleKolumnyTabelki("icon_notatka_edit", e);
+                cFunkcje.IkonaNaTytuleKolumnyTabelki("icon_notatka_edit", e);
                 e.Handled = true;
             }
         }
