@@ -149,11 +149,11 @@ namespace ZaldeVel
                     // Parameters keep the names out of the lookup text, but the CREATE INDEX below
                     // still joins the names and column list straight into SQL.
                     string query2 = "SELECT 1 FROM INFORMATION_SCHEMA.STATISTICS " +
-                                          " WHERE table_name = :nazwaTabeli " +
+                                          " WHERE table_schema = DATABASE() AND table_name = :nazwaTabeli " +
                                           " AND index_name = :nazwaIndeksu";
                     MySqlCommand MyCommand2 = new MySqlCommand(query2, mDanePodstawowe.mDB.podajPolaczenieMySql());
                     MyCommand2.Parameters.AddWithValue("nazwaTabeli", nazwaTabeli ?? "");
-                    MyCommand2.Parameters.AddWithValue("nazwaIndeksu", nazwaIndeksu + " ");
+                    MyCommand2.Parameters.AddWithValue("nazwaIndeksu", nazwaIndeksu);
                     // ExecuteScalar returns null when no row matches, which means the index is
                     // missing.
                     if (MyCommand2.ExecuteScalar() == null)
@@ -466,7 +466,7 @@ namespace ZaldeVel
                 if (mDanePodstawowe.MySql == 1)  //Dostawca bazy MySqlConnection
                 {
                     string query2 = "SELECT 1 FROM INFORMATION_SCHEMA.STATISTICS " +
-                                          " WHERE table_name = :nazwaTabeli " +
+                                          " WHERE table_schema = DATABASE() AND table_name = :nazwaTabeli " +
                                           "  AND index_name = :nazwaIndeksu";
                     MySqlCommand MyCommand2 = new MySqlCommand(query2, mDanePodstawowe.mDB.podajPolaczenieMySql());
                     MyCommand2.Parameters.AddWithValue("nazwaTabeli", nazwaTabeli ?? "");

@@ -1,0 +1,5 @@
+internal static partial class mDanePodstawowe
+{
+    /// <summary>Bieżące połączenie z bazą programu (MySQL albo Access).</summary>
+    internal static ZaldeVel.cDB mDB;
+}
