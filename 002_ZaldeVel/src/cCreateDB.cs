@@ -153,7 +153,7 @@ namespace ZaldeVel
                                           " AND index_name = :nazwaIndeksu";
                     MySqlCommand MyCommand2 = new MySqlCommand(query2, mDanePodstawowe.mDB.podajPolaczenieMySql());
                     MyCommand2.Parameters.AddWithValue("nazwaTabeli", nazwaTabeli ?? "");
-                    MyCommand2.Parameters.AddWithValue("nazwaIndeksu", nazwaIndeksu);
+                    MyCommand2.Parameters.AddWithValue("nazwaIndeksu", nazwaIndeksu + " ");
                     // ExecuteScalar returns null when no row matches, which means the index is
                     // missing.
                     if (MyCommand2.ExecuteScalar() == null)

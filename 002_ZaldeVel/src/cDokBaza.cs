@@ -1,5 +1,4 @@
 using ZaldeVel;
-using FakturaCS;
 using System;
 
 

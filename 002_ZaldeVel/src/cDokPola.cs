@@ -1108,9 +1108,9 @@ namespace ZaldeVel
             get
             {
                 string pole = cDokPola.Pole_REFERENCENUMBERKSEF;
-                if (cDane.mDanePodstawowe.SrodowiskoKSeF == 1)
+                if (mDanePodstawowe.SrodowiskoKSeF == 1)
                     pole += "_test";
-                else if (cDane.mDanePodstawowe.SrodowiskoKSeF == 2)
+                else if (mDanePodstawowe.SrodowiskoKSeF == 2)
                     pole += "_demo";
 
                 return daneZBazy.wartoscTekstowa(pole);
@@ -1128,9 +1128,9 @@ namespace ZaldeVel
             get
             {
                 string pole = cDokPola.Pole_NRKSEF;
-                if (cDane.mDanePodstawowe.SrodowiskoKSeF == 1)
+                if (mDanePodstawowe.SrodowiskoKSeF == 1)
                     pole += "_test";
-                else if (cDane.mDanePodstawowe.SrodowiskoKSeF == 2)
+                else if (mDanePodstawowe.SrodowiskoKSeF == 2)
                     pole += "_demo";
 
                 return daneZBazy.wartoscTekstowa(pole);
@@ -1148,9 +1148,9 @@ namespace ZaldeVel
             get
             {
                 string pole = cDokPola.Pole_DATAWYSYLKIKSEF;
-                if (cDane.mDanePodstawowe.SrodowiskoKSeF == 1)
+                if (mDanePodstawowe.SrodowiskoKSeF == 1)
                     pole += "_test";
-                else if (cDane.mDanePodstawowe.SrodowiskoKSeF == 2)
+                else if (mDanePodstawowe.SrodowiskoKSeF == 2)
                     pole += "_demo";
                 // Stored send dates earlier than 1 January 2020 count as "not sent" and come back
                 // as DateTime.MinValue, so callers can test a single sentinel. A stored 2019-12-31
@@ -1174,9 +1174,9 @@ namespace ZaldeVel
             get
             {
                 string pole = cDokPola.Pole_DATAPOTWIERDZENIAKSEF;
-                if (cDane.mDanePodstawowe.SrodowiskoKSeF == 1)
+                if (mDanePodstawowe.SrodowiskoKSeF == 1)
                     pole += "_test";
-                else if (cDane.mDanePodstawowe.SrodowiskoKSeF == 2)
+                else if (mDanePodstawowe.SrodowiskoKSeF == 2)
                     pole += "_demo";
                 return daneZBazy.wartoscData(pole);
             }
@@ -1193,9 +1193,9 @@ namespace ZaldeVel
             get
             {
                 string pole = cDokPola.Pole_ID_KSEF;
-                if (cDane.mDanePodstawowe.SrodowiskoKSeF == 1)
+                if (mDanePodstawowe.SrodowiskoKSeF == 1)
                     pole += "_test";
-                else if (cDane.mDanePodstawowe.SrodowiskoKSeF == 2)
+                else if (mDanePodstawowe.SrodowiskoKSeF == 2)
                     pole += "_demo";
                 return daneZBazy.wartoscCalkowita(pole);
             }
@@ -1212,9 +1212,9 @@ namespace ZaldeVel
             get
             {
                 string pole = cDokPola.Pole_OPISKSEF;
-                if (cDane.mDanePodstawowe.SrodowiskoKSeF == 1)
+                if (mDanePodstawowe.SrodowiskoKSeF == 1)
                     pole += "_test";
-                else if (cDane.mDanePodstawowe.SrodowiskoKSeF == 2)
+                else if (mDanePodstawowe.SrodowiskoKSeF == 2)
                     pole += "_demo";
 
                 return daneZBazy.wartoscTekstowa(pole);
@@ -1232,9 +1232,9 @@ namespace ZaldeVel
             get
             {
                 string pole = cDokPola.Pole_INVOICEHASHKSEF;
-                if (cDane.mDanePodstawowe.SrodowiskoKSeF == 1)
+                if (mDanePodstawowe.SrodowiskoKSeF == 1)
                     pole += "_test";
-                else if (cDane.mDanePodstawowe.SrodowiskoKSeF == 2)
+                else if (mDanePodstawowe.SrodowiskoKSeF == 2)
                     pole += "_demo";
                 return daneZBazy.wartoscTekstowa(pole);
             }

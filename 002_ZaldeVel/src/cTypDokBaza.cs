@@ -1,4 +1,3 @@
-using FakturaWindows;
 using System;
 namespace ZaldeVel
 {

@@ -482,7 +482,7 @@ namespace ZaldeVel.Finanse
             // Newest first: sorted by sale date and then number, both descending. The filter is
             // reapplied right after binding, because the new DataTable starts with an empty
             // RowFilter.
-            ds_dane = mDanePodstawowe.mDB.rs_datatabel("select id,nazwa,sprz as data,nazwak as kontrahent,nip,brutto from dok where typ in (" + ZaldeVel.Class.cTypDokZapytanieSelect.Finansowe + ") order by sprz desc, nr desc ", 0);
+            ds_dane = mDanePodstawowe.mDB.rs_datatabel("select id,nazwa,sprz as data,nazwak as kontrahent,nip,brutto from dok where typ in (" + cTypDokZapytanieSelect.Finansowe + ") order by sprz desc, nr desc ", 0);
             Grid.DataSource = ds_dane;
             Szukaj();
             // The search runs over the filtered rows only. If the earlier document is now filtered
@@ -568,8 +568,8 @@ namespace ZaldeVel.Finanse
             if (cFunkcje.OknoWiadomosciPytanie("Czy jesteś pewien, że chcesz NIEODWRACALNIE usunąć dokument '" + Grid.Rows[Grid.CurrentRow.Index].Cells["colNazwa"].Value?.ToString() + "'?") == DialogResult.Yes)
             {
 
-                ZaldeVel.Class.cDok DOK;
-                DOK = new ZaldeVel.Class.cDok();
+                cDok DOK;
+                DOK = new cDok();
                 DOK.CzyJestDokumentPoId(System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value));
                 if (DOK.Usun(System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value)))
                 {
@@ -598,7 +598,7 @@ namespace ZaldeVel.Finanse
         {
             if (Grid.Rows.Count < 1) { return; }
             if (System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value) == 0) { return; }
-            ZaldeVel.Class.cDok DOK = new ZaldeVel.Class.cDok();
+            cDok DOK = new cDok();
             DOK.CzyJestDokumentPoId(System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value));
             ZaldeVel.Finanse.fDokumentKp f = new ZaldeVel.Finanse.fDokumentKp() { Wywolanie = this, MdiParent = mDanePodstawowe._MDI, idDokument = System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value) };
             f.Show();
@@ -687,7 +687,7 @@ namespace ZaldeVel.Finanse
         {
             if (Grid.Rows.Count < 1) { return; }
             if (System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value) == 0) { return; }
-            ZaldeVel.Class.cDok DOK = new ZaldeVel.Class.cDok();
+            cDok DOK = new cDok();
             DOK.CzyJestDokumentPoId(System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value));
             ZaldeVel.Finanse.fDokumentKp f = new ZaldeVel.Finanse.fDokumentKp() { Wywolanie = this, MdiParent = mDanePodstawowe._MDI, idDokument = System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value) };
             f.Show();
@@ -1118,7 +1118,7 @@ namespace ZaldeVel.Finanse
             {
                 if (mDanePodstawowe.czyWykonywanaArchiwizacja == false)
                 {
-                    DataTable dtTemp = mDanePodstawowe.mDB.rs_datatabel("select max(aktualizacja) as data from dok where typ in (" + ZaldeVel.Class.cTypDokZapytanieSelect.Finansowe + ")  ", 0);
+                    DataTable dtTemp = mDanePodstawowe.mDB.rs_datatabel("select max(aktualizacja) as data from dok where typ in (" + cTypDokZapytanieSelect.Finansowe + ")  ", 0);
                     try
                     {
                         if (dtTemp.Rows.Count > 0)
@@ -1185,7 +1185,7 @@ namespace ZaldeVel.Finanse
             if (Grid.Rows.Count < 1) { return; }
             if (System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value) == 0) { return; }
             
-            ZaldeVel.Class.cDok DOK = new ZaldeVel.Class.cDok();
+            cDok DOK = new cDok();
             DOK.CzyJestDokumentPoId(System.Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value));
             
             fNotatka notatkaForma = new fNotatka();

@@ -105,7 +105,7 @@ namespace ZaldeVel.Sprzedaz
             ZaplaconoLicz();
 
             int i = 0;
-            cTowary Towar = new cTowary();
+            Towary.cTowary Towar = new Towary.cTowary();
             aOznaczenie_jpk_vat[mDanePodstawowe.jpk_GTU_01] = "0";
             aOznaczenie_jpk_vat[mDanePodstawowe.jpk_GTU_02] = "0";
             aOznaczenie_jpk_vat[mDanePodstawowe.jpk_GTU_03] = "0";

@@ -26,7 +26,7 @@ namespace ZaldeVel.Sprzedaz
                 {
                     if (kod != "")
                     {
-                        cTowary towAr = new cTowary();
+                        Towary.cTowary towAr = new Towary.cTowary();
                         towAr.CzyJestPoEAN(kod);
                         decimal cena = 0.0M, cenaBrutto = 0.0M;
                         if (!towAr.czyPoczatek())

@@ -571,7 +571,7 @@ namespace ZaldeVel.Sprzedaz
                     newRow["nazwa"] = poz.nazwa;
 
                     newRow["kod"] = poz.indeks;
-                    cTowary towar = new cTowary();
+                    Towary.cTowary towar = new Towary.cTowary();
                     towar.CzyJestPoId(poz.idTow);
                     // The split-payment flag comes from the current product record, not from the
                     // saved line item.

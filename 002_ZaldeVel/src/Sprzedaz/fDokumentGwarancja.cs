@@ -621,7 +621,7 @@ namespace ZaldeVel.Sprzedaz
                 // record is shown instead.
                 if (string.IsNullOrEmpty(Trasa1.gw))
                 {
-                    var p = new cTowary();
+                    var p = new Towary.cTowary();
                     p.id = Trasa1.idTow;
                     p.CzyJest();
                     wiersz["gw"] = p.gw;

@@ -2490,7 +2490,7 @@ namespace ZaldeVel.Sprzedaz
                 row["ean"] = pozycje.ean;
                 row["kosztowy"] = pozycje.kosztowy;
                 row["polowavat"] = pozycje.polowaVat;
-                cTowary towary = new cTowary();
+                Towary.cTowary towary = new Towary.cTowary();
                 towary.CzyJestPoId(pozycje.idTow);
 
                 row["podzielnaplatnosc"] = towary.podzielnaPlatnosc;
