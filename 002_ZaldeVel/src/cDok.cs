@@ -1,4 +1,4 @@
-using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Data; using System.Data.OleDb; using System.Windows.Forms; using System.Drawing; using System.Drawing.Drawing2D; using System.Drawing.Imaging; using FastReport.Barcode; using System.Globalization; using System.IO; using System.Security.Cryptography; using System.Text.RegularExpressions; using ZaldeVel.Class.Ksef;  namespace ZaldeVel { class cDok: cDokPola { 
+using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Data; using System.Data.OleDb; using System.Windows.Forms; using System.Drawing; using System.Drawing.Drawing2D; using System.Drawing.Imaging; using System.Globalization; using System.IO; using System.Security.Cryptography; using System.Text.RegularExpressions; using ZaldeVel.Class.Ksef;  namespace ZaldeVel { class cDok: cDokPola { 
  /// <summary>
  /// Counts documents whose issue date falls in the calendar month of dataWystawienia, skipping the
  /// document with id idDokNieDotyczy (pass 0 or a new id to count all). The range runs from the 1st
