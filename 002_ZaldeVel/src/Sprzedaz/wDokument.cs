@@ -11,7 +11,6 @@ using MimeKit;
 using MailKit.Net.Smtp;
 using static ZaldeVel.ClGrupaSprzedaz;
 using System.Net.NetworkInformation;
-using ZaldeVel.Faktura;
 
 namespace ZaldeVel.Sprzedaz
 {
