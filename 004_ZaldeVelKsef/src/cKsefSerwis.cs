@@ -6,8 +6,9 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ZaldeVel.Ksef.Response;
 using ZaldeVel.Ksef.Type;
+using ZaldeVel.Class.Ksef;
 
-namespace ZaldeVel.Class.Ksef
+namespace ZaldeVel.Ksef
 {
     /// <summary>
     /// Klient API KSeF (JSON przez HTTP) dla firmy o podanym NIP. Z tokenem sesji działa w otwartej
