@@ -21,13 +21,15 @@ if ! mariadb-admin ping --silent >/dev/null 2>&1; then
   for i in $(seq 60); do mariadb-admin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 
-mariadb <<'SQL'
-DROP DATABASE IF EXISTS zaldevel_test;
-CREATE DATABASE zaldevel_test CHARACTER SET utf8mb4;
+# ZALDEVEL_TEST_DB names another test database, so that two checkouts can test at once.
+export ZALDEVEL_TEST_DB=${ZALDEVEL_TEST_DB:-zaldevel_test}
+mariadb <<SQL
+DROP DATABASE IF EXISTS $ZALDEVEL_TEST_DB;
+CREATE DATABASE $ZALDEVEL_TEST_DB CHARACTER SET utf8mb4;
 CREATE USER IF NOT EXISTS 'zaldevel'@'localhost' IDENTIFIED BY 'zaldevel';
 CREATE USER IF NOT EXISTS 'zaldevel'@'127.0.0.1' IDENTIFIED BY 'zaldevel';
-GRANT ALL ON zaldevel_test.* TO 'zaldevel'@'localhost';
-GRANT ALL ON zaldevel_test.* TO 'zaldevel'@'127.0.0.1';
+GRANT ALL ON *.* TO 'zaldevel'@'localhost';
+GRANT ALL ON *.* TO 'zaldevel'@'127.0.0.1';
 SQL
 
 export MONO_IOMAP=all

@@ -15,7 +15,7 @@ namespace ZaldeVel.Tests
         public BazaFixture()
         {
             mDanePodstawowe.MySql = 1;
-            var db = new cDB("zaldevel_test", "zaldevel", "zaldevel", "localhost", "3306");
+            var db = new cDB(Environment.GetEnvironmentVariable("ZALDEVEL_TEST_DB") ?? "zaldevel_test", "zaldevel", "zaldevel", "localhost", "3306");
             if (db.OpenDB(0) == 0)
             {
                 new TworzenieBazy().SprawdzBazeNowa(true);
