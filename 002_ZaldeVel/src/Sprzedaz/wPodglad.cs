@@ -24,7 +24,7 @@ namespace ZaldeVel.Sprzedaz
         protected readonly bool mCzyPrzelew;
         protected readonly cDok mDok = new cDok();
         protected readonly int mIloscKopii;
-        protected readonly string mNazwaPliku;
+        protected string mNazwaPliku;
         private readonly Report raport = new Report();
 
         /// <param name="id">Id dokumentu albo kilka id rozdzielonych średnikiem (wydruk seryjny).</param>
@@ -235,21 +235,41 @@ namespace ZaldeVel.Sprzedaz
                 cFunkcje.OknoWiadomosciBlad("Nie znaleziono szablonu wydruku \"" + cbSzablon.Text + "\".");
                 return false;
             }
+            raport.Load(szablon);
+            if (!DaneWydruku(raport, id))
+            {
+                return false;
+            }
+            raport.SetParameterValue("Napis", napis);
+            raport.SetParameterValue("Jezyk", cbJezyk.Text);
+            raport.SetParameterValue("Przelew", mCzyPrzelew ? "1" : "");
+            return raport.Prepare(dolacz);
+        }
+
+        /// <summary>
+        /// Rejestruje w raporcie dane wydruku id: dokument (Dokument), firmę (Sprzedawca), pozycje
+        /// (Pozycje) i VAT (Vat); false, gdy dokumentu nie ma. Okna wydruku innych danych podają
+        /// tu swoje.
+        /// </summary>
+        protected virtual bool DaneWydruku(Report raport, int id)
+        {
             DataTable dokument = cZapytanieSql.Tabela("select * from dok where id = ?", id);
             if (dokument.Rows.Count == 0)
             {
                 cFunkcje.OknoWiadomosciBlad("Nie znaleziono dokumentu do wydruku.");
                 return false;
             }
-            raport.Load(szablon);
             raport.RegisterData(dokument, "Dokument");
             raport.RegisterData(cZapytanieSql.Tabela("select * from firma"), "Sprzedawca");
             raport.RegisterData(cZapytanieSql.Tabela("select * from dane where nrdok = ? order by id", id), "Pozycje");
             raport.RegisterData(cZapytanieSql.Tabela("select * from vat where iddok = ? order by vatw desc, vatnazwa", id), "Vat");
-            raport.SetParameterValue("Napis", napis);
-            raport.SetParameterValue("Jezyk", cbJezyk.Text);
-            raport.SetParameterValue("Przelew", mCzyPrzelew ? "1" : "");
-            return raport.Prepare(dolacz);
+            return true;
+        }
+
+        /// <summary>Po wydruku: zapisuje datę wydruku dokumentu id.</summary>
+        protected virtual void Wydrukowano(int id)
+        {
+            mDok.PoprawDataDruk(id);
         }
 
         /// <summary>Szablon wbudowany z raporty obok pliku programu albo własny z raporty/... folderu danych.</summary>
@@ -273,7 +293,7 @@ namespace ZaldeVel.Sprzedaz
                 raport.Print();
                 foreach (int id in dokumenty)
                 {
-                    mDok.PoprawDataDruk(id);
+                    Wydrukowano(id);
                 }
             }
             catch (Exception ex)
