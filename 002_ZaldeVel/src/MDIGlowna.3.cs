@@ -785,7 +785,7 @@ namespace ZaldeVel
         /// <summary>
         /// Returns null when nothing usable comes back: rate download switched off, empty response,
         /// an empty list, or any exception. Otherwise returns an anonymous object with "data"
-        /// (publication date) and "kurs" (a two-column table of currency code and mid rate), so
+        /// (publication date) and "kursy" (a two-column table of currency code and mid rate), so
         /// callers must read it by member name.
         /// </summary>
         private object PobierzKursyNbp()
@@ -904,7 +904,7 @@ namespace ZaldeVel
                     // Only rows sharing the first publication date are kept. If the list holds
                     // Monday and Friday rates with Monday first, the Friday rows are skipped, so
                     // the table never mixes publication days.
-                    return new { data = dataPublikacji, kurs = oTable };
+                    return new { data = dataPublikacji, kursy = oTable };
                 }
             }
             catch

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZaldeVel.Class;
+using ZaldeVel.Operacje;
+
+namespace ZaldeVel.Tests
+{
+    [Collection("Baza")]
+    public class StartTests
+    {
+        /// <summary>Runs the action and closes every message box it opens; returns their texts.</summary>
+        private static List<string> ZKomunikatami(Action akcja)
+        {
+            var teksty = new List<string>();
+            using (var czas = new Timer { Interval = 200 })
+            {
+                czas.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.GetType().Name.Contains("MessageBox"))
+                        {
+                            var pola = new List<string>();
+                            for (Type t = f.GetType(); t != null; t = t.BaseType)
+                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
+                            teksty.Add(string.Join("\n", pola));
+                            f.Close();
+                        }
+                    }
+                };
+                czas.Start();
+                akcja();
+            }
+            return teksty;
+        }
+
+        private static void Wpisz(Form okno, string pole, string tekst) => okno.Controls[pole].Text = tekst;
+
+        private static void Kliknij(Form okno, string przycisk) => ((Button)okno.Controls[przycisk]).PerformClick();
+
+        [Fact]
+        public void PierwszeUruchomienieZapisujeFirme()
+        {
+            using (var okno = new fPierwszeUruchomienie())
+            {
+                okno.Show();
+                // Without a name nothing is saved and the program would not go on.
+                var komunikaty = ZKomunikatami(() => Kliknij(okno, "btZapisz"));
+                Assert.Contains(komunikaty, k => k.Contains("Podaj nazwę firmy."));
+                Assert.Equal(0, okno.TypOtwarcia);
+
+                Wpisz(okno, "txtNazwa", "Pracownia Start Sp. z o.o.");
+                Wpisz(okno, "txtNip", "5260250274");
+                Wpisz(okno, "txtUlica", "Długa");
+                Wpisz(okno, "txtNrDomu", "7");
+                Wpisz(okno, "txtKodPocztowy", "00-950");
+                Wpisz(okno, "txtMiejscowosc", "Warszawa");
+                Kliknij(okno, "btZapisz");
+                Assert.Equal(1, okno.TypOtwarcia);
+            }
+            var wiersz = BazaFixture.Zapytanie("select * from firma where nazwa='Pracownia Start Sp. z o.o.'").Rows.Cast<System.Data.DataRow>().Single();
+            // Other tests read the first company: this one is removed again.
+            mDanePodstawowe.mDB.querySql("delete from firma where nazwa='Pracownia Start Sp. z o.o.'");
+            Assert.Equal("5260250274", wiersz["nip"].ToString());
+            Assert.Equal("Warszawa", wiersz["miejscowosc"].ToString());
+            Assert.Equal("00-950", wiersz["kodpoczt"].ToString());
+        }
+
+        [Fact]
+        public void LogowanieOdrzucaZleHasloIPrzyjmujeDobre()
+        {
+            var uzytkownik = new cUzytkownik { nazwa = "ksiegowa_start", nazwisko = "Anna Księgowa", pass = "Tajne#1", admin = 0 };
+            uzytkownik.Dodaj();
+            int id = uzytkownik.id_insert;
+            mDanePodstawowe.idUzytkownik = 0;
+
+            using (var okno = new fLogin("ksiegowa_start", 1))
+            {
+                okno.Show();
+                Wpisz(okno, "txtHaslo", "tajne#1");
+                var komunikaty = ZKomunikatami(() => Kliknij(okno, "btZaloguj"));
+                Assert.Contains(komunikaty, k => k.Contains("Błędna nazwa użytkownika lub hasło."));
+                Assert.Equal(0, mDanePodstawowe.idUzytkownik);
+
+                Wpisz(okno, "txtHaslo", "Tajne#1");
+                Kliknij(okno, "btZaloguj");
+                Assert.Equal(id, mDanePodstawowe.idUzytkownik);
+                Assert.Equal("ksiegowa_start", mDanePodstawowe.nUzytkownik);
+            }
+            mDanePodstawowe.idUzytkownik = 0;
+        }
+
+        [Fact]
+        public void SerwerLicencjiOdmawiaINicNiePrzechodzi()
+        {
+            string konfiguracja = new cFirma().config;
+            var zapytanie = new readApiTask { klucz = "ABCD-EFGH-IJKL-MNOP", klucze_moduly = "QRST-UVWX" };
+            Assert.NotEqual("", zapytanie.GetLicencjaZaldeVel());
+            string fp = zapytanie.GetLicencjaFakturyPro();
+            Assert.NotEqual("", fp);
+            Assert.NotEqual("404", fp);
+            Assert.Equal(DateTime.MinValue, zapytanie.waznoscProgramu);
+            Assert.NotEqual("", new readApiTask().GetLicencjaZaldeVel());
+            Assert.Equal(konfiguracja, new cFirma().config);
+
+            // A licensed state set here is dropped when the server does not confirm the key.
+            mDanePodstawowe.PRO = 1;
+            mDanePodstawowe.PROPLUS = 1;
+            mDanePodstawowe.modulKSeF = 1;
+            var komunikaty = ZKomunikatami(() => mDanePodstawowe.SpawdzCzyKluczJestWlaczony());
+            Assert.Contains(komunikaty, k => k.Contains("Program działa w wersji Lite."));
+            Assert.Equal(0, mDanePodstawowe.PRO);
+            Assert.Equal(0, mDanePodstawowe.PROPLUS);
+            Assert.Equal(0, mDanePodstawowe.modulKSeF);
+        }
+    }
+}
