@@ -322,7 +322,7 @@ namespace ZaldeVel {
                 }
 
                 // Zamknięcie sesji KSeF jeśli jest otwarta
-                if (!string.IsNullOrEmpty(ZaldeVel.mDanePodstawowe.uzytkownikToken))
+                if (!string.IsNullOrEmpty(mDanePodstawowe.uzytkownikToken))
                 {
                     ZamknijSesjeInteraktywnaKSeF();
                 }

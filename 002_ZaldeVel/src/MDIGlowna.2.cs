@@ -4,13 +4,11 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using BazaDanychSQL;
 
 using Devart.Data.MySql;
 
 using ZaldeVel.Operacje;
 
-using Ksef.MessageFactories;
 
 using Microsoft.Win32;
 

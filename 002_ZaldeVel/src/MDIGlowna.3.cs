@@ -10,8 +10,6 @@ using System.Net.NetworkInformation;
 using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
-using Ksef.Dzialania;
-using ZaldeVel.Raporty.Wlasne;
 using ZaldeVel.Class;
 using ZaldeVel.Class.Ksef;
 using Newtonsoft.Json;
