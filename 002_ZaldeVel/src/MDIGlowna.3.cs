@@ -10,8 +10,6 @@ using System.Net.NetworkInformation;
 using System.Management;
 using System.Threading;
 using System.Threading.Tasks;
-using Ksef.Dzialania;
-using ZaldeVel.Raporty.Wlasne;
 using ZaldeVel.Class;
 using ZaldeVel.Class.Ksef;
 using Newtonsoft.Json;
@@ -785,7 +783,7 @@ namespace ZaldeVel
         /// <summary>
         /// Returns null when nothing usable comes back: rate download switched off, empty response,
         /// an empty list, or any exception. Otherwise returns an anonymous object with "data"
-        /// (publication date) and "kurs" (a two-column table of currency code and mid rate), so
+        /// (publication date) and "kursy" (a two-column table of currency code and mid rate), so
         /// callers must read it by member name.
         /// </summary>
         private object PobierzKursyNbp()
@@ -904,7 +902,7 @@ namespace ZaldeVel
                     // Only rows sharing the first publication date are kept. If the list holds
                     // Monday and Friday rates with Monday first, the Friday rows are skipped, so
                     // the table never mixes publication days.
-                    return new { data = dataPublikacji, kurs = oTable };
+                    return new { data = dataPublikacji, kursy = oTable };
                 }
             }
             catch
