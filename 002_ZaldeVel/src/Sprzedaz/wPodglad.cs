@@ -25,7 +25,7 @@ namespace ZaldeVel.Sprzedaz
         protected readonly cDok mDok = new cDok();
         protected readonly int mIloscKopii;
         protected readonly string mNazwaPliku;
-        private readonly Report raport = new Report();
+        protected readonly Report raport = new Report();
 
         /// <param name="id">Id dokumentu albo kilka id rozdzielonych średnikiem (wydruk seryjny).</param>
         /// <param name="nazwa_Formy">Nazwa okna, pod którą zapamiętany jest wybrany szablon.</param>
@@ -37,8 +37,7 @@ namespace ZaldeVel.Sprzedaz
             mNazwaFormy = nazwa_Formy;
             mCzyPrzelew = czyPrzelew;
             mIloscKopii = mDanePodstawowe.mParametry.CzyJestCalkowita("kopii");
-            mDok.CzyJestDokumentPoId(mId[0]);
-            mNazwaPliku = string.Join("_", mDok.nazwa.Split(Path.GetInvalidFileNameChars()));
+            mNazwaPliku = string.Join("_", NazwaPliku(mId[0]).Split(Path.GetInvalidFileNameChars()));
 
             cbJezyk.Items.AddRange(new object[] { "Polski", "Angielski" });
             cbJezyk.SelectedIndex = 0;
@@ -73,6 +72,13 @@ namespace ZaldeVel.Sprzedaz
                     cbSzablon.Items.Add(f.Name.Replace(".frx", ""));
                 }
             }
+        }
+
+        /// <summary>Nazwa dokumentu id dla pliku PDF; okna wydruku innych danych niż dok podają własną.</summary>
+        protected virtual string NazwaPliku(int id)
+        {
+            mDok.CzyJestDokumentPoId(id);
+            return mDok.nazwa;
         }
 
         /// <summary>Przygotowuje podgląd dokumentu; false, gdy nie da się go przygotować.</summary>
@@ -227,7 +233,7 @@ namespace ZaldeVel.Sprzedaz
         /// Wypełnia szablon danymi dokumentu id z napisem (ORYGINAŁ, KOPIA...); dolacz dokłada strony
         /// do już przygotowanych.
         /// </summary>
-        private bool Przygotuj(int id, string napis, bool dolacz)
+        protected virtual bool Przygotuj(int id, string napis, bool dolacz)
         {
             string szablon = PlikSzablonu(cbSzablon.Text);
             if (szablon == null)
@@ -253,7 +259,7 @@ namespace ZaldeVel.Sprzedaz
         }
 
         /// <summary>Szablon wbudowany z raporty obok pliku programu albo własny z raporty/... folderu danych.</summary>
-        private static string PlikSzablonu(string nazwa)
+        protected static string PlikSzablonu(string nazwa)
         {
             string wbudowany = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "raporty", nazwa + ".frx");
             if (File.Exists(wbudowany))
@@ -265,7 +271,7 @@ namespace ZaldeVel.Sprzedaz
         }
 
         /// <summary>Drukuje przygotowane strony i zapisuje datę wydruku dokumentów.</summary>
-        private void Wydrukuj(IEnumerable<int> dokumenty)
+        protected virtual void Wydrukuj(IEnumerable<int> dokumenty)
         {
             try
             {

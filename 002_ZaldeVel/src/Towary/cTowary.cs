@@ -125,6 +125,14 @@ namespace ZaldeVel.Towary
         }
 
         /// <summary>
+        /// Usuwa towar z listy (status 1); pozycje dokumentów z tym towarem zostają.
+        /// </summary>
+        public bool Usun(int Id)
+        {
+            return cZapytanieSql.Wykonaj("update towar set status = 1 where id = ?", Id);
+        }
+
+        /// <summary>
         /// Na MySQL kwoty idą z kropką dziesiętną, jak w pozostałych klasach danych.
         /// </summary>
         private static string Liczba(decimal wartosc)

@@ -7,9 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using ZaldeVel.Class;
-using ZaldeVel.Com;
 using ZaldeVel.Towary;
-using ZaldeVel.Api;
 
 namespace ZaldeVel.Towary
 {
@@ -1108,7 +1106,7 @@ namespace ZaldeVel.Towary
             this.btNotatka.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btNotatka.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btNotatka.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btNotatka.Image = ((System.Drawing.Image)(resources.GetObject("btNotatka.Image")));
+            this.btNotatka.Image = cFunkcje.Icona("icon_notatka");
             this.btNotatka.Location = new System.Drawing.Point(456, 518);
             this.btNotatka.Name = "btNotatka";
             this.btNotatka.Size = new System.Drawing.Size(19, 24);

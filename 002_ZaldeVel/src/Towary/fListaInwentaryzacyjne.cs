@@ -885,7 +885,7 @@ namespace ZaldeVel.Towary
             // btEdycja
             // 
             this.btEdycja.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.btEdycja.Image = ((Image)(resources.GetObject("btEdycja.Image")));
+            this.btEdycja.Image = cFunkcje.Icona("icon_edytuj");
             this.btEdycja.ImageAlign = ContentAlignment.MiddleLeft;
             this.btEdycja.Location = new Point(3, 54);
             this.btEdycja.Name = "btEdycja";
@@ -901,7 +901,7 @@ namespace ZaldeVel.Towary
             // btDodaj
             // 
             this.btDodaj.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.btDodaj.Image = ((Image)(resources.GetObject("btDodaj.Image")));
+            this.btDodaj.Image = cFunkcje.Icona("icon_dodaj");
             this.btDodaj.ImageAlign = ContentAlignment.MiddleLeft;
             this.btDodaj.Location = new Point(3, 3);
             this.btDodaj.Name = "btDodaj";
@@ -917,7 +917,7 @@ namespace ZaldeVel.Towary
             // btUsun
             // 
             this.btUsun.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.btUsun.Image = ((Image)(resources.GetObject("btUsun.Image")));
+            this.btUsun.Image = cFunkcje.Icona("icon_usun");
             this.btUsun.ImageAlign = ContentAlignment.MiddleLeft;
             this.btUsun.Location = new Point(3, 105);
             this.btUsun.Name = "btUsun";
@@ -933,7 +933,7 @@ namespace ZaldeVel.Towary
             // btMinMax
             // 
             this.btMinMax.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btMinMax.BackgroundImage = ((Image)(resources.GetObject("btMinMax.BackgroundImage")));
+            this.btMinMax.BackgroundImage = cFunkcje.Icona("icon_min");
             this.btMinMax.BackgroundImageLayout = ImageLayout.Stretch;
             this.btMinMax.Location = new Point(96, 435);
             this.btMinMax.Name = "btMinMax";
@@ -947,7 +947,7 @@ namespace ZaldeVel.Towary
             // 
             // btReload
             // 
-            this.btReload.BackgroundImage = ((Image)(resources.GetObject("btReload.BackgroundImage")));
+            this.btReload.BackgroundImage = cFunkcje.Icona("icon_small_reload");
             this.btReload.BackgroundImageLayout = ImageLayout.Stretch;
             this.btReload.Location = new Point(274, 10);
             this.btReload.Name = "btReload";
@@ -960,7 +960,7 @@ namespace ZaldeVel.Towary
             // btDrukuj
             // 
             this.btDrukuj.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.btDrukuj.Image = ((Image)(resources.GetObject("btDrukuj.Image")));
+            this.btDrukuj.Image = cFunkcje.Icona("icon_drukuj");
             this.btDrukuj.ImageAlign = ContentAlignment.MiddleLeft;
             this.btDrukuj.Location = new Point(3, 156);
             this.btDrukuj.Name = "btDrukuj";

@@ -1,4 +1,3 @@
-using Kontrahenci;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -412,7 +411,7 @@ namespace ZaldeVel.Towary
                 // 
                 // btReload
                 // 
-                this.btReload.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btReload.BackgroundImage")));
+                this.btReload.BackgroundImage = cFunkcje.Icona("icon_small_reload");
                 this.btReload.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
                 this.btReload.Location = new System.Drawing.Point(281, 4);
                 this.btReload.Name = "btReload";

@@ -416,7 +416,7 @@ namespace ZaldeVel.Towary
             // 
             // btReload
             // 
-            this.btReload.BackgroundImage = ((Image)(resources.GetObject("btReload.BackgroundImage")));
+            this.btReload.BackgroundImage = cFunkcje.Icona("icon_small_reload");
             this.btReload.BackgroundImageLayout = ImageLayout.Stretch;
             this.btReload.Location = new Point(281, 4);
             this.btReload.Name = "btReload";
