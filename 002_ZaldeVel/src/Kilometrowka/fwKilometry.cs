@@ -15,9 +15,13 @@ namespace ZaldeVel.Kilometrowka
         internal fwKilometry(string id) : base(id, "wKilometry", false)
         {
             Text = "Wydruk ewidencji przebiegu";
-            mNazwaPliku = "Ewidencja_przebiegu_" + id;
             panelPrzyciski.Controls["btEmail"].Visible = false;
             Podglad();
+        }
+
+        protected override string NazwaPliku(int id)
+        {
+            return "Ewidencja_przebiegu_" + id;
         }
 
         protected override void SzblonyWydruku()

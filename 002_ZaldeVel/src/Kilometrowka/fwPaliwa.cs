@@ -15,9 +15,13 @@ namespace ZaldeVel.Kilometrowka
         internal fwPaliwa(string id) : base(id, "wPaliwa", false)
         {
             Text = "Wydruk kosztu eksploatacyjnego";
-            mNazwaPliku = "Koszt_eksploatacyjny_" + id;
             panelPrzyciski.Controls["btEmail"].Visible = false;
             Podglad();
+        }
+
+        protected override string NazwaPliku(int id)
+        {
+            return "Koszt_eksploatacyjny_" + id;
         }
 
         protected override void SzblonyWydruku()

@@ -7,9 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using ZaldeVel.Class;
-using ZaldeVel.Com;
 using ZaldeVel.Towary;
-using ZaldeVel.Api;
 
 namespace ZaldeVel.Towary
 {
