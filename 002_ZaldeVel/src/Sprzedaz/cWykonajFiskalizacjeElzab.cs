@@ -1,4 +1,3 @@
-using ZaldeVel.Komponenty;
 using System;
 using System.Data;
 using System.Runtime.InteropServices;
