@@ -7,6 +7,7 @@ potrzebne=()
 command -v mono >/dev/null || potrzebne+=(mono-complete)
 command -v xvfb-run >/dev/null || potrzebne+=(xvfb xauth)
 command -v mariadbd >/dev/null || potrzebne+=(mariadb-server)
+command -v gcc >/dev/null || potrzebne+=(gcc)
 if [ ${#potrzebne[@]} -gt 0 ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${potrzebne[@]}" >/dev/null
