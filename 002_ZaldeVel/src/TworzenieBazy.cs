@@ -31,7 +31,7 @@ namespace ZaldeVel
                 + cKSeFLogBaza.iloscPol + cKsefDokumentBaza.iloscPol + cKosztyEksploatacyjneBaza.iloscPol
                 + cFinanseBaza.iloscPol + cFinansePozBaza.iloscPol + cPrzelewBaza.iloscPol + cPojazdBaza.iloscPol
                 + cTrasyBaza.iloscPol + cEwidencjaPrzebieguBaza.iloscPol + cCMRBaza.iloscPol + cCMRPozycjeBaza.iloscPol
-                + cNotaBaza.iloscPol);
+                + cNotaBaza.iloscPol + Bialalista.cBialaListaBaza.iloscPol);
             progres.Show();
 
             cWerBaza.StrukturaBazy(progres);
@@ -66,6 +66,7 @@ namespace ZaldeVel
             cCMRBaza.StrukturaBazy(progres);
             cCMRPozycjeBaza.StrukturaBazy(progres);
             cNotaBaza.StrukturaBazy(progres);
+            Bialalista.cBialaListaBaza.StrukturaBazy(progres);
             progres.Close();
 
             if (nowaBaza)

@@ -48,9 +48,9 @@ namespace ZaldeVel.Class
                     wc.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows NT x.y; Win64; x64; rv:10.0) Gecko/20100101 Firefox/10.0";
                     
 
-                    string dataNIP = "https://wl-api.mf.gov.pl/api/check/nip/" + NIP + "/bank-account/" + nrKonta;
+                    string dataNIP = mDanePodstawowe.AdresUslugi("https://wl-api.mf.gov.pl/api/check/nip/") + NIP + "/bank-account/" + nrKonta;
 
-                    string dataRegon = "https://wl-api.mf.gov.pl/api/check/regon/" + Regon + "/bank-account/" + nrKonta;
+                    string dataRegon = mDanePodstawowe.AdresUslugi("https://wl-api.mf.gov.pl/api/check/regon/") + Regon + "/bank-account/" + nrKonta;
 
 
                     wc.UseDefaultCredentials = true;                   
@@ -182,7 +182,7 @@ namespace ZaldeVel.Class
                 using (WebClient wc = new WebClient()) {
                     wc.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows NT x.y; Win64; x64; rv:10.0) Gecko/20100101 Firefox/10.0";
                                       
-                    string dataVeldetix = "https://www.veldetix.pl/bialalista.php?akcja=check_numer"
+                    string dataVeldetix = mDanePodstawowe.AdresUslugi("https://www.veldetix.pl/bialalista.php?akcja=check_numer")
                      + "&nip=" + NIP
                      + "&regon=" + Regon
                      + "&nr=" + nrKonta;

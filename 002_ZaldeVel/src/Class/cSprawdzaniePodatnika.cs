@@ -18,7 +18,7 @@ namespace ZaldeVel.Class
         public static void Execute(string NIP)
         {
             Cursor.Current = Cursors.Default;
-            SprawdzVatMF.WeryfikacjaVATClient Sprawdz = new SprawdzVatMF.WeryfikacjaVATClient();
+            SprawdzVatMF.WeryfikacjaVATClient Sprawdz = new SprawdzVatMF.WeryfikacjaVATClient(mDanePodstawowe.WiazanieSoap(mDanePodstawowe.AdresUslugi(SprawdzVatMF.WeryfikacjaVATNs.Adres)), new System.ServiceModel.EndpointAddress(mDanePodstawowe.AdresUslugi(SprawdzVatMF.WeryfikacjaVATNs.Adres)));
             try
             {
                 SprawdzVatMF.TWynikWeryfikacjiVAT Webrely = Sprawdz.SprawdzNIP(NIP);

@@ -25,7 +25,7 @@ namespace ZaldeVel.Sprzedaz
         protected readonly cDok mDok = new cDok();
         protected readonly int mIloscKopii;
         protected readonly string mNazwaPliku;
-        private readonly Report raport = new Report();
+        protected readonly Report raport = new Report();
 
         /// <param name="id">Id dokumentu albo kilka id rozdzielonych średnikiem (wydruk seryjny).</param>
         /// <param name="nazwa_Formy">Nazwa okna, pod którą zapamiętany jest wybrany szablon.</param>
@@ -227,7 +227,7 @@ namespace ZaldeVel.Sprzedaz
         /// Wypełnia szablon danymi dokumentu id z napisem (ORYGINAŁ, KOPIA...); dolacz dokłada strony
         /// do już przygotowanych.
         /// </summary>
-        private bool Przygotuj(int id, string napis, bool dolacz)
+        protected virtual bool Przygotuj(int id, string napis, bool dolacz)
         {
             string szablon = PlikSzablonu(cbSzablon.Text);
             if (szablon == null)
@@ -253,7 +253,7 @@ namespace ZaldeVel.Sprzedaz
         }
 
         /// <summary>Szablon wbudowany z raporty obok pliku programu albo własny z raporty/... folderu danych.</summary>
-        private static string PlikSzablonu(string nazwa)
+        protected static string PlikSzablonu(string nazwa)
         {
             string wbudowany = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "raporty", nazwa + ".frx");
             if (File.Exists(wbudowany))

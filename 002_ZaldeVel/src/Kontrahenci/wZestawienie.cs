@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.Data;
+using ZaldeVel.Sprzedaz;
+
+namespace ZaldeVel.Kontrahenci
+{
+    /// <summary>
+    /// Okno wydruku zestawienia (podgląd, wydruk, PDF z wPodglad) z szablonu raporty/{szablon}.frx
+    /// wypełnionego zarejestrowanymi tabelami (Dane) i parametrami (Parametr).
+    /// </summary>
+    internal class wZestawienie : wPodglad
+    {
+        private readonly Dictionary<string, DataTable> tabele = new Dictionary<string, DataTable>();
+        private readonly Dictionary<string, string> parametry = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Zestawienie nie jest dokumentem: wPodglad dostaje id, którego nie ma w tabeli dok
+        /// (czyta z niej tylko nazwę pliku PDF, tu pustą).
+        /// </summary>
+        private const string BezDokumentu = "2147483647";
+
+        internal wZestawienie(string szablon, string tytul) : base(BezDokumentu, szablon, false)
+        {
+            Text = tytul;
+            parametry["Tytul"] = tytul;
+        }
+
+        /// <summary>Jedyny szablon zestawienia: ten, którego nazwę podano (mNazwaFormy).</summary>
+        protected override void SzblonyWydruku()
+        {
+            cbJezyk.Enabled = false;
+            cbSzablon.Items.Add(mNazwaFormy);
+        }
+
+        internal void Dane(string nazwa, DataTable tabela)
+        {
+            tabele[nazwa] = tabela;
+        }
+
+        internal void Parametr(string nazwa, string wartosc)
+        {
+            parametry[nazwa] = wartosc;
+        }
+
+        protected override bool Przygotuj(int id, string napis, bool dolacz)
+        {
+            string szablon = PlikSzablonu(cbSzablon.Text);
+            if (szablon == null)
+            {
+                cFunkcje.OknoWiadomosciBlad("Nie znaleziono szablonu wydruku \"" + cbSzablon.Text + "\".");
+                return false;
+            }
+            raport.Load(szablon);
+            raport.RegisterData(cZapytanieSql.Tabela("select * from firma"), "Firma");
+            foreach (KeyValuePair<string, DataTable> t in tabele)
+            {
+                raport.RegisterData(t.Value, t.Key);
+            }
+            foreach (KeyValuePair<string, string> p in parametry)
+            {
+                raport.SetParameterValue(p.Key, p.Value);
+            }
+            return raport.Prepare(dolacz);
+        }
+
+        /// <summary>Podgląd albo jeden wydruk na drukarkę.</summary>
+        internal void Drukuj(cWydrukTyp typ)
+        {
+            if (typ == cWydrukTyp.TYP_DRUKUJ)
+            {
+                DrukujKopie();
+            }
+            else
+            {
+                Podglad();
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+// Zastępczy serwer usług (stubs/Serwer): uruchomienie z wiersza poleceń.
+//   mono Serwer.exe [port] [plik rejestru]
+// port domyślnie 8123, rejestr domyślnie rejestr.txt obok programu; działa do Enter (bez wejścia, np. w tle, do zakończenia procesu).
+using System;
+using System.IO;
+using System.Threading;
+
+namespace Stubs.Serwer
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 8123;
+            string rejestr = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rejestr.txt");
+            using (SerwerUslug serwer = new SerwerUslug(port, rejestr))
+            {
+                Console.WriteLine("Serwer usług: " + serwer.Adres + " (rejestr " + rejestr + ")");
+                if (Console.ReadLine() == null)
+                {
+                    Thread.Sleep(Timeout.Infinite);
+                }
+            }
+            return 0;
+        }
+    }
+}
