@@ -239,6 +239,7 @@ namespace Stubs.Serwer
             byte[] bajty = new UTF8Encoding(false).GetBytes(tresc);
             k.Response.StatusCode = kod;
             k.Response.ContentType = typ;
+            k.Response.KeepAlive = false;
             k.Response.ContentLength64 = bajty.Length;
             k.Response.OutputStream.Write(bajty, 0, bajty.Length);
             k.Response.OutputStream.Close();
