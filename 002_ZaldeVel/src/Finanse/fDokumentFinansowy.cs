@@ -8,7 +8,6 @@ namespace ZaldeVel.Finanse
     using System.Windows.Forms;
 
     using ZaldeVel.Class;
-    using ZaldeVel.Finanse.Formularze;
     using ZaldeVel.Kontrahenci;
     using ZaldeVel.Sprzedaz.Numeracja;
 

@@ -8,7 +8,6 @@ using FastReport.Export.Pdf;
 using System.Collections.Generic;
 using System.Net.Mail;
 using System.Xml.Serialization;
-using eDokumenty;
 using System.Drawing;
 using ZaldeVel.Class;
 
@@ -700,7 +699,7 @@ namespace ZaldeVel.Finanse
             ObslugaFormy OF = new ObslugaFormy(this, nazwaFormy);
             OF.OdczytaniePozycji();
             UstawMinimalnyRozmiarOkna();
-            MinMax(mDanePodstawowe.mParametry.CzyJestCalkowita("minmax" + nazwaFormy, ZaldeVel.Class.mDanePodstawowe.idUzytkownik));
+            MinMax(mDanePodstawowe.mParametry.CzyJestCalkowita("minmax" + nazwaFormy, mDanePodstawowe.idUzytkownik));
 
             // The Add button is shown only when PROPLUS is 0 or the finance module is off. F2
             // still calls DodajC even while the button is hidden.
@@ -718,7 +717,7 @@ namespace ZaldeVel.Finanse
         {
             // Replaces a window restored too small, for example from saved layout, with 600x500
             // scaled by DPI.
-            float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
+            float skala = mDanePodstawowe.CalculateScaleFactor(this);
             
             // Minimalna szerokość okna
             if (this.Width <= (int)(200 * skala))
@@ -731,13 +730,13 @@ namespace ZaldeVel.Finanse
 
         private void StylTabeli()
         {
-            if (ZaldeVel.Class.mDanePodstawowe.KolowanieTabeli == true) { Grid.AlternatingRowsDefaultCellStyle.BackColor = Color.Gainsboro; }
+            if (mDanePodstawowe.KolowanieTabeli == true) { Grid.AlternatingRowsDefaultCellStyle.BackColor = Color.Gainsboro; }
             Grid.Columns[0].Visible = false;
 
             // Restores the column widths saved at close, for example "colNazwa:100;colData:80".
             // Malformed pairs or unknown column names fail inside the try and are skipped one by
             // one.
-            string str = ZaldeVel.Class.mDanePodstawowe.mParametry.CzyJest(nazwaFormy + "_columns", ZaldeVel.Class.mDanePodstawowe.idUzytkownik);
+            string str = mDanePodstawowe.mParametry.CzyJest(nazwaFormy + "_columns", mDanePodstawowe.idUzytkownik);
             if (str != "")
             {
                 foreach (string g in str.Split(new char[] { ';' }))
@@ -994,14 +993,14 @@ namespace ZaldeVel.Finanse
             if (panelPrzyciski.Width > originalWidth)
             {
 
-                ZaldeVel.Class.mDanePodstawowe.mParametry.Zapisz("minmax" + nazwaFormy, 0, mDanePodstawowe.idUzytkownik);
+                mDanePodstawowe.mParametry.Zapisz("minmax" + nazwaFormy, 0, mDanePodstawowe.idUzytkownik);
             }
             else
             {
-                ZaldeVel.Class.mDanePodstawowe.mParametry.Zapisz("minmax" + nazwaFormy, 1, mDanePodstawowe.idUzytkownik);
+                mDanePodstawowe.mParametry.Zapisz("minmax" + nazwaFormy, 1, mDanePodstawowe.idUzytkownik);
             }
 
-            ZaldeVel.Class.mDanePodstawowe.mParametry.Odswiez();
+            mDanePodstawowe.mParametry.Odswiez();
 
         }
 
@@ -1017,7 +1016,7 @@ namespace ZaldeVel.Finanse
                 btEdycja.Text = "";
                 btUsun.Text = "";
                 btDrukuj.Text = "";
-                float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
+                float skala = mDanePodstawowe.CalculateScaleFactor(this);
                 spliter.SplitterDistance = (int)(54 * skala);
                 btMinMax.BackgroundImage = cFunkcje.Icona("icon_max");
             }
@@ -1027,7 +1026,7 @@ namespace ZaldeVel.Finanse
                 btEdycja.Text = "Edytuj (F4)";
                 btUsun.Text = "Usuń (F8)";
                 btDrukuj.Text = "Wydruki (F12)";
-                float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
+                float skala = mDanePodstawowe.CalculateScaleFactor(this);
                 spliter.SplitterDistance = (int)(126 * skala);
                 btMinMax.BackgroundImage = cFunkcje.Icona("icon_min");
             }
@@ -1039,7 +1038,7 @@ namespace ZaldeVel.Finanse
         {
             // Przelicz oryginalny rozmiar 54 na aktualny rozmiar z DPI
             int originalWidth = 54; // Oryginalny MinMax0
-            float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
+            float skala = mDanePodstawowe.CalculateScaleFactor(this);
             if (skala != 1.0f)
             {
                 originalWidth = (int)(54 * skala);
@@ -1063,7 +1062,7 @@ namespace ZaldeVel.Finanse
         {
             // Przelicz oryginalny rozmiar 54 na aktualny rozmiar z DPI
             int originalWidth = 54; // Oryginalny MinMax0
-            float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
+            float skala = mDanePodstawowe.CalculateScaleFactor(this);
             if (skala != 1.0f)
             {
                 originalWidth = (int)(54 * skala);
@@ -1083,7 +1082,7 @@ namespace ZaldeVel.Finanse
         {
             // Przelicz oryginalny rozmiar 54 na aktualny rozmiar z DPI
             int originalWidth = 54; // Oryginalny MinMax0
-            float skala = ZaldeVel.Class.mDanePodstawowe.CalculateScaleFactor(this);
+            float skala = mDanePodstawowe.CalculateScaleFactor(this);
             if (skala != 1.0f)
             {
                 originalWidth = (int)(54 * skala);

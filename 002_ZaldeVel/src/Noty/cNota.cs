@@ -1,3 +1,5 @@
+using System;
+
 namespace ZaldeVel.Noty
 {
     /// <summary>
@@ -18,10 +20,33 @@ namespace ZaldeVel.Noty
         internal const string Pole_KRAJ_SPRZEDAWCY = "krajs";
         internal const string Pole_KRAJ_SPRZEDAWCY_ID = "krajs_id";
         internal const string Pole_AKTUALIZACJA = "aktualizacja";
+
+        protected int _numer;
+        protected DateTime _data;
+        protected DateTime _wystawienie;
+        protected DateTime _sprzedaz;
+        protected string _nabywca;
+        protected string _kraj;
+        protected int _krajId;
+        protected string _sprzedawca;
+        protected string _krajSprzedawcy;
+        protected int _krajSprzedawcyId;
+
+        public string nazwa { get { return daneZBazy.wartoscTekstowa(Pole_NAZWA); } set { _nazwa = value; } }
+        public int numer { get { return daneZBazy.wartoscCalkowita(Pole_NUMER); } set { _numer = value; } }
+        public DateTime data { get { return daneZBazy.wartoscData(Pole_DATA); } set { _data = value; } }
+        public DateTime wystawienie { get { return daneZBazy.wartoscData(Pole_WYSTAWIENIE); } set { _wystawienie = value; } }
+        public DateTime sprzedaz { get { return daneZBazy.wartoscData(Pole_SPRZEDAZ); } set { _sprzedaz = value; } }
+        public string nabywca { get { return daneZBazy.wartoscTekstowa(Pole_NABYWCA); } set { _nabywca = value; } }
+        public string kraj { get { return daneZBazy.wartoscTekstowa(Pole_KRAJ); } set { _kraj = value; } }
+        public int krajId { get { return daneZBazy.wartoscCalkowita(Pole_KRAJ_ID); } set { _krajId = value; } }
+        public string sprzedawca { get { return daneZBazy.wartoscTekstowa(Pole_SPRZEDAWCA); } set { _sprzedawca = value; } }
+        public string krajSprzedawcy { get { return daneZBazy.wartoscTekstowa(Pole_KRAJ_SPRZEDAWCY); } set { _krajSprzedawcy = value; } }
+        public int krajSprzedawcyId { get { return daneZBazy.wartoscCalkowita(Pole_KRAJ_SPRZEDAWCY_ID); } set { _krajSprzedawcyId = value; } }
     }
 
     /// <summary>
-    /// Odczyt i usuwanie not.
+    /// Odczyt, zapis i usuwanie not.
     /// </summary>
     class cNota : cNotaPola
     {
@@ -34,6 +59,36 @@ namespace ZaldeVel.Noty
         public bool Usun(int Id)
         {
             return cZapytanieSql.Wykonaj("delete from nota where id=?", Id);
+        }
+
+        public void Dodaj()
+        {
+            object[,] pola = Pola();
+            cFunkcje.DodajPoleDoTablicy(ref pola, Pole_FIRMA, mDanePodstawowe.IDFirmy);
+            mId_insert = mDanePodstawowe.mDB.ZapiszDoBazy("nota", pola, "");
+        }
+
+        public void Zapisz(int Id)
+        {
+            mDanePodstawowe.mDB.ZapiszDoBazy("nota", Pola(), " id=" + Id.ToString());
+        }
+
+        private object[,] Pola()
+        {
+            return new object[,] {
+                { Pole_NAZWA, _nazwa },
+                { Pole_NUMER, _numer },
+                { Pole_DATA, cZapytanieSql.Data(_data) },
+                { Pole_WYSTAWIENIE, cZapytanieSql.Data(_wystawienie) },
+                { Pole_SPRZEDAZ, cZapytanieSql.Data(_sprzedaz) },
+                { Pole_NABYWCA, _nabywca },
+                { Pole_KRAJ, _kraj },
+                { Pole_KRAJ_ID, _krajId },
+                { Pole_SPRZEDAWCA, _sprzedawca },
+                { Pole_KRAJ_SPRZEDAWCY, _krajSprzedawcy },
+                { Pole_KRAJ_SPRZEDAWCY_ID, _krajSprzedawcyId },
+                { Pole_AKTUALIZACJA, cZapytanieSql.Data(DateTime.Now) }
+            };
         }
     }
 
