@@ -1,13 +1,8 @@
 using ZaldeVel.Class;
-using ZaldeVel.Danina;
-using DaldaTia.Magazyn;
-using DaldaTia.Sprzedaz;
-using Ksef;
 using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using WindowsForm;
 
 namespace ZaldeVel.Sprzedaz
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Ksef;
-using MyLibrary;
 using System.Windows;
 using FastReport;
 using System.Linq;
@@ -10,16 +8,10 @@ using MimeKit;
 using MimeKit.Utils;
 using MailKit.Net.Smtp;
 using System.Runtime.Remoting.Contexts;
-using eFaktura2.Ws.Business.Models;
-using eFaktura2.Ws.Business.Core;
-using eFaktura2;
 using ElzabSoftOmega;
 using System.ServiceModel;
-using FastReport.Utils;
 using System.Net.Sockets;
 using System.IO.Compression;
-using FastReport.Data;
-using Ksef.Faktura;
 namespace ZaldeVel.Sprzedaz
 {
 	internal partial class fDokument : System.Windows.Forms.Form

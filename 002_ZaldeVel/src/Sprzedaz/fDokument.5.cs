@@ -1,20 +1,15 @@
 using System;
 
 using System.Windows.Forms;
-using ZaldeVel.Biblioteki;
-using ZaldeVel.Sprzedaz.Cenniki;
 using ZaldeVel.Kontrahenci;
 
 using FastReport;
 using QRCoder;
 using System.Drawing.Imaging;
 using MimeKit;
-using Ksef.Ksef1001;
 using MailKit.Net.Smtp;
 using System.Net.Http;
-using ZaldeVel.Raporty;
 using Newtonsoft.Json.Linq;
-using Ksef.Ksef1001.Struktury;
 using Newtonsoft.Json;
 using ElzabSoftOmega;
 

@@ -3,7 +3,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 using FastReport;
 using ZaldeVel.Class;
-using Raporty_Moduł.Class;
 using System.Linq;
 using System.Drawing;
 using ZaldeVel.Oferty;

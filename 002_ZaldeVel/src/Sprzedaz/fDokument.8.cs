@@ -1,16 +1,12 @@
-using FastReport.DevComponents.DotNetBar;
 using System.Collections.Generic;
 using Devart.Data.MySql;
 using System;
 
 using System.Windows.Forms;
 using ZaldeVel.Class;
-using eFaktura2;
 
 using System.ServiceModel;
-using FastReport.Utils;
 using FastReport;
-using RaportySzablonyLista;
 using System.Xml.Serialization;
 using MimeKit;
 using System.Linq;

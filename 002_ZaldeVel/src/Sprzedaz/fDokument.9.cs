@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZaldeVel.Class;
 using ZaldeVel.Sprzedaz.Numeracja;
-using ZaldeVel.Rejestry;
-using Galvanix.Functions;
 
 namespace ZaldeVel.Sprzedaz
 {
@@ -13,62 +11,6 @@ namespace ZaldeVel.Sprzedaz
     {
      
       
-        protected TextBox txtNrDok;
-        protected TextBoxPlaceholder txtNip;
-        protected Label lblTermin;
-        protected Button btDodaj;
-        protected Button btZmien;
-        protected Button btUsun;
-        public TextBoxWartosc txtZaplacono;
-        protected TextBoxWartosc txtKurs;
-        internal System.Windows.Forms.CheckBox chbBezTerminu;
-        protected System.Windows.Forms.DateTimePicker txtDataSp;
-        protected System.Windows.Forms.DateTimePicker txtDataWy;
-        protected System.Windows.Forms.DateTimePicker txtTermin;
-        protected System.Windows.Forms.DateTimePicker txtZdnia;
-        protected System.Windows.Forms.ComboBox cbMarza;
-        protected TextBoxIntegerBezMinus txtNr;
-        protected System.Windows.Forms.DataGridView Grid;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        protected System.Windows.Forms.Button btRabatCalosciowy;
-        protected System.Windows.Forms.Button btNotatka;
-        protected System.Windows.Forms.ComboBox cbWaluta; 
-        protected System.Windows.Forms.Button btPlatnosci;
-        private System.Windows.Forms.Panel panelPlatnosci;
-        internal System.Windows.Forms.DataGridView tabelkaPlatnosci;
-        protected System.Windows.Forms.CheckBox cbPodzielonaPlat;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colCena;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colCenaB;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colRabat;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colSprzedaz;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colSprzedazB;
-        private System.Windows.Forms.LinkLabel lblOznacznieJPK;
-        protected System.Windows.Forms.CheckBox cbIMP;
-        protected System.Windows.Forms.Button btZaliczki;
-        private System.Windows.Forms.Panel panelZaliczki;
-        internal System.Windows.Forms.DataGridView tabelkaZaliczki;
-        private System.Windows.Forms.DataGridViewTextBoxColumn id;
-        private System.Windows.Forms.DataGridViewTextBoxColumn numer;
-        private System.Windows.Forms.DataGridViewTextBoxColumn data;
-        private System.Windows.Forms.DataGridViewTextBoxColumn kwota;
-        private System.Windows.Forms.DataGridViewTextBoxColumn opis;
-        private System.Windows.Forms.DataGridViewTextBoxColumn rejestr;
-        private DataTable tTabelap;
-        private bool czyBrutto;
-        protected bool _czyNowyDokumentNaPodstawie;
-        public int Typ { get; set; }
-        public bool Zapisane { get; set; }
-        public int ID { get; set; }
-        protected int m_Id = 0;
-        protected DataTable ds_dane;
-        protected string mNumeracja;
-        protected bool mCzyMarza;
-        protected decimal mKursPoprzedni;
-        private cTypDok typ_Dok;
-        private bool enter;
-        protected string mNotatka;
-        protected string mOznaczenie_jpk_vat;
-        protected string[] aOznaczenie_jpk_vat;
         private void NowyNumerDokumemtu(DateTime dataWystawienia, int nowyNr = 0)
         {
             var numer = new KolejnyNumerDokumentu(Typ, dataWystawienia);

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZaldeVel.Sprzedaz;
+
+namespace ZaldeVel.Tests
+{
+    [Collection("Baza")]
+    public class EdytorTests
+    {
+        /// <summary>Runs the action, closing every message box it opens; returns their texts.</summary>
+        private static List<string> ZKomunikatami(Action akcja)
+        {
+            var teksty = new List<string>();
+            using (var czas = new Timer { Interval = 200 })
+            {
+                czas.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.GetType().Name.Contains("MessageBox"))
+                        {
+                            var pola = new List<string>();
+                            for (Type t = f.GetType(); t != null; t = t.BaseType)
+                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
+                            teksty.Add(string.Join("\n", pola));
+                            f.Close();
+                        }
+                    }
+                };
+                czas.Start();
+                akcja();
+            }
+            return teksty;
+        }
+
+        [Fact]
+        public void BezLicencjiMiesiacMaLimitDokumentow()
+        {
+            var typ = new cTypDok("FV");
+            var miesiac = new DateTime(2031, 3, 1);
+            mDanePodstawowe.mDB.querySql("delete from dok where wyst >= '2031-03-01' and wyst < '2031-05-01'");
+            int ostatni = 0;
+            for (int i = 1; i <= mDanePodstawowe.LimitDokumentowBezLicencji; i++)
+            {
+                var dok = new cDok { Nr = i, nazwa = "FV/" + i + "/03/2031", typ = typ.id, wyst = miesiac.AddDays(i % 28), sprz = miesiac, termin = miesiac };
+                dok.Dodaj();
+                ostatni = dok.id_insert;
+            }
+            int trial = mDanePodstawowe.Trial;
+            try
+            {
+                mDanePodstawowe.Trial = 1;
+                bool zaDuzo = false;
+                var komunikaty = ZKomunikatami(() => zaDuzo = mDanePodstawowe.CzyJestZaDuzoDokumentow(0, new DateTime(2031, 3, 31)));
+                Assert.True(zaDuzo);
+                Assert.Contains(komunikaty, k => k.Contains("najwyżej " + mDanePodstawowe.LimitDokumentowBezLicencji));
+                // Editing one of them does not count it; the next month is free.
+                Assert.False(mDanePodstawowe.CzyJestZaDuzoDokumentow(ostatni, new DateTime(2031, 3, 5)));
+                Assert.False(mDanePodstawowe.CzyJestZaDuzoDokumentow(0, new DateTime(2031, 4, 1)));
+
+                mDanePodstawowe.Trial = 0;
+                Assert.False(mDanePodstawowe.CzyJestZaDuzoDokumentow(0, new DateTime(2031, 3, 31)));
+            }
+            finally
+            {
+                mDanePodstawowe.Trial = trial;
+            }
+        }
+
+        [Fact]
+        public void ZaplaconoLiczyPozostalo()
+        {
+            using (var f = new fZaplacono(new Form()))
+            {
+                f.Show();
+                f.lDo.Text = (1230.50m).ToString("0.00");
+                f.txtZaplacono.Text = (1000m).ToString("0.00");
+                Assert.Equal((230.50m).ToString("0.00"), f.lPo.Text);
+                f.txtZaplacono.Text = "";
+                Assert.Equal((1230.50m).ToString("0.00"), f.lPo.Text);
+            }
+        }
+    }
+}
