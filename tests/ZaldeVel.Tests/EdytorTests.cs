@@ -85,5 +85,39 @@ namespace ZaldeVel.Tests
                 Assert.Equal((1230.50m).ToString("0.00"), f.lPo.Text);
             }
         }
+        [Fact]
+        public void KursWalutyZDniaPrzedSprzedaza()
+        {
+            int port = new Random().Next(20000, 40000);
+            var serwer = new System.Net.HttpListener();
+            serwer.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            serwer.Start();
+            var odpowiedz = System.Threading.Tasks.Task.Run(() =>
+            {
+                var ctx = serwer.GetContext();
+                byte[] json = System.Text.Encoding.UTF8.GetBytes("[" +
+                    "{\"data_publikacji\":\"2025-03-03\",\"kod_waluty\":\"EUR\",\"kurs_sredni\":\"4.1800\"}," +
+                    "{\"data_publikacji\":\"2025-02-28\",\"kod_waluty\":\"EUR\",\"kurs_sredni\":\"4.1500\"}," +
+                    "{\"data_publikacji\":\"2025-02-28\",\"kod_waluty\":\"USD\",\"kurs_sredni\":\"3.9900\"}]");
+                ctx.Response.OutputStream.Write(json, 0, json.Length);
+                ctx.Response.Close();
+            });
+            string adres = fWyberzKurs.AdresKursow;
+            try
+            {
+                fWyberzKurs.AdresKursow = "http://127.0.0.1:" + port + "/kursy";
+                var f = new fWyberzKurs("EUR", new DateTime(2025, 3, 3));
+                f.Wczytaj();
+                f.WybierzPierwszy();
+                Assert.Equal("2025-02-28", f.Data);
+                Assert.Equal((4.15m).ToString("0.0000"), f.Kurs);
+            }
+            finally
+            {
+                fWyberzKurs.AdresKursow = adres;
+                odpowiedz.Wait(5000);
+                serwer.Stop();
+            }
+        }
     }
 }
