@@ -119,5 +119,47 @@ namespace ZaldeVel.Tests
                 serwer.Stop();
             }
         }
+        private static void Kliknij(Form f, string przycisk) =>
+            ((Button)typeof(fZaliczka).GetField(przycisk, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
+
+        private static void Kwota(Form f, string kwota) =>
+            ((TextBox)typeof(fZaliczka).GetField("txtKwota", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = kwota;
+
+        [Fact]
+        public void ZaliczkaDzielonaNaStawkiZamowienia()
+        {
+            var zamTyp = new cTypDok("ZAM");
+            var zam = new cDok { Nr = 1, nazwa = "ZAM/1/2031", typ = zamTyp.id, nazwaKontrahent = "Firma Lis", nip = "5260250274", platnosc = "przelew",
+                wyst = new DateTime(2031, 6, 2), sprz = new DateTime(2031, 6, 2), termin = new DateTime(2031, 6, 2), netto = 1500m, vat = 270m, brutto = 1770m };
+            zam.Dodaj();
+            int idZam = zam.id_insert;
+            new cVat { idDok = idZam, vatStawka = "23", vatStawkaWartosc = 0.23m, netto = 1000m, vat = 230m, brutto = 1230m }.Dodaj();
+            new cVat { idDok = idZam, vatStawka = "8", vatStawkaWartosc = 0.08m, netto = 500m, vat = 40m, brutto = 540m }.Dodaj();
+
+            var f = new fZaliczka(idZam);
+            f.Show();
+            Kwota(f, (885m).ToString("0.00"));
+            Kliknij(f, "btZapisz");
+            var zal = BazaFixture.Zapytanie("select id, netto, vat, brutto, iszaliczka from dok where idzam=" + idZam);
+            Assert.Equal(1, zal.Rows.Count);
+            Assert.Equal(750m, Convert.ToDecimal(zal.Rows[0]["netto"]));
+            Assert.Equal(135m, Convert.ToDecimal(zal.Rows[0]["vat"]));
+            var stawki = BazaFixture.Zapytanie("select vatnazwa, netto, vat, brutto from vat where iddok=" + zal.Rows[0]["id"] + " order by brutto desc");
+            Assert.Equal(new[] { 500m, 115m, 615m }, new[] { "netto", "vat", "brutto" }.Select(k => Convert.ToDecimal(stawki.Rows[0][k])));
+            Assert.Equal(new[] { 250m, 20m, 270m }, new[] { "netto", "vat", "brutto" }.Select(k => Convert.ToDecimal(stawki.Rows[1][k])));
+
+            // More than remains of the order is refused; a correction lowers the advance.
+            var druga = new fZaliczka(idZam);
+            druga.Show();
+            Kwota(druga, (900m).ToString("0.00"));
+            var komunikaty = ZKomunikatami(() => Kliknij(druga, "btZapisz"));
+            Assert.Contains(komunikaty, k => k.Contains("przekracza"));
+            var kor = new fZaliczkaKorekta(Convert.ToInt32(zal.Rows[0]["id"]), 0);
+            kor.Show();
+            Kwota(kor, (-85m).ToString("0.00"));
+            Kliknij(kor, "btZapisz");
+            Assert.Equal(800m, fZaliczka.Zaliczono(idZam, 0));
+            Assert.Equal(1, BazaFixture.Zapytanie("select id from dok where idzam=" + idZam + " and idzal=" + zal.Rows[0]["id"]).Rows.Count);
+        }
     }
 }
