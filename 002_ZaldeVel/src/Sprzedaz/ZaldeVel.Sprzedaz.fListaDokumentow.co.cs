@@ -4,9 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-using ZaldeVel.Sprzedaz.Magazyn;
 using ZaldeVel.Handlowcy;
-using ZaldeVel.Ogolne.Drukowanie;
 using ADOX;
 using ZaldeVel.Zakupy;
 

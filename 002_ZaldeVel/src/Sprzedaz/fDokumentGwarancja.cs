@@ -4,9 +4,6 @@ using System.Data;
 using System.Collections;
 using ZaldeVel;
 using ZaldeVel.Class;
-using ZaldeVel.Generowanie;
-using ZaldeVel.Generowanie.PlikiVat7;
-using ZaldeVel.Generowanie.Ksef;
 
 namespace ZaldeVel.Sprzedaz
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ZaldeVel.Class;
-using ZaldeVel.Fiscal;
 using ZaldeVel.Properties;
 
 namespace ZaldeVel.Sprzedaz

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZaldeVel.Class;
 using ZaldeVel.Class.Okresy;
-using ZaldeVel.Class.UstawieniaProgramu;
 using System.Data;
 using Newtonsoft.Json;
 

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using ZaldeVel.Properties;
-using ZaldeVel.Wydruki;
 using MimeKit;
 
 namespace ZaldeVel.Sprzedaz

@@ -1,5 +1,4 @@
 using ZaldeVel.Class;
-using ZaldeVel.Funkcja;
 using ZaldeVel.Kontrahenci;
 using ZaldeVel.Properties;
 using System;

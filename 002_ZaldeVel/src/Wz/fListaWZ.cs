@@ -9,7 +9,6 @@ using ZaldeVel.Kontrahenci;
 using ZaldeVel.Sprzedaz;
 using System.Data.OleDb;
 using ZaldeVel.Class.Okresy;
-using ZaldeVel.Opakowania;
 
 namespace ZaldeVel.Wz
 {
