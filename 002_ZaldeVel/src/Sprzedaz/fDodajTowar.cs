@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZaldeVel.Towary;
 using ZaldeVel.Class;
-using ZaldeVel.Naglowki;
 namespace ZaldeVel.Sprzedaz
 {
     internal class fDodajTowar : Form
@@ -665,7 +664,7 @@ namespace ZaldeVel.Sprzedaz
         /// then applies the default price level, fills stock, recomputes totals, warns about
         /// duplicates and loads recent prices.
         /// </summary>
-        public void Przepisz()
+        public virtual void Przepisz()
         {
             cTowary cTowary = new cTowary();
             cTowary.id = this.mId;
