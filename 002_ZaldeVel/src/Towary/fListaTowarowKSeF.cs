@@ -1,4 +1,3 @@
-using Kontrahenci;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -155,14 +155,14 @@ namespace ZaldeVel.Zakupy
                     // The XML uses '.', which is replaced with mDanePodstawowe.Przecinek before
                     // parsing in the current culture. Empty optional amounts become 0, but P_8B
                     // has no default.
-                    decimal ilosc = Convert.ToDecimal(faWiersz.P_8B.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                    decimal netto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9A) ? "0" : faWiersz.P_9A).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                    decimal brutto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9B) ? "0" : faWiersz.P_9B).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                    decimal rabat = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_10) ? "0" : faWiersz.P_10).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                    decimal nettoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11) ? "0" : faWiersz.P_11).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                    decimal bruttoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11A) ? "0" : faWiersz.P_11A).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
+                    decimal ilosc = Convert.ToDecimal(faWiersz.P_8B.Replace(".", mDanePodstawowe.Przecinek));
+                    decimal netto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9A) ? "0" : faWiersz.P_9A).Replace(".", mDanePodstawowe.Przecinek));
+                    decimal brutto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9B) ? "0" : faWiersz.P_9B).Replace(".", mDanePodstawowe.Przecinek));
+                    decimal rabat = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_10) ? "0" : faWiersz.P_10).Replace(".", mDanePodstawowe.Przecinek));
+                    decimal nettoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11) ? "0" : faWiersz.P_11).Replace(".", mDanePodstawowe.Przecinek));
+                    decimal bruttoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11A) ? "0" : faWiersz.P_11A).Replace(".", mDanePodstawowe.Przecinek));
                     string stawkaVat = string.IsNullOrEmpty(faWiersz.P_12) ? "" : faWiersz.P_12;
-                    kursWaluty = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.KursWaluty) ? "0" : faWiersz.KursWaluty).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
+                    kursWaluty = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.KursWaluty) ? "0" : faWiersz.KursWaluty).Replace(".", mDanePodstawowe.Przecinek));
                     string gtu = faWiersz.GTU;
 
                     // Once any line carries a gross price, the whole document is treated as gross.
@@ -209,12 +209,12 @@ namespace ZaldeVel.Zakupy
                 {
                     // Example: P_15 = 123.00 and a rate of 4.30 give brutto 528.90 PLN and
                     // bruttoWaluta 123.00.
-                    brutto_temp = Convert.ToDecimal(eFaktura.Fa.P_15.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) * kursWaluty;
-                    klasaDok.bruttoWaluta = Convert.ToDecimal(eFaktura.Fa.P_15.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
+                    brutto_temp = Convert.ToDecimal(eFaktura.Fa.P_15.Replace(".", mDanePodstawowe.Przecinek)) * kursWaluty;
+                    klasaDok.bruttoWaluta = Convert.ToDecimal(eFaktura.Fa.P_15.Replace(".", mDanePodstawowe.Przecinek));
                 }
                 else
                 {
-                    brutto_temp = Convert.ToDecimal(eFaktura.Fa.P_15.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
+                    brutto_temp = Convert.ToDecimal(eFaktura.Fa.P_15.Replace(".", mDanePodstawowe.Przecinek));
                 }
 
                 klasaDok.brutto = brutto_temp;
@@ -256,19 +256,19 @@ namespace ZaldeVel.Zakupy
                 // Net total is the sum of the P_13_* fields; missing fields count as 0.
                 decimal result = 0;
 
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_1) ? Convert.ToDecimal(eFaktura.Fa.P_13_1.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_2) ? Convert.ToDecimal(eFaktura.Fa.P_13_2.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_3) ? Convert.ToDecimal(eFaktura.Fa.P_13_3.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_4) ? Convert.ToDecimal(eFaktura.Fa.P_13_4.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_5) ? Convert.ToDecimal(eFaktura.Fa.P_13_5.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_6_1) ? Convert.ToDecimal(eFaktura.Fa.P_13_6_1.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_6_2) ? Convert.ToDecimal(eFaktura.Fa.P_13_6_2.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_6_3) ? Convert.ToDecimal(eFaktura.Fa.P_13_6_3.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_7) ? Convert.ToDecimal(eFaktura.Fa.P_13_7.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_8) ? Convert.ToDecimal(eFaktura.Fa.P_13_8.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_9) ? Convert.ToDecimal(eFaktura.Fa.P_13_9.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_10) ? Convert.ToDecimal(eFaktura.Fa.P_13_10.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_11) ? Convert.ToDecimal(eFaktura.Fa.P_13_11.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_1) ? Convert.ToDecimal(eFaktura.Fa.P_13_1.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_2) ? Convert.ToDecimal(eFaktura.Fa.P_13_2.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_3) ? Convert.ToDecimal(eFaktura.Fa.P_13_3.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_4) ? Convert.ToDecimal(eFaktura.Fa.P_13_4.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_5) ? Convert.ToDecimal(eFaktura.Fa.P_13_5.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_6_1) ? Convert.ToDecimal(eFaktura.Fa.P_13_6_1.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_6_2) ? Convert.ToDecimal(eFaktura.Fa.P_13_6_2.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_6_3) ? Convert.ToDecimal(eFaktura.Fa.P_13_6_3.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_7) ? Convert.ToDecimal(eFaktura.Fa.P_13_7.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_8) ? Convert.ToDecimal(eFaktura.Fa.P_13_8.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_9) ? Convert.ToDecimal(eFaktura.Fa.P_13_9.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_10) ? Convert.ToDecimal(eFaktura.Fa.P_13_10.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                result += !string.IsNullOrEmpty(eFaktura.Fa.P_13_11) ? Convert.ToDecimal(eFaktura.Fa.P_13_11.Replace(".", mDanePodstawowe.Przecinek)) : 0;
 
                 if (eFaktura.Fa.KodWaluty != "PLN")
                 {
@@ -389,23 +389,23 @@ namespace ZaldeVel.Zakupy
                 // fields.
                 if (eFaktura.Fa.KodWaluty == "PLN")
                 {
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_1) ? Convert.ToDecimal(eFaktura.Fa.P_14_1.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_2) ? Convert.ToDecimal(eFaktura.Fa.P_14_2.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_3) ? Convert.ToDecimal(eFaktura.Fa.P_14_3.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_4) ? Convert.ToDecimal(eFaktura.Fa.P_14_4.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_5) ? Convert.ToDecimal(eFaktura.Fa.P_14_5.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_1) ? Convert.ToDecimal(eFaktura.Fa.P_14_1.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_2) ? Convert.ToDecimal(eFaktura.Fa.P_14_2.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_3) ? Convert.ToDecimal(eFaktura.Fa.P_14_3.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_4) ? Convert.ToDecimal(eFaktura.Fa.P_14_4.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_5) ? Convert.ToDecimal(eFaktura.Fa.P_14_5.Replace(".", mDanePodstawowe.Przecinek)) : 0;
                 }
                 else
                 {
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_1W) ? Convert.ToDecimal(eFaktura.Fa.P_14_1W.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_2W) ? Convert.ToDecimal(eFaktura.Fa.P_14_2W.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_3W) ? Convert.ToDecimal(eFaktura.Fa.P_14_3W.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
-                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_4W) ? Convert.ToDecimal(eFaktura.Fa.P_14_4W.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_1W) ? Convert.ToDecimal(eFaktura.Fa.P_14_1W.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_2W) ? Convert.ToDecimal(eFaktura.Fa.P_14_2W.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_3W) ? Convert.ToDecimal(eFaktura.Fa.P_14_3W.Replace(".", mDanePodstawowe.Przecinek)) : 0;
+                    vat_temp += !string.IsNullOrEmpty(eFaktura.Fa.P_14_4W) ? Convert.ToDecimal(eFaktura.Fa.P_14_4W.Replace(".", mDanePodstawowe.Przecinek)) : 0;
                 }
 
                 klasaDok.vat = vat_temp;
 
-                klasaDok.wystawil = ZaldeVel.mDanePodstawowe.nUzytkownik;
+                klasaDok.wystawil = mDanePodstawowe.nUzytkownik;
 
                 klasaDok.podzielonaPlatnosc = eFaktura.Fa.Adnotacje.P_18A == "1" ? true : false;
                 klasaDok.bezKursu = 1;
@@ -438,16 +438,16 @@ namespace ZaldeVel.Zakupy
 
                         pozycja.indeks = towary.indeks;
                         pozycja.nazwa = faWiersz.P_7;
-                        pozycja.ilosc = Convert.ToDecimal(faWiersz.P_8B.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
+                        pozycja.ilosc = Convert.ToDecimal(faWiersz.P_8B.Replace(".", mDanePodstawowe.Przecinek));
                         pozycja.jm = !string.IsNullOrEmpty(faWiersz.P_8A) ? faWiersz.P_8A : "";
                         pozycja.ean = !string.IsNullOrEmpty(faWiersz.GTIN) ? faWiersz.GTIN : "";
                         pozycja.zakupowy = true;
 
-                        decimal netto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9A) ? "0" : faWiersz.P_9A).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                        decimal brutto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9B) ? "0" : faWiersz.P_9B).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                        decimal rabat = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_10) ? "0" : faWiersz.P_10).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                        decimal nettoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11) ? "0" : faWiersz.P_11).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
-                        decimal bruttoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11A) ? "0" : faWiersz.P_11A).Replace(".", ZaldeVel.mDanePodstawowe.Przecinek));
+                        decimal netto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9A) ? "0" : faWiersz.P_9A).Replace(".", mDanePodstawowe.Przecinek));
+                        decimal brutto = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_9B) ? "0" : faWiersz.P_9B).Replace(".", mDanePodstawowe.Przecinek));
+                        decimal rabat = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_10) ? "0" : faWiersz.P_10).Replace(".", mDanePodstawowe.Przecinek));
+                        decimal nettoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11) ? "0" : faWiersz.P_11).Replace(".", mDanePodstawowe.Przecinek));
+                        decimal bruttoWaluta = Convert.ToDecimal((string.IsNullOrEmpty(faWiersz.P_11A) ? "0" : faWiersz.P_11A).Replace(".", mDanePodstawowe.Przecinek));
 
                         decimal rabat_temp = 0;
 
@@ -496,11 +496,11 @@ namespace ZaldeVel.Zakupy
 
                                 // Example: netto 100, rate 0.23, KursWaluty 4.30 give cenaBrutto
                                 // 528.90, cena 430.00 and cenaBrutto_waluta 123.00.
-                                pozycja.cenaBrutto = Convert.ToDecimal((netto * (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
-                                pozycja.brutto = Convert.ToDecimal((nettoWaluta * (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.cenaBrutto = Convert.ToDecimal((netto * (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.brutto = Convert.ToDecimal((nettoWaluta * (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
 
-                                pozycja.cena = Convert.ToDecimal((netto * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
-                                pozycja.netto = Convert.ToDecimal((nettoWaluta * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.cena = Convert.ToDecimal((netto * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.netto = Convert.ToDecimal((nettoWaluta * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
 
                                 pozycja.cenaBrutto_waluta = Convert.ToDecimal((netto * (1 + stawkaVatWartosc_temp)).ToString("0.00"));
                                 pozycja.brutto_waluta = Convert.ToDecimal((nettoWaluta * (1 + stawkaVatWartosc_temp)).ToString("0.00"));
@@ -515,11 +515,11 @@ namespace ZaldeVel.Zakupy
                                 pozycja.cenaBrutto_waluta = brutto;
                                 pozycja.brutto_waluta = bruttoWaluta;
 
-                                pozycja.cena = Convert.ToDecimal((brutto / (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
-                                pozycja.netto = Convert.ToDecimal((bruttoWaluta / (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.cena = Convert.ToDecimal((brutto / (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.netto = Convert.ToDecimal((bruttoWaluta / (1 + stawkaVatWartosc_temp) * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
 
-                                pozycja.cenaBrutto = Convert.ToDecimal((brutto * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
-                                pozycja.brutto = Convert.ToDecimal((bruttoWaluta * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", ZaldeVel.mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.cenaBrutto = Convert.ToDecimal((brutto * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
+                                pozycja.brutto = Convert.ToDecimal((bruttoWaluta * Convert.ToDecimal(faWiersz.KursWaluty.Replace(".", mDanePodstawowe.Przecinek))).ToString("0.00"));
                             }
                         }
                         else
