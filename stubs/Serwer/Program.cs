@@ -1,6 +1,6 @@
 // Zastępczy serwer usług (stubs/Serwer): uruchomienie z wiersza poleceń.
-//   mono Serwer.exe [port] [plik rejestru]
-// port domyślnie 8123, rejestr domyślnie rejestr.txt obok programu; działa do Enter (bez wejścia, np. w tle, do zakończenia procesu).
+//   mono Serwer.exe [port] [plik rejestru] [plik tokenów KSeF]
+// port domyślnie 8123, rejestr domyślnie rejestr.txt, tokeny KSeF ksef.txt obok programu; działa do Enter (bez wejścia, np. w tle, do zakończenia procesu).
 using System;
 using System.IO;
 using System.Threading;
@@ -13,9 +13,10 @@ namespace Stubs.Serwer
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8123;
             string rejestr = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rejestr.txt");
-            using (SerwerUslug serwer = new SerwerUslug(port, rejestr))
+            string ksef = args.Length > 2 ? args[2] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ksef.txt");
+            using (SerwerUslug serwer = new SerwerUslug(port, rejestr, ksef))
             {
-                Console.WriteLine("Serwer usług: " + serwer.Adres + " (rejestr " + rejestr + ")");
+                Console.WriteLine("Serwer usług: " + serwer.Adres + " (rejestr " + rejestr + ", KSeF " + serwer.Adres + SerwerKsef.Przedrostek + ", tokeny " + ksef + ")");
                 if (Console.ReadLine() == null)
                 {
                     Thread.Sleep(Timeout.Infinite);

@@ -2,6 +2,7 @@
 // na 127.0.0.1 odpowiada jak Wykaz podatników VAT (REST JSON), "Sprawdź status VAT" Ministerstwa
 // Finansów (SOAP) i VIES (SOAP). Każdą odpowiedź liczy z zapytania i z rejestru podatników z pliku
 // (Rejestr). Program kieruje zapytania tutaj ustawieniem "serwer_uslug" (np. http://127.0.0.1:8123).
+// Pod /ksef/api/ odpowiada jak API KSeF (SerwerKsef, ustawienie lokalne "KSeFAdres").
 using System;
 using System.Globalization;
 using System.IO;
@@ -24,6 +25,7 @@ namespace Stubs.Serwer
 
         private readonly HttpListener sluchacz = new HttpListener();
         private readonly Rejestr rejestr;
+        private readonly SerwerKsef ksef;
         private readonly Thread watek;
 
         public int Port { get; }
@@ -33,9 +35,12 @@ namespace Stubs.Serwer
 
         /// <param name="port">Port na 127.0.0.1; 0 = wolny port wybrany przez system.</param>
         /// <param name="plikRejestru">Plik rejestru podatników (numer;status;nazwa;adres;rachunki;regon).</param>
-        public SerwerUslug(int port, string plikRejestru)
+        /// <param name="plikKsef">Plik tokenów KSeF (token;NIP); bez niego serwer nie odpowiada jak KSeF.</param>
+        public SerwerUslug(int port, string plikRejestru, string plikKsef = null)
         {
             rejestr = new Rejestr(plikRejestru);
+            if (plikKsef != null)
+                ksef = new SerwerKsef(plikKsef);
             Port = port != 0 ? port : WolnyPort();
             sluchacz.Prefixes.Add(Adres + "/");
             sluchacz.Start();
@@ -80,7 +85,15 @@ namespace Stubs.Serwer
         protected virtual void Obsluz(HttpListenerContext k)
         {
             string sciezka = k.Request.Url.AbsolutePath;
-            if (k.Request.HttpMethod == "GET" && sciezka.StartsWith("/api/check/"))
+            if (ksef != null && sciezka.StartsWith(SerwerKsef.Przedrostek))
+            {
+                string tresc;
+                using (StreamReader r = new StreamReader(k.Request.InputStream, Encoding.UTF8))
+                    tresc = r.ReadToEnd();
+                int status = ksef.Obsluz(k.Request.HttpMethod, k.Request.Url.PathAndQuery, k.Request.Headers["SessionToken"], tresc, out string odpowiedz);
+                Odpowiedz(k, status, odpowiedz.StartsWith("<") ? "application/xml; charset=utf-8" : "application/json; charset=utf-8", odpowiedz);
+            }
+            else if (k.Request.HttpMethod == "GET" && sciezka.StartsWith("/api/check/"))
             {
                 BialaLista(k, sciezka);
             }

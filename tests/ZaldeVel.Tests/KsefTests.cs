@@ -16,7 +16,7 @@ namespace ZaldeVel.Tests
         private const string NipFirmy = "1234563218";
         private const string NipDostawcy = "5260250274";
         private readonly string plikDanych = Path.Combine(Path.GetTempPath(), "zaldevel-ksef-" + Guid.NewGuid().ToString("N") + ".txt");
-        private readonly SerwerTestowy serwer;
+        private readonly Stubs.Serwer.SerwerUslug serwer;
         private readonly System.Data.DataTable firmy;
 
         /// <summary>
@@ -26,7 +26,8 @@ namespace ZaldeVel.Tests
         public KsefTests()
         {
             File.WriteAllText(plikDanych, "TOKEN-FIRMY;" + NipFirmy + "\nTOKEN-DOSTAWCY;" + NipDostawcy + "\n");
-            serwer = new SerwerTestowy(plikDanych);
+            File.WriteAllText(plikDanych + ".rejestr", "");
+            serwer = new Stubs.Serwer.SerwerUslug(0, plikDanych + ".rejestr", plikDanych);
             if (mDanePodstawowe.mParametry == null)
                 mDanePodstawowe.mParametry = new cParametry();
             if (mDanePodstawowe.oSettings == null)
@@ -55,6 +56,7 @@ namespace ZaldeVel.Tests
                 cZapytanieSql.Wykonaj("update firma set nip = ? where id = ?", r[1], r[0]);
             serwer.Dispose();
             File.Delete(plikDanych);
+            File.Delete(plikDanych + ".rejestr");
             if (Directory.Exists(plikDanych + ".faktury"))
                 Directory.Delete(plikDanych + ".faktury", true);
         }
@@ -150,6 +152,90 @@ namespace ZaldeVel.Tests
             lista.Close();
         }
 
+        private static string FakturaDostawcy(string numer)
+        {
+            string dzis = DateTime.Today.ToString("yyyy-MM-dd");
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
+                "<Faktura xmlns=\"" + eFaktura2.Faktura.Przestrzen + "\">" +
+                "<Naglowek><KodFormularza kodSystemowy=\"FA (2)\" wersjaSchemy=\"1-0E\">FA</KodFormularza><WariantFormularza>2</WariantFormularza></Naglowek>" +
+                "<Podmiot1><DaneIdentyfikacyjne><NIP>" + NipDostawcy + "</NIP><Nazwa>Hurtownia Mróz Sp. z o.o.</Nazwa></DaneIdentyfikacyjne>" +
+                "<Adres><KodKraju>PL</KodKraju><AdresL1>ul. Długa 1, 30-001 Kraków</AdresL1></Adres></Podmiot1>" +
+                "<Podmiot2><DaneIdentyfikacyjne><NIP>" + NipFirmy + "</NIP><Nazwa>Firma Testowa</Nazwa></DaneIdentyfikacyjne></Podmiot2>" +
+                "<Fa><KodWaluty>PLN</KodWaluty><P_1>" + dzis + "</P_1><P_2>" + numer + "</P_2>" +
+                "<P_13_1>150.00</P_13_1><P_14_1>34.50</P_14_1><P_15>184.50</P_15>" +
+                "<Adnotacje><P_16>2</P_16><P_17>2</P_17><P_18>2</P_18><P_18A>2</P_18A></Adnotacje><RodzajFaktury>VAT</RodzajFaktury>" +
+                "<FaWiersz><NrWierszaFa>1</NrWierszaFa><P_7>Papier A4 KSeF</P_7><Indeks>PAP-A4-KSEF</Indeks><P_8A>ryza</P_8A><P_8B>10</P_8B><P_9A>12.00</P_9A><P_11>120.00</P_11><P_12>23</P_12></FaWiersz>" +
+                "<FaWiersz><NrWierszaFa>2</NrWierszaFa><P_7>Toner KSeF</P_7><P_8A>szt</P_8A><P_8B>1</P_8B><P_9A>30.00</P_9A><P_11>30.00</P_11><P_12>23</P_12></FaWiersz>" +
+                "<Platnosc><TerminPlatnosci><Termin>" + DateTime.Today.AddDays(14).ToString("yyyy-MM-dd") + "</Termin></TerminPlatnosci><FormaPlatnosci>6</FormaPlatnosci></Platnosc>" +
+                "</Fa></Faktura>";
+        }
+
+        /// <summary>Wybiera pierwszy znaleziony wiersz w otwartych oknach wyboru kontrahenta i towaru KSeF (przycisk Użyj); okno bez wierszy zamyka po kilku sekundach.</summary>
+        private static int pustePokazania;
+
+        private static void WybierajPierwszy(object s, EventArgs e)
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if ((f is Kontrahenci.fListaKontrahentowPowiazKSeF || f is Towary.fListaTowarowKSeF) && f.Visible)
+                {
+                    DataGridView grid = (DataGridView)f.Controls.Find("Grid", true)[0];
+                    if (grid.Rows.Count == 0)
+                    {
+                        if (++pustePokazania > 10)
+                            f.Close();
+                        continue;
+                    }
+                    grid.CurrentCell = grid.Rows[0].Cells["colNazwa"];
+                    ((Button)f.Controls.Find("btUzyj", true)[0]).PerformClick();
+                }
+            }
+        }
+
+        [Fact]
+        public void FakturaOdDostawcyJestNaLiscieZakupow_ZapisanaJakoZakupZPozycjamiISprzedawca()
+        {
+            var dostawca = new cKontrahent { nazwa = "Hurtownia Mróz Sp. z o.o.", nip = NipDostawcy, nipPrefixUE = "", miejscowosc = "Kraków", typ_dostawca = true };
+            dostawca.Dodaj();
+            new Towary.cTowary { indeks = "PAP-A4-KSEF", nazwa = "Papier A4 KSeF", jm = "ryza", cena = 12m, cenaBrutto = 14.76m, rodzaj = 1, notatka = "" }.Dodaj();
+            new Towary.cTowary { indeks = "TON-KSEF", nazwa = "Toner KSeF", jm = "szt", cena = 30m, cenaBrutto = 36.90m, rodzaj = 1, notatka = "" }.Dodaj();
+
+            // Dostawca wysyła w swojej sesji fakturę, na której firma jest nabywcą.
+            var ksefDostawcy = new Ksef.cKsefSerwis(NipDostawcy, "", 1);
+            ksefDostawcy.LogowanieTokenem("TOKEN-DOSTAWCY");
+            ksefDostawcy.WyslijdokumentFakture(FakturaDostawcy("FS/7/KSEF"));
+            string numerKsef = ksefDostawcy.SprawdzenieStatusuWyslanejFaktury(ksefDostawcy.StatusSendInvoice.elementReferenceNumber).invoiceStatus.ksefReferenceNumber;
+
+            var lista = new fListaFakturZakupowychKSeF();
+            lista.Show();
+            Assert.Equal(new[] { "Pobrano z KSeF nowych faktur: 1" }, ZKomunikatami(() => ((Button)lista.Controls.Find("btPobierz", true)[0]).PerformClick()).Select(k => k.Split('\n')[0]));
+            DataGridViewRow wiersz = Wiersz(lista, numerKsef);
+            Assert.Equal("FS/7/KSEF", wiersz.Cells["colNumer"].Value);
+            Assert.Equal("Hurtownia Mróz Sp. z o.o.", wiersz.Cells["colNazwa"].Value);
+
+            wiersz.DataGridView.CurrentCell = wiersz.Cells["colNumer"];
+            List<string> komunikaty;
+            using (var wybor = new Timer { Interval = 300 })
+            {
+                wybor.Tick += WybierajPierwszy;
+                wybor.Start();
+                komunikaty = ZKomunikatami(() => ((Button)lista.Controls.Find("btZapiszZakup", true)[0]).PerformClick());
+            }
+            Assert.Equal(new[] { "Dokument zakupowy został zapisany" }, komunikaty.Select(k => k.Split('\n')[0]));
+
+            var ksefDok = BazaFixture.Zapytanie("select id_dok, numer_dok from ksef_dokumenty where ksefReferenceNumber = '" + numerKsef + "'").Rows[0];
+            var zakup = new cDok();
+            zakup.CzyJestDokumentPoId(Convert.ToInt32(ksefDok["id_dok"]));
+            Assert.Equal(ksefDok["numer_dok"], zakup.nazwa);
+            Assert.Equal("FS/7/KSEF", zakup.nrDokDostawcy);
+            Assert.Equal(184.50m, zakup.brutto);
+            Assert.Equal(NipDostawcy, BazaFixture.Zapytanie("select nip from klienci where id = " + zakup.idKontrahent).Rows[0][0]);
+            var pozycje = BazaFixture.Zapytanie("select nazwa, ilosc from dane where nrdok = " + zakup.id + " order by id");
+            Assert.Equal(new[] { "Papier A4 KSeF", "Toner KSeF" }, pozycje.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["nazwa"]));
+            Assert.Equal(10m, Convert.ToDecimal(pozycje.Rows[0]["ilosc"]));
+            lista.Close();
+        }
+
         [Fact]
         public void NieznanyTokenNieOtwieraSesji_ListaPokazujeBladKlienta()
         {
@@ -163,41 +249,6 @@ namespace ZaldeVel.Tests
             Assert.Equal(new[] { wyjatek.Message }, komunikaty.Select(k => k.Split('\n')[0]));
             lista.Close();
             Assert.Empty(BazaFixture.Zapytanie("select id from ksef").Rows);
-        }
-
-        /// <summary>Tymczasowy gospodarz HTTP obsługi KSeF zastępczego serwera (do czasu serwera usług).</summary>
-        private sealed class SerwerTestowy : IDisposable
-        {
-            private readonly System.Net.HttpListener sluchacz = new System.Net.HttpListener();
-            private readonly Stubs.Serwer.SerwerKsef ksef;
-            public readonly string Adres;
-
-            public SerwerTestowy(string plik)
-            {
-                ksef = new Stubs.Serwer.SerwerKsef(plik);
-                var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-                l.Start();
-                int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
-                Adres = "http://127.0.0.1:" + port;
-                sluchacz.Prefixes.Add(Adres + "/");
-                sluchacz.Start();
-                new System.Threading.Thread(() =>
-                {
-                    while (sluchacz.IsListening)
-                    {
-                        System.Net.HttpListenerContext k;
-                        try { k = sluchacz.GetContext(); } catch { return; }
-                        string tresc = new StreamReader(k.Request.InputStream).ReadToEnd();
-                        k.Response.StatusCode = ksef.Obsluz(k.Request.HttpMethod, k.Request.Url.PathAndQuery, k.Request.Headers["SessionToken"], tresc, out string odp);
-                        byte[] b = System.Text.Encoding.UTF8.GetBytes(odp);
-                        k.Response.OutputStream.Write(b, 0, b.Length);
-                        k.Response.Close();
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public void Dispose() => sluchacz.Close();
         }
     }
 }
