@@ -855,7 +855,7 @@ namespace ZaldeVel
             // Adds TLS 1.2 and 1.3 to the protocols already enabled instead of replacing them, so
             // other connections keep their settings. This setting is process-wide.
             ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
-            string adres = "https://www.kursy-walut.example/nbp/akt/df_lista.php?s=" + parametr;
+            string adres = mDanePodstawowe.AdresUslugi("https://www.kursy-walut.example/nbp/akt/df_lista.php?s=" + parametr);
 
             List<Kurs> kursy = new List<Kurs>();
             try

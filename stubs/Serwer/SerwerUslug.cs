@@ -2,7 +2,8 @@
 // na 127.0.0.1 odpowiada jak Wykaz podatników VAT (REST JSON), "Sprawdź status VAT" Ministerstwa
 // Finansów (SOAP) i VIES (SOAP). Każdą odpowiedź liczy z zapytania i z rejestru podatników z pliku
 // (Rejestr). Program kieruje zapytania tutaj ustawieniem "serwer_uslug" (np. http://127.0.0.1:8123).
-// Pod /ksef/api/ odpowiada jak API KSeF (SerwerKsef, ustawienie lokalne "KSeFAdres").
+// Pod /ksef/api/ odpowiada jak API KSeF (SerwerKsef, ustawienie lokalne "KSeFAdres"); wersja programu,
+// kursy walut i licencja: SerwerProgramu.
 using System;
 using System.Globalization;
 using System.IO;
@@ -26,6 +27,7 @@ namespace Stubs.Serwer
         private readonly HttpListener sluchacz = new HttpListener();
         private readonly Rejestr rejestr;
         private readonly SerwerKsef ksef;
+        private readonly SerwerProgramu programu;
         private readonly Thread watek;
 
         public int Port { get; }
@@ -36,9 +38,12 @@ namespace Stubs.Serwer
         /// <param name="port">Port na 127.0.0.1; 0 = wolny port wybrany przez system.</param>
         /// <param name="plikRejestru">Plik rejestru podatników (numer;status;nazwa;adres;rachunki;regon).</param>
         /// <param name="plikKsef">Plik tokenów KSeF (token;NIP); bez niego serwer nie odpowiada jak KSeF.</param>
-        public SerwerUslug(int port, string plikRejestru, string plikKsef = null)
+        /// <param name="plikWersji">Plik wersji programu dla sprawdzania aktualizacji (SerwerProgramu).</param>
+        /// <param name="plikKursow">Plik kursów walut (SerwerProgramu).</param>
+        public SerwerUslug(int port, string plikRejestru, string plikKsef = null, string plikWersji = null, string plikKursow = null)
         {
             rejestr = new Rejestr(plikRejestru);
+            programu = new SerwerProgramu(plikWersji, plikKursow);
             if (plikKsef != null)
                 ksef = new SerwerKsef(plikKsef);
             Port = port != 0 ? port : WolnyPort();
@@ -92,6 +97,11 @@ namespace Stubs.Serwer
                     tresc = r.ReadToEnd();
                 int status = ksef.Obsluz(k.Request.HttpMethod, k.Request.Url.PathAndQuery, k.Request.Headers["SessionToken"], tresc, out string odpowiedz);
                 Odpowiedz(k, status, odpowiedz.StartsWith("<") ? "application/xml; charset=utf-8" : "application/json; charset=utf-8", odpowiedz);
+            }
+            else if (k.Request.HttpMethod == "GET" && SerwerProgramu.Obsluguje(sciezka))
+            {
+                int status = programu.Obsluz(sciezka, out string odpowiedz);
+                Json(k, status, odpowiedz);
             }
             else if (k.Request.HttpMethod == "GET" && sciezka.StartsWith("/api/check/"))
             {

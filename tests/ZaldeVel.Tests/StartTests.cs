@@ -95,6 +95,75 @@ namespace ZaldeVel.Tests
             mDanePodstawowe.idUzytkownik = 0;
         }
 
+        /// <summary>Runs the action with the replacement server (version file, rates file) set as the service server.</summary>
+        internal static void ZSerwerem(string wersja, string kursy, Action akcja)
+        {
+            string plik = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(plik + ".wersja", wersja);
+            System.IO.File.WriteAllText(plik + ".kursy", kursy);
+            Settings ustawienia = mDanePodstawowe.oSettings;
+            var kontekst = System.Threading.SynchronizationContext.Current;
+            using (var serwer = new Stubs.Serwer.SerwerUslug(0, plik, null, plik + ".wersja", plik + ".kursy"))
+            {
+                mDanePodstawowe.oSettings = new Settings();
+                mDanePodstawowe.oSettings.Zapisz(mDanePodstawowe.UstawienieSerwerUslug, serwer.Adres, 0);
+                try
+                {
+                    akcja();
+                }
+                finally
+                {
+                    mDanePodstawowe.oSettings = ustawienia;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(kontekst);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Keeps what is posted to it until Czekaj runs it on the test's thread: set after a form is
+        /// made (Mono's control sets its own context then) and before it is shown, so that the form's
+        /// async handlers go on from their await here.
+        /// </summary>
+        private class Kolejka : System.Threading.SynchronizationContext
+        {
+            internal static readonly System.Collections.Concurrent.ConcurrentQueue<Action> Zadania = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+            public override void Post(System.Threading.SendOrPostCallback d, object stan) => Zadania.Enqueue(() => d(stan));
+        }
+
+        private static void Czekaj(Func<bool> warunek)
+        {
+            var koniec = DateTime.Now.AddSeconds(15);
+            while (!warunek() && DateTime.Now < koniec)
+            {
+                while (Kolejka.Zadania.TryDequeue(out Action zadanie))
+                    zadanie();
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void SprawdzenieWersjiIOdmowaLicencjiPrzezSerwerUslug()
+        {
+            ZSerwerem("# wersja\n7.1.0.0\nNowe raporty.\n", "", () =>
+            {
+                using (var okno = new fAktualizacja())
+                {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new Kolejka());
+                    okno.Show();
+                    var etykieta = okno.Controls["lblDostepna"];
+                    Czekaj(() => !etykieta.Text.StartsWith("Sprawdzanie"));
+                    Assert.Equal("Dostępna jest nowa wersja 7.1.0.0.", etykieta.Text);
+                    Assert.Equal("Nowe raporty.", okno.Controls["txtOpis"].Text);
+                    Assert.True(okno.Controls["btPobierz"].Enabled);
+                }
+                var zapytanie = new readApiTask { klucz = "ABCD-EFGH-IJKL-MNOP" };
+                Assert.StartsWith("Serwer licencji odrzucił klucz: ", zapytanie.GetLicencjaZaldeVel());
+                Assert.Equal(DateTime.MinValue, zapytanie.waznoscProgramu);
+            });
+        }
+
         [Fact]
         public void SerwerLicencjiOdmawiaINicNiePrzechodzi()
         {

@@ -44,7 +44,7 @@ namespace ZaldeVel.Class
             {
                 ServicePointManager.Expect100Continue = true;
                 ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
-                HttpWebRequest zapytanie = (HttpWebRequest)WebRequest.Create(AdresSerwera + "?p=" + program + "&s=" + Uri.EscapeDataString(parametr));
+                HttpWebRequest zapytanie = (HttpWebRequest)WebRequest.Create(mDanePodstawowe.AdresUslugi(AdresSerwera + "?p=" + program + "&s=" + Uri.EscapeDataString(parametr)));
                 zapytanie.Timeout = 15000;
                 using (WebResponse wynik = zapytanie.GetResponse())
                 using (StreamReader czytnik = new StreamReader(wynik.GetResponseStream(), Encoding.UTF8))

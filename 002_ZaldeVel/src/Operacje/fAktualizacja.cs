@@ -36,7 +36,7 @@ namespace ZaldeVel.Operacje
             try
             {
                 ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12;
-                HttpWebRequest zapytanie = (HttpWebRequest)WebRequest.Create(adres);
+                HttpWebRequest zapytanie = (HttpWebRequest)WebRequest.Create(mDanePodstawowe.AdresUslugi(adres));
                 zapytanie.Timeout = 10000;
                 using (WebResponse odpowiedz = zapytanie.GetResponse())
                 {

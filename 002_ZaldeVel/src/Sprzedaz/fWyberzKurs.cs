@@ -52,7 +52,7 @@ namespace ZaldeVel.Sprzedaz
 				string parametr = mDanePodstawowe.Base64Encode(mDanePodstawowe.EncryptSSL(od.Year.ToString() + "-" + od.Month.ToString() + "-" + od.Day.ToString() + ";;A;;" + _waluta + ";;" + (firma.nip != "" ? firma.nip : firma.regon) + ";;" + mDanePodstawowe.PRO.ToString() + "," + mDanePodstawowe.PROPLUS.ToString() + "," + mDanePodstawowe.LAN.ToString() + ",0;;" + Application.ProductVersion + ";;;;" + Environment.MachineName + ";;" + mDanePodstawowe.licKlucz + ";;" + Application.ProductName, mDanePodstawowe.Apitask_key, mDanePodstawowe.Apitask_iv));
 				using (WebClient klient = new WebClient())
 				{
-					string odpowiedz = klient.DownloadString(AdresKursow + "?s=" + Uri.EscapeDataString(parametr));
+					string odpowiedz = klient.DownloadString(mDanePodstawowe.AdresUslugi(AdresKursow + "?s=" + Uri.EscapeDataString(parametr)));
 					if (odpowiedz != "")
 					{
 						kursy = JsonConvert.DeserializeObject<List<KursNBP>>(odpowiedz) ?? kursy;
