@@ -13,5 +13,25 @@ namespace ZaldeVel
         {
             daneZBazy = new ZestawRekordowService("select * from banki order by id");
         }
+
+        public void Dodaj()
+        {
+            mId_insert = mDanePodstawowe.mDB.ZapiszDoBazy("banki", Pola(), "");
+        }
+
+        public void Zapisz(int Id)
+        {
+            mDanePodstawowe.mDB.ZapiszDoBazy("banki", Pola(), "id=" + Id.ToString());
+        }
+
+        public void Usun(int Id)
+        {
+            UsunZTabeli(Id, "banki");
+        }
+
+        private object[,] Pola()
+        {
+            return new object[,] { { Pole_NAZWA, _nazwa }, { Pole_NR_KONTA, _nrKonta } };
+        }
     }
 }

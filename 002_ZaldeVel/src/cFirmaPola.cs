@@ -136,6 +136,7 @@ namespace ZaldeVel
         protected bool _emailSmtpSsl;
         protected string _vtt;
         protected string _config;
+        protected string _logo;
 
 
         // Hasło SMTP, VTT i konfiguracja są w bazie zaszyfrowane kluczem logowania (EncryptSSL):
@@ -324,6 +325,12 @@ namespace ZaldeVel
         {
             get { return daneZBazy.wartoscTekstowa(Pole_WWW); }
             set { _www = value; }
+        }
+        /// <summary>Ścieżka pliku z logo firmy.</summary>
+        public string logo
+        {
+            get { return daneZBazy.wartoscTekstowa(Pole_LOGO); }
+            set { _logo = value; }
         }
         public string gwarancja
         {

@@ -17,8 +17,12 @@ namespace Devart.Data.MySql
 
         public MySqlConnection(string connectionString)
         {
-            polaczenie = new MC.MySqlConnection(Tlumacz.Polaczenie(connectionString));
+            ConnectionString = Tlumacz.Polaczenie(connectionString);
+            polaczenie = new MC.MySqlConnection(ConnectionString);
         }
+
+        /// <summary>Ciąg połączenia w postaci, którą przyjmuje MySqlConnector.</summary>
+        public string ConnectionString { get; }
 
         public ConnectionState State => polaczenie.State;
 

@@ -1,9 +1,5 @@
 using System;
-using System.Data;
-using System.Globalization;
 using System.IO;
-using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Devart.Data.MySql;
 
@@ -60,8 +56,8 @@ namespace ZaldeVel.Operacje
         }
 
         /// <summary>
-        /// Zapisuje zrzut bazy MySQL do pliku wybranego w oknie zapisu: dla każdej tabeli DROP/CREATE TABLE
-        /// (z SHOW CREATE TABLE) i INSERT każdego wiersza. Plik odtwarza bazę, np. w kliencie mysql.
+        /// Zapisuje zrzut bazy MySQL (SQL: struktura i dane wszystkich tabel) do pliku wybranego w oknie
+        /// zapisu; pracę wykonuje MySqlBackup (pakiet MySqlBackup.NET). Plik odtwarza bazę, np. w kliencie mysql.
         /// </summary>
         internal static void MysqlBackup(MySqlConnection polaczenie, SaveFileDialog saveFileDialog)
         {
@@ -71,82 +67,18 @@ namespace ZaldeVel.Operacje
             }
             try
             {
-                polaczenie.Open();
-                using (StreamWriter plik = new StreamWriter(saveFileDialog.FileName, false, new UTF8Encoding(false)))
+                using (MySqlConnector.MySqlConnection zrodlo = new MySqlConnector.MySqlConnection(polaczenie.ConnectionString))
+                using (MySqlConnector.MySqlCommand polecenie = zrodlo.CreateCommand())
+                using (MySqlConnector.MySqlBackup kopia = new MySqlConnector.MySqlBackup(polecenie))
                 {
-                    plik.WriteLine("SET NAMES utf8mb4;");
-                    plik.WriteLine("SET FOREIGN_KEY_CHECKS = 0;");
-                    foreach (DataRow tabela in Zapytanie(polaczenie, "SHOW FULL TABLES WHERE Table_type = 'BASE TABLE'").Rows)
-                    {
-                        string nazwa = "`" + tabela[0].ToString().Replace("`", "``") + "`";
-                        plik.WriteLine();
-                        plik.WriteLine("DROP TABLE IF EXISTS " + nazwa + ";");
-                        plik.WriteLine(Zapytanie(polaczenie, "SHOW CREATE TABLE " + nazwa).Rows[0][1] + ";");
-                        foreach (DataRow wiersz in Zapytanie(polaczenie, "SELECT * FROM " + nazwa).Rows)
-                        {
-                            plik.WriteLine("INSERT INTO " + nazwa + " VALUES (" + string.Join(", ", wiersz.ItemArray.Select(WartoscSql)) + ");");
-                        }
-                    }
-                    plik.WriteLine();
-                    plik.WriteLine("SET FOREIGN_KEY_CHECKS = 1;");
+                    zrodlo.Open();
+                    kopia.ExportToFile(saveFileDialog.FileName);
                 }
                 cFunkcje.OknoWiadomosciInformacyjne("Kopia bazy danych została zapisana w pliku:\n" + saveFileDialog.FileName);
             }
             catch (Exception ex)
             {
                 cFunkcje.OknoWiadomosciBlad("Nie udało się wykonać kopii bazy danych.\n" + ex.Message);
-            }
-            finally
-            {
-                polaczenie.Close();
-            }
-        }
-
-        private static DataTable Zapytanie(MySqlConnection polaczenie, string sql)
-        {
-            DataTable dt = new DataTable();
-            new MySqlDataAdapter(sql, polaczenie).Fill(dt);
-            return dt;
-        }
-
-        /// <summary>Wartość pola jako literał SQL.</summary>
-        private static string WartoscSql(object wartosc)
-        {
-            switch (wartosc)
-            {
-                case null:
-                case DBNull _:
-                    return "NULL";
-                case bool b:
-                    return b ? "1" : "0";
-                case double d:
-                    return d.ToString("R", CultureInfo.InvariantCulture);
-                case float f:
-                    return f.ToString("R", CultureInfo.InvariantCulture);
-                case sbyte _: case byte _: case short _: case ushort _: case int _: case uint _: case long _: case ulong _: case decimal _:
-                    return Convert.ToString(wartosc, CultureInfo.InvariantCulture);
-                case DateTime data:
-                    return "'" + data.ToString("yyyy-MM-dd HH:mm:ss.ffffff", CultureInfo.InvariantCulture) + "'";
-                case TimeSpan czas:
-                    return "'" + (czas < TimeSpan.Zero ? "-" : "") + ((int)Math.Abs(czas.TotalHours)).ToString(CultureInfo.InvariantCulture) + czas.ToString(@"\:mm\:ss\.ffffff", CultureInfo.InvariantCulture) + "'";
-                case byte[] bajty:
-                    return "X'" + string.Concat(bajty.Select(x => x.ToString("X2"))) + "'";
-                default:
-                    StringBuilder tekst = new StringBuilder("'");
-                    foreach (char z in Convert.ToString(wartosc, CultureInfo.InvariantCulture))
-                    {
-                        switch (z)
-                        {
-                            case '\\': tekst.Append(@"\\"); break;
-                            case '\'': tekst.Append(@"\'"); break;
-                            case '\0': tekst.Append(@"\0"); break;
-                            case '\n': tekst.Append(@"\n"); break;
-                            case '\r': tekst.Append(@"\r"); break;
-                            case '\x1a': tekst.Append(@"\Z"); break;
-                            default: tekst.Append(z); break;
-                        }
-                    }
-                    return tekst.Append("'").ToString();
             }
         }
 

@@ -437,7 +437,7 @@ namespace ZaldeVel.Slowniki
 
             // These lookups go through Columns by name, which must match the designer names
             // (colCzyusunac, colKod).
-            Grid.Columns["colCzyUsunac"].Visible = false;
+            Grid.Columns["colCzyusunac"].Visible = false;
             Grid.Columns["colKod"].Visible = false;
 
         }
