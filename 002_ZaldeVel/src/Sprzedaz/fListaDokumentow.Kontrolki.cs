@@ -32,7 +32,7 @@ namespace ZaldeVel.Sprzedaz
 
         private static T Kolumna<T>(string nazwa, string pole, string naglowek, int szerokosc, bool widoczna = true, string format = null) where T : DataGridViewColumn, new()
         {
-            T kolumna = new T { Name = nazwa, DataPropertyName = pole, HeaderText = naglowek, Width = szerokosc, Visible = widoczna, ReadOnly = true };
+            T kolumna = new T { Name = nazwa, DataPropertyName = pole, HeaderText = naglowek, MinimumWidth = 2, Width = szerokosc, Visible = widoczna, ReadOnly = true };
             if (format != null)
             {
                 kolumna.DefaultCellStyle.Format = format;
