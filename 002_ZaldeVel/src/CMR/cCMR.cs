@@ -483,6 +483,15 @@ namespace ZaldeVel.CMR
         }
 
         /// <summary>
+        /// Zapisuje datę wydruku listu (wCMR po wydruku).
+        /// </summary>
+        public void PoprawDataDruk(int Id)
+        {
+            object[,] pola = { { Pole_DATADRUK, cZapytanieSql.Data(DateTime.Now) } };
+            mDanePodstawowe.mDB.ZapiszDoBazy("cmr", pola, " id=" + Id.ToString());
+        }
+
+        /// <summary>
         /// Usuwa list razem z jego pozycjami.
         /// </summary>
         public bool UsunDokument(int Id)

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ZaldeVel.Class;
-using ZaldeVel.Service;
 using ZaldeVel.Sprzedaz.Numeracja;
 
 namespace ZaldeVel.CMR

@@ -1,5 +1,4 @@
 using ZaldeVel.Class.Okresy;
-using ZaldeVel.Dokumenty;
 using ZaldeVel.Properties;
 using System;
 using System.Collections.Generic;
