@@ -10,7 +10,7 @@ using ZaldeVel.Operacje;
 namespace ZaldeVel.Tests
 {
     [Collection("Baza")]
-    public class StartTests
+    public partial class StartTests
     {
         /// <summary>Runs the action and closes every message box it opens; returns their texts.</summary>
         private static List<string> ZKomunikatami(Action akcja)
@@ -29,6 +29,19 @@ namespace ZaldeVel.Tests
                                 pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
                                     .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
                             teksty.Add(string.Join("\n", pola));
+                            f.Close();
+                        }
+                        else if (f is fPierwszeUruchomienie pierwsze && f.Visible)
+                        {
+                            // The first-run company form of the main window's start.
+                            teksty.Add(f.GetType().Name);
+                            Wpisz(pierwsze, "txtNazwa", "Pracownia Okna Sp. z o.o.");
+                            Kliknij(pierwsze, "btZapisz");
+                        }
+                        else if (f.Modal && f.Visible)
+                        {
+                            // Another window opened with ShowDialog: noted by its type and closed.
+                            teksty.Add(f.GetType().Name);
                             f.Close();
                         }
                     }

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZaldeVel.Operacje;
+
+namespace ZaldeVel.Tests
+{
+    /// <summary>The main window's start (MDIGlowna): schema, Lite state, menus, rates panel.</summary>
+    public partial class StartTests
+    {
+        private const string KursyNaSerwerze = "2025-06-02;EUR;1;4.2611\n2025-06-02;USD;1;3.7402\n2025-06-03;EUR;1;4.2693\n2025-06-03;USD;1;3.7468\n";
+
+        /// <summary>
+        /// Starts the main window as Program.Main does, on a new empty database named in a settings
+        /// file that selects the MySQL mode on this machine, with the replacement server; runs the
+        /// action and puts the test database and state back.
+        /// </summary>
+        private static void ZOknemGlownym(Action<MDIGlowna, List<string>> akcja)
+        {
+            string baza = (Environment.GetEnvironmentVariable("ZALDEVEL_TEST_DB") ?? "zaldevel_test") + "_okno";
+            cDB bazaTestow = mDanePodstawowe.mDB;
+            var parametry = mDanePodstawowe.mParametry;
+            int pro = mDanePodstawowe.PRO, proplus = mDanePodstawowe.PROPLUS, wz = mDanePodstawowe.modulWZ, cmr = mDanePodstawowe.modulCMR, ksef = mDanePodstawowe.modulKSeF;
+            bazaTestow.querySql("DROP DATABASE IF EXISTS " + baza);
+            bazaTestow.querySql("CREATE DATABASE " + baza + " CHARACTER SET utf8mb4");
+            string plik = System.IO.Path.Combine(mDanePodstawowe.SciezkaDoPlikow(), Settings.NazwaPliku);
+            ZSerwerem("1.0.0.0\n", KursyNaSerwerze, () =>
+            {
+                System.IO.File.WriteAllLines(plik, new[] { "MySql=1", "LAN=0",
+                    "dbName=" + Crypto.EncryptStringAES(baza, Properties.Resources.name_aes),
+                    "User=" + Crypto.EncryptStringAES("zaldevel", Properties.Resources.user_aes),
+                    "Pass=" + Crypto.EncryptStringAES("zaldevel", Properties.Resources.pass_aes),
+                    "Server=" + Crypto.EncryptStringAES("Mój komputer", Properties.Resources.server_aes),
+                    "Port=3306", "serwer_uslug_0=" + mDanePodstawowe.oSettings.CzyJest(mDanePodstawowe.UstawienieSerwerUslug, 0) });
+                MDIGlowna okno = null;
+                try
+                {
+                    var komunikaty = ZKomunikatami(() => { okno = new MDIGlowna(new fFlash()); okno.Show(); });
+                    Assert.Equal(baza, mDanePodstawowe.mDB.rs_datatabel("select database()").Rows[0][0]);
+                    akcja(okno, komunikaty);
+                }
+                finally
+                {
+                    if (okno != null)
+                    {
+                        // Under Mono an MDI child's FormClosed runs after the child is disposed, and
+                        // the lists' handlers then fail; the window closes past them here.
+                        System.Threading.ThreadExceptionEventHandler pomin = (s, e) => { };
+                        Application.ThreadException += pomin;
+                        okno.wylaczPytanieOArchiwum = true;
+                        okno.Close();
+                        Application.ThreadException -= pomin;
+                    }
+                    mDanePodstawowe.mDB.CloseDB();
+                    mDanePodstawowe.mDB = bazaTestow;
+                    mDanePodstawowe.mParametry = parametry;
+                    mDanePodstawowe.PRO = pro; mDanePodstawowe.PROPLUS = proplus;
+                    mDanePodstawowe.modulWZ = wz; mDanePodstawowe.modulCMR = cmr; mDanePodstawowe.modulKSeF = ksef;
+                    mDanePodstawowe._MDI = null;
+                    System.IO.File.Delete(plik);
+                    bazaTestow.querySql("DROP DATABASE IF EXISTS " + baza);
+                }
+            });
+        }
+
+        private static T Pole<T>(MDIGlowna okno, string nazwa) => (T)typeof(MDIGlowna).GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(okno);
+
+        /// <summary>The items the Lite state (no licence, MySQL on a server that is not the maker's) disables.</summary>
+        private static readonly string[] WylaczoneWLite = { "btDokumenty", "mnuSprzedaz", "btZakupy", "mnuZakupy", "btKontrahenci", "mnuKonrtahenci",
+            "btTowary", "mnuTowary", "btKSeF", "mnuKSeF", "btKasa", "mnuKasa", "btNoty", "mnuNoty", "btKilometrowka", "mnuKilometrowka",
+            "btPrzelewy", "mnuPrzelewy", "mnuWz", "mnuCMR", "mnuOferty", "mnuSlowniki", "mnuImport", "mnuEksport", "mnuParametryNew",
+            "mnuDruk", "mnuAktualizacja", "mnuJPK", "mnuUzytkownicy", "mnuArchiwizacja", "mnuHandlowcy" };
+
+        [Fact]
+        public void OknoGlowneNaNowejBazieBudujeJaIStartujeWWersjiLite()
+        {
+            ZOknemGlownym((okno, komunikaty) =>
+            {
+                // The new database gets the whole schema and the company from the first-run form.
+                string tabele(string baza) => string.Join(",", BazaFixture.Zapytanie("select table_name from information_schema.tables where table_schema='" + baza + "' order by table_name").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+                Assert.Equal(tabele(Environment.GetEnvironmentVariable("ZALDEVEL_TEST_DB") ?? "zaldevel_test"), tabele(mDanePodstawowe.MySql_NazwaBazy));
+                Assert.Equal("fPierwszeUruchomienie", komunikaty[0]);
+                Assert.Equal("Pracownia Okna Sp. z o.o.", BazaFixture.Zapytanie("select nazwa from firma").Rows[0][0]);
+
+                // No licence: Lite, with its message and its menus off.
+                Assert.Equal(0, mDanePodstawowe.PRO);
+                Assert.Contains(komunikaty, k => k.Contains("Tylko wersja licencjonowana pozwala na połączenie z lokalnym serwerm bazy."));
+                Assert.All(WylaczoneWLite, n => Assert.False(Pole<Component>(okno, n) is ToolStripItem m ? m.Enabled : ((Control)Pole<Component>(okno, n)).Enabled, n));
+            });
+        }
+
+        [Fact]
+        public void ZLicencjaMenuOtwierajaOknaAKursyPochodzaZSerwera()
+        {
+            ZOknemGlownym((okno, komunikaty) =>
+            {
+                // The state a licence would give, set here: the Lite items stay on as in a licensed start.
+                mDanePodstawowe.PRO = 1;
+                mDanePodstawowe.PROPLUS = 1;
+                mDanePodstawowe.modulWZ = mDanePodstawowe.modulCMR = mDanePodstawowe.modulKSeF = 1;
+                foreach (string n in WylaczoneWLite)
+                {
+                    if (Pole<Component>(okno, n) is ToolStripItem m) m.Enabled = true; else ((Control)Pole<Component>(okno, n)).Enabled = true;
+                }
+                typeof(MDIGlowna).GetMethod("UstawieniaWidocznosciMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
+
+                // Every menu item and toolbar button that opens a window (not: exit, window layout,
+                // web pages, the drop-downs of buttons whose items are clicked on their own,
+                // restarting with another database, the repair question).
+                var pomin = new HashSet<string> { "mnuWyjscie", "MenuKaskada", "menuSasiadujaco", "mnuPolecamyChmura", "mnuPolecamyWZ", "mnuPolecamyCMR",
+                    "mnuPolecamyEsticknotes", "mnuPomoc", "mnuPomocZdalna", "menuZakup", "mnuZaliczka", "mnuZnajdzBaze", "mnuZmian", "mnuNaprawaBazy",
+                    "btKSeF", "btKilometrowka", "btPrzelewy", "btMinMax" };
+                var pozycje = typeof(MDIGlowna).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                    .Where(p => (typeof(ToolStripMenuItem).IsAssignableFrom(p.FieldType) && ((ToolStripMenuItem)p.GetValue(okno)).DropDownItems.Count == 0)
+                        || (p.FieldType == typeof(Button) && p.Name.StartsWith("bt")))
+                    .Where(p => !pomin.Contains(p.Name)).ToList();
+                Assert.True(pozycje.Count > 80);
+                var bezOkna = new List<string>();
+                foreach (var p in pozycje)
+                {
+                    object pozycja = p.GetValue(okno);
+                    if (pozycja is ToolStripMenuItem m && !m.Enabled) continue;
+                    // A window shown (an MDI child or another form), or one opened with ShowDialog.
+                    var otwarte = ZKomunikatami(() => { if (pozycja is ToolStripMenuItem mm) mm.PerformClick(); else ((Button)pozycja).PerformClick(); });
+                    var pokazane = Application.OpenForms.Cast<Form>().Where(f => f != okno && f.Visible).ToList();
+                    if (pokazane.Count == 0 && !otwarte.Any(o => System.Text.RegularExpressions.Regex.IsMatch(o, "^\\w+$")))
+                        bezOkna.Add(p.Name);
+                    pokazane.ForEach(f => f.Hide());
+                }
+                Assert.Empty(bezOkna);
+
+                // The rates panel shows the last table the replacement server holds.
+                mDanePodstawowe.czyKursNBP = true;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new Kolejka());
+                typeof(MDIGlowna).GetMethod("PobieranieKursowNBP", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
+                var siatka = Pole<DataGridView>(okno, "gridKurs");
+                Czekaj(() => siatka.Visible);
+                mDanePodstawowe.czyKursNBP = false;
+                Assert.Equal("Z dnia: 2025-06-03", Pole<Label>(okno, "lblKurs").Text);
+                Assert.Equal(new[] { "EUR 4.2693", "USD 3.7468" }, siatka.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
+            });
+        }
+    }
+}
