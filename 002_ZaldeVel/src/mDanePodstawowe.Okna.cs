@@ -3,8 +3,7 @@ using System.Windows.Forms;
 internal static partial class mDanePodstawowe
 {
     /// <summary>
-    /// Okno główne programu, rodzic okien MDI (ustawia je MDIGlowna przy starcie). Typ Form, dopóki
-    /// MDIGlowna nie jest w budowie; potem MDIGlowna.
+    /// Okno główne programu, rodzic okien MDI (ustawia je MDIGlowna przy starcie).
     /// </summary>
-    internal static Form _MDI;
+    internal static ZaldeVel.MDIGlowna _MDI;
 }
