@@ -9,7 +9,6 @@ using Xunit;
 using ZaldeVel.Operacje;
 using ZaldeVel.Operacje.Firma;
 using ZaldeVel.Operacje.Uzytkownik;
-using ZaldeVel.Properties;
 using ZaldeVel.Slowniki;
 
 namespace ZaldeVel.Tests
@@ -274,22 +273,22 @@ namespace ZaldeVel.Tests
                 mDanePodstawowe.oSettings = new Settings();
                 var okno = new fParamertySql();
                 okno.Show();
+                string baza = Environment.GetEnvironmentVariable("ZALDEVEL_TEST_DB") ?? "zaldevel_test";
                 okno.cbSerwer.Text = "Mój komputer";
-                okno.txtPort.Text = "3307";
-                okno.txtBaza.Text = "ksiegowosc";
-                okno.txtUzytkownik.Text = "jan";
-                okno.txtHaslo.Text = "tajne;=hasło";
+                okno.txtPort.Text = "3306";
+                okno.txtBaza.Text = baza;
+                okno.txtUzytkownik.Text = "zaldevel";
+                okno.txtHaslo.Text = "zaldevel";
                 Assert.Contains("Parametry połączenia zostały zapisane.", ZOknami(() => okno.btZapisz.PerformClick()).Single());
+                Assert.DoesNotContain(baza, File.ReadAllText(plik));
 
-                // Read back from the file as cDostep.SerwerMySql reads it: the same names and keys.
-                var odczyt = new Settings();
-                Assert.Equal("1", odczyt.Items["MySql"]);
-                Assert.Equal("3307", odczyt.Items["Port"]);
-                Assert.Equal("Mój komputer", Crypto.DecryptStringAES(odczyt.Items["Server"].ToString(), Resources.server_aes));
-                Assert.Equal("ksiegowosc", Crypto.DecryptStringAES(odczyt.Items["dbName"].ToString(), Resources.name_aes));
-                Assert.Equal("jan", Crypto.DecryptStringAES(odczyt.Items["User"].ToString(), Resources.user_aes));
-                Assert.Equal("tajne;=hasło", Crypto.DecryptStringAES(odczyt.Items["Pass"].ToString(), Resources.pass_aes));
-                Assert.DoesNotContain("ksiegowosc", File.ReadAllText(plik));
+                // Odczyt po nowym starcie, tak jak MDIGlowna_Load: ustawienia z pliku i cDostep.SerwerMySql.
+                mDanePodstawowe.oSettings = new Settings();
+                Assert.Equal("1", mDanePodstawowe.oSettings.Items["MySql"]);
+                ZaldeVel.Class.cDostep.SerwerMySql();
+                Assert.Equal(new[] { baza, "localhost", "3306", "zaldevel", "zaldevel" },
+                    new[] { mDanePodstawowe.MySql_NazwaBazy, mDanePodstawowe.MySql_Server, mDanePodstawowe.MySql_Port, mDanePodstawowe.MySql_User, mDanePodstawowe.MySql_Pass });
+                Assert.NotEqual(0, BazaFixture.Zapytanie("select id from typdok").Rows.Count);
 
                 int serwer = mDanePodstawowe.Serwer;
                 var wybor = new fServer();
