@@ -23,7 +23,7 @@ namespace ZaldeVel.Tests
         }
 
         /// <summary>One line as the user enters it in the line dialog.</summary>
-        private sealed class Pozycja
+        internal sealed class Pozycja
         {
             public int Id;
             public decimal Ilosc = 1m;
@@ -37,7 +37,7 @@ namespace ZaldeVel.Tests
         /// their lists, fills the line dialog and presses Dodaj, enters the payment, and closes
         /// every message box, keeping its text.
         /// </summary>
-        private sealed class Uzytkownik : IDisposable
+        internal sealed class Uzytkownik : IDisposable
         {
             public int Kontrahent;
             public readonly Queue<Pozycja> Pozycje = new Queue<Pozycja>();
@@ -121,7 +121,7 @@ namespace ZaldeVel.Tests
             }
         }
 
-        private static T Pole<T>(object o, string nazwa)
+        internal static T Pole<T>(object o, string nazwa)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
@@ -133,14 +133,14 @@ namespace ZaldeVel.Tests
 
         private static int VatId(string kod) => Convert.ToInt32(BazaFixture.Zapytanie("select id from slownik where typ = 0 and kod = '" + kod + "'").Rows[0][0]);
 
-        private static int Towar(string nazwa, string vat, decimal cena, decimal cenaBrutto)
+        internal static int Towar(string nazwa, string vat, decimal cena, decimal cenaBrutto)
         {
             var t = new Towary.cTowary { indeks = "D" + Guid.NewGuid().ToString("N").Substring(0, 10), nazwa = nazwa, jm = "szt.", vat = VatId(vat), cena = cena, cenaBrutto = cenaBrutto, rodzaj = 1, notatka = "" };
             t.Dodaj();
             return t.id_insert;
         }
 
-        private static int Kontrahent()
+        internal static int Kontrahent()
         {
             var k = new cKontrahent { nazwa = "Odbiorca " + Guid.NewGuid().ToString("N").Substring(0, 6), nip = "5260250274", miejscowosc = "Kraków", KodPocztowy = "30-001", ulica = "Długa" };
             k.Dodaj();
@@ -148,7 +148,7 @@ namespace ZaldeVel.Tests
         }
 
         /// <summary>Opens the editor as the menu does, picks the buyer, adds the lines, saves; returns the new document's id.</summary>
-        private static int Wystaw(Uzytkownik u, string kod, int wywolanie, Action<fDokument> przedZapisem, params Pozycja[] pozycje)
+        internal static int Wystaw(Uzytkownik u, string kod, int wywolanie, Action<fDokument> przedZapisem, params Pozycja[] pozycje)
         {
             var f = new fDokument { Typ = new cTypDok(kod).id, Wywolanie = wywolanie };
             f.Show();
@@ -166,7 +166,7 @@ namespace ZaldeVel.Tests
             return Convert.ToInt32(BazaFixture.Zapytanie("select coalesce(max(id), 0) from dok").Rows[0][0]) is int po && po > przed ? po : 0;
         }
 
-        private static DataRow Dok(int id) => BazaFixture.Zapytanie("select * from dok where id = " + id).Rows[0];
+        internal static DataRow Dok(int id) => BazaFixture.Zapytanie("select * from dok where id = " + id).Rows[0];
 
         private static DataTable Vat(int id) => BazaFixture.Zapytanie("select vatnazwa, netto, vat, brutto from vat where iddok = " + id + " order by vatnazwa");
 
