@@ -194,13 +194,15 @@ namespace ZaldeVel.Tests
                     var watek = System.Threading.SynchronizationContext.Current;
                     var komunikaty = ZKomunikatami(() =>
                     {
-                        // As in the program, the list's await comes back through the UI thread's message loop.
-                        System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                        // As in the program, the list's await comes back on the UI thread (here the test's).
+                        System.Threading.SynchronizationContext.SetSynchronizationContext(new StartTests.Kolejka());
                         wyslij.PerformClick();
                         System.Threading.SynchronizationContext.SetSynchronizationContext(watek);
                         // The send runs off the UI thread; the list takes the answer back on it.
                         for (DateTime koniec = DateTime.Now.AddSeconds(20); DateTime.Now < koniec && Convert.ToString(Wiersz(lista, id).Cells["colNrKsef"].Value) == ""; )
                         {
+                            while (StartTests.Kolejka.Zadania.TryDequeue(out Action zadanie))
+                                zadanie();
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(20);
                         }

@@ -137,7 +137,7 @@ namespace ZaldeVel.Tests
         /// made (Mono's control sets its own context then) and before it is shown, so that the form's
         /// async handlers go on from their await here.
         /// </summary>
-        private class Kolejka : System.Threading.SynchronizationContext
+        internal class Kolejka : System.Threading.SynchronizationContext
         {
             internal static readonly System.Collections.Concurrent.ConcurrentQueue<Action> Zadania = new System.Collections.Concurrent.ConcurrentQueue<Action>();
 
