@@ -11,6 +11,7 @@ using Xunit;
 using ZaldeVel.Operacje.EPP;
 using ZaldeVel.Operacje.Format30;
 using ZaldeVel.Operacje.JPK;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -22,32 +23,6 @@ namespace ZaldeVel.Tests
     public class EksportTests
     {
         private static readonly DateTime Marzec = new DateTime(2024, 3, 1);
-
-        private static List<string> ZKomunikatami(Action akcja)
-        {
-            var teksty = new List<string>();
-            using (var czas = new Timer { Interval = 200 })
-            {
-                czas.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (f.GetType().Name.Contains("MessageBox"))
-                        {
-                            var pola = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            teksty.Add(string.Join("\n", pola));
-                            f.Close();
-                        }
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
-        }
 
         private static int Dokument(string skrot, string nazwa, out string numer, (string towar, decimal ilosc, decimal cena, string stawka)[] pozycje)
         {

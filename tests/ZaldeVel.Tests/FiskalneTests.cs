@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Operacje;
 using ZaldeVel.Sprzedaz;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -16,30 +17,6 @@ namespace ZaldeVel.Tests
     public class FiskalneTests
     {
         private const string Zmienna = "ZALDEVEL_DRUKARKA_FISKALNA";
-
-        /// <summary>Runs the action, closing every message box it opens; returns their texts.</summary>
-        private static List<string> ZKomunikatami(Action akcja)
-        {
-            var teksty = new List<string>();
-            using (var czas = new Timer { Interval = 200 })
-            {
-                czas.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                    {
-                        var pola = new List<string>();
-                        for (Type t = f.GetType(); t != null; t = t.BaseType)
-                            pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                        teksty.Add(string.Join("\n", pola));
-                        f.Close();
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
-        }
 
         /// <summary>
         /// Puts the printer of the given type on the line: Elzab and Novitus through the stand-ins'

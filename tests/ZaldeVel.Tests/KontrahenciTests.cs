@@ -9,35 +9,13 @@ using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Class;
 using ZaldeVel.Kontrahenci;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
     [Collection("Baza")]
     public class KontrahenciTests
     {
-        /// <summary>Runs the action and closes every message box it opens (from a timer); returns their texts.</summary>
-        private static List<string> ZKomunikatami(Action akcja)
-        {
-            var teksty = new List<string>();
-            using (var czas = new Timer { Interval = 200 })
-            {
-                czas.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                    {
-                        var pola = new List<string>();
-                        for (Type t = f.GetType(); t != null; t = t.BaseType)
-                            pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                        teksty.Add(string.Join("\n", pola));
-                        f.Close();
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
-        }
 
         private static T Pole<T>(object o, string nazwa)
         {

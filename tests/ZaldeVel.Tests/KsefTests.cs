@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Class.Ksef;
 using ZaldeVel.KSeFListy;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -59,33 +60,6 @@ namespace ZaldeVel.Tests
             File.Delete(plikDanych + ".rejestr");
             if (Directory.Exists(plikDanych + ".faktury"))
                 Directory.Delete(plikDanych + ".faktury", true);
-        }
-
-        /// <summary>Uruchamia akcję i zamyka (z timera) każde okno komunikatu, które otworzy; zwraca ich teksty.</summary>
-        private static List<string> ZKomunikatami(Action akcja)
-        {
-            var teksty = new List<string>();
-            using (var czas = new Timer { Interval = 200 })
-            {
-                czas.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (f.GetType().Name.Contains("MessageBox"))
-                        {
-                            var pola = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            teksty.Add(string.Join("\n", pola));
-                            f.Close();
-                        }
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
         }
 
         private static int FakturaSprzedazy(string numer)
