@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Sprzedaz;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -71,11 +72,7 @@ namespace ZaldeVel.Tests
                     {
                         if (f.GetType().Name.Contains("MessageBox"))
                         {
-                            var teksty = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                teksty.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            Komunikaty.Add(string.Join("\n", teksty));
+                            Komunikaty.Add(Tekst(f));
                             f.Close();
                         }
                         else if (f is Kontrahenci.fListKontrahentow lk && f.Visible)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Handlowcy;
 using ZaldeVel.Kilometrowka;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -19,42 +20,6 @@ namespace ZaldeVel.Tests
                 mDanePodstawowe.mParametry = new cParametry();
             if (mDanePodstawowe.oSettings == null)
                 mDanePodstawowe.oSettings = new Settings();
-        }
-
-        /// <summary>
-        /// Runs the action; the first open window of type T that it shows (modally) is filled by
-        /// wypelnij, and every message box is answered (closed). Returns the message texts.
-        /// </summary>
-        private static List<string> ZOknem<T>(Action<T> wypelnij, Action akcja) where T : Form
-        {
-            var teksty = new List<string>();
-            bool zrobione = false;
-            using (var czas = new Timer { Interval = 100 })
-            {
-                czas.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (f.GetType().Name.Contains("MessageBox"))
-                        {
-                            var pola = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            teksty.Add(string.Join("\n", pola));
-                            f.Close();
-                        }
-                        else if (!zrobione && f is T okno && okno.Visible)
-                        {
-                            zrobione = true;
-                            wypelnij(okno);
-                        }
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
         }
 
         private static void Wywolaj(object obiekt, string metoda)

@@ -23,11 +23,7 @@ namespace ZaldeVel.Tests
                     {
                         if (f.GetType().Name.Contains("MessageBox"))
                         {
-                            var pola = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            teksty.Add(string.Join("\n", pola));
+                            teksty.Add(Tekst(f));
                             f.Close();
                         }
                     }
@@ -36,6 +32,48 @@ namespace ZaldeVel.Tests
                 akcja();
             }
             return teksty;
+        }
+
+        /// <summary>
+        /// Runs the action; the first visible window of type T that it opens is handled by
+        /// wypelnij, and every message box is closed. Returns the message texts.
+        /// </summary>
+        internal static List<string> ZOknem<T>(Action<T> wypelnij, Action akcja) where T : Form
+        {
+            var teksty = new List<string>();
+            bool zrobione = false;
+            using (var czas = new Timer { Interval = 100 })
+            {
+                czas.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.GetType().Name.Contains("MessageBox"))
+                        {
+                            teksty.Add(Tekst(f));
+                            f.Close();
+                        }
+                        else if (!zrobione && f is T okno && okno.Visible)
+                        {
+                            zrobione = true;
+                            wypelnij(okno);
+                        }
+                    }
+                };
+                czas.Start();
+                akcja();
+            }
+            return teksty;
+        }
+
+        /// <summary>The text of a message box: its string fields, one per line.</summary>
+        internal static string Tekst(Form f)
+        {
+            var pola = new List<string>();
+            for (Type t = f.GetType(); t != null; t = t.BaseType)
+                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
+            return string.Join("\n", pola);
         }
     }
 }

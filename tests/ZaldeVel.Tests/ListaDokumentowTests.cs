@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Sprzedaz;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -76,11 +77,7 @@ namespace ZaldeVel.Tests
                     {
                         if (f.GetType().Name.Contains("MessageBox"))
                         {
-                            var pola = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            teksty.Add(string.Join("\n", pola));
+                            teksty.Add(Tekst(f));
                             f.Close();
                         }
                         else if (odpowiedz != null && f.Visible)

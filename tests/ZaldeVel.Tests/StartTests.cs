@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Class;
 using ZaldeVel.Operacje;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -24,11 +25,7 @@ namespace ZaldeVel.Tests
                     {
                         if (f.GetType().Name.Contains("MessageBox"))
                         {
-                            var pola = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            teksty.Add(string.Join("\n", pola));
+                            teksty.Add(Tekst(f));
                             f.Close();
                         }
                         else if (f is fPierwszeUruchomienie pierwsze && f.Visible)

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Towary;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -37,11 +38,7 @@ namespace ZaldeVel.Tests
                     {
                         if (!f.GetType().Name.Contains("MessageBox"))
                             continue;
-                        var pola = new List<string>();
-                        for (Type t = f.GetType(); t != null; t = t.BaseType)
-                            pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                        teksty.Add(string.Join("\n", pola));
+                        teksty.Add(Tekst(f));
                         Button przycisk = Przyciski(f).FirstOrDefault(b => b.DialogResult == odpowiedz || b.Text.Replace("&", "") == odpowiedz.ToString());
                         if (przycisk != null)
                             przycisk.PerformClick();

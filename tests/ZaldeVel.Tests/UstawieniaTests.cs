@@ -10,6 +10,7 @@ using ZaldeVel.Operacje;
 using ZaldeVel.Operacje.Firma;
 using ZaldeVel.Operacje.Uzytkownik;
 using ZaldeVel.Slowniki;
+using static ZaldeVel.Tests.Komunikaty;
 
 namespace ZaldeVel.Tests
 {
@@ -42,11 +43,7 @@ namespace ZaldeVel.Tests
                             continue;
                         if (typ.Contains("MessageBox"))
                         {
-                            var pola = new List<string>();
-                            for (Type t = f.GetType(); t != null; t = t.BaseType)
-                                pola.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                    .Where(p => p.FieldType == typeof(string)).Select(p => (string)p.GetValue(f)).Where(v => v != null));
-                            teksty.Add(string.Join("\n", pola));
+                            teksty.Add(Tekst(f));
                             f.Close();
                         }
                         else if (typ == "DialogForm")
