@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using FastReport;
 using ZaldeVel.Sprzedaz;
 
 namespace ZaldeVel.Kontrahenci
@@ -45,15 +46,8 @@ namespace ZaldeVel.Kontrahenci
             parametry[nazwa] = wartosc;
         }
 
-        protected override bool Przygotuj(int id, string napis, bool dolacz)
+        protected override bool DaneWydruku(Report raport, int id)
         {
-            string szablon = PlikSzablonu(cbSzablon.Text);
-            if (szablon == null)
-            {
-                cFunkcje.OknoWiadomosciBlad("Nie znaleziono szablonu wydruku \"" + cbSzablon.Text + "\".");
-                return false;
-            }
-            raport.Load(szablon);
             raport.RegisterData(cZapytanieSql.Tabela("select * from firma"), "Firma");
             foreach (KeyValuePair<string, DataTable> t in tabele)
             {
@@ -63,7 +57,12 @@ namespace ZaldeVel.Kontrahenci
             {
                 raport.SetParameterValue(p.Key, p.Value);
             }
-            return raport.Prepare(dolacz);
+            return true;
+        }
+
+        /// <summary>Zestawienie nie jest dokumentem: nie ma daty wydruku.</summary>
+        protected override void Wydrukowano(int id)
+        {
         }
 
         /// <summary>Podgląd albo jeden wydruk na drukarkę.</summary>

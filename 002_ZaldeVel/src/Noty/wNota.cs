@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using ZaldeVel.Sprzedaz;
 
 namespace ZaldeVel.Noty
@@ -40,33 +39,16 @@ namespace ZaldeVel.Noty
             return "Nota " + (nota.Rows.Count > 0 ? nota.Rows[0][0].ToString() : "");
         }
 
-        protected override bool Przygotuj(int id, string napis, bool dolacz)
+        protected override bool DaneWydruku(FastReport.Report raport, int id)
         {
-            string szablon = PlikSzablonu(cbSzablon.Text);
-            if (szablon == null)
-            {
-                cFunkcje.OknoWiadomosciBlad("Nie znaleziono szablonu wydruku \"" + cbSzablon.Text + "\".");
-                return false;
-            }
-            raport.Load(szablon);
             raport.RegisterData(cZapytanieSql.Tabela("select * from nota where id = ?", id), "Nota");
             raport.RegisterData(cZapytanieSql.Tabela("select * from firma"), "Sprzedawca");
-            raport.SetParameterValue("Napis", napis);
-            return raport.Prepare(dolacz);
+            return true;
         }
 
-        /// <summary>Drukuje przygotowane strony; nota nie ma daty wydruku do zapisania.</summary>
-        protected override void Wydrukuj(IEnumerable<int> dokumenty)
+        /// <summary>Nota nie ma daty wydruku do zapisania.</summary>
+        protected override void Wydrukowano(int id)
         {
-            try
-            {
-                raport.PrintSettings.ShowDialog = mDanePodstawowe.WyborDrukarki;
-                raport.Print();
-            }
-            catch (System.Exception ex)
-            {
-                cFunkcje.OknoWiadomosciBlad("Nie można wydrukować dokumentu.\n" + ex.Message);
-            }
         }
     }
 }

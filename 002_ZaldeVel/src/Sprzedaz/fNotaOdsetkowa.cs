@@ -49,11 +49,6 @@ namespace ZaldeVel.Sprzedaz
             return base.Przygotuj(id, napis, dolacz);
         }
 
-        /// <summary>Nota nie jest zapisanym dokumentem: nie ma daty wydruku.</summary>
-        protected override void Wydrukowano(int id)
-        {
-        }
-
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);

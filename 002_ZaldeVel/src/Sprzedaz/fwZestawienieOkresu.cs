@@ -37,11 +37,6 @@ namespace ZaldeVel.Sprzedaz
             return base.Przygotuj(id, napis, dolacz);
         }
 
-        /// <summary>Zestawienie nie ma daty wydruku.</summary>
-        protected override void Wydrukowano(int id)
-        {
-        }
-
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);

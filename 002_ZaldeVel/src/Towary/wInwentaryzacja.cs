@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Data;
 using ZaldeVel.Sprzedaz;
 
@@ -53,14 +52,8 @@ namespace ZaldeVel.Towary
             return cZapytanieSql.Tabela("select indeks, nazwa, jm, ean, stan, ilosc, ilosc - stan as roznica, cena, wartosc from inwent_poz where inwent_id = ? order by nazwa", id);
         }
 
-        protected override bool Przygotuj(int id, string napis, bool dolacz)
+        protected override bool DaneWydruku(FastReport.Report raport, int id)
         {
-            string szablon = PlikSzablonu(cbSzablon.Text);
-            if (szablon == null)
-            {
-                cFunkcje.OknoWiadomosciBlad("Nie znaleziono szablonu wydruku \"" + cbSzablon.Text + "\".");
-                return false;
-            }
             DataTable pozycje = Pozycje(id);
             decimal razem = 0;
             foreach (DataRow w in pozycje.Rows)
@@ -75,27 +68,16 @@ namespace ZaldeVel.Towary
             suma.Columns.Add("pozycji", typeof(int));
             suma.Rows.Add(razem, pozycje.Rows.Count);
 
-            raport.Load(szablon);
             raport.RegisterData(cZapytanieSql.Tabela("select * from inwent where id = ?", id), "Arkusz");
             raport.RegisterData(cZapytanieSql.Tabela("select * from firma"), "Sprzedawca");
             raport.RegisterData(pozycje, "Pozycje");
             raport.RegisterData(suma, "Razem");
-            raport.SetParameterValue("Napis", napis);
-            return raport.Prepare(dolacz);
+            return true;
         }
 
-        /// <summary>Drukuje przygotowane strony; arkusz nie ma daty wydruku do zapisania.</summary>
-        protected override void Wydrukuj(IEnumerable<int> dokumenty)
+        /// <summary>Arkusz nie ma daty wydruku do zapisania.</summary>
+        protected override void Wydrukowano(int id)
         {
-            try
-            {
-                raport.PrintSettings.ShowDialog = mDanePodstawowe.WyborDrukarki;
-                raport.Print();
-            }
-            catch (System.Exception ex)
-            {
-                cFunkcje.OknoWiadomosciBlad("Nie można wydrukować dokumentu.\n" + ex.Message);
-            }
         }
     }
 }
