@@ -14,15 +14,6 @@ namespace ZaldeVel.Tests
     [Collection("Baza")]
     public class CMRTests
     {
-        /// <summary>
-        /// Mono paints an empty (DBNull) cell of the lists' icon columns with an error raised on the
-        /// UI thread; a handler stays subscribed so that Mono shows no error window over the test.
-        /// </summary>
-        static CMRTests()
-        {
-            Application.ThreadException += (s, e) => { };
-        }
-
         public CMRTests()
         {
             if (mDanePodstawowe.mParametry == null)

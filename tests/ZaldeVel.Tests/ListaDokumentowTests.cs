@@ -18,12 +18,6 @@ namespace ZaldeVel.Tests
     [Collection("Baza")]
     public class ListaDokumentowTests
     {
-        static ListaDokumentowTests()
-        {
-            // Mono raises an error painting an image column bound to NULL; the program's handler would show it.
-            Application.ThreadException += (s, e) => { };
-        }
-
         public ListaDokumentowTests()
         {
             if (mDanePodstawowe.mParametry == null)
@@ -116,6 +110,35 @@ namespace ZaldeVel.Tests
                 lista.Close();
                 new cDok().Usun(biezaca);
                 new cDok().Usun(poprzednia);
+            }
+        }
+
+        [Fact]
+        public void ListaRysujeWierszeZPustymiIkonami()
+        {
+            int id = Faktura("FV/LD/IKONY", DateTime.Today, 123m);
+            var lista = Lista();
+            try
+            {
+                // The icon columns of a document never printed nor sent hold NULL: the grid paints, and those cells show nothing.
+                DataGridViewRow wiersz = Wiersz(lista, id);
+                Assert.Equal(DBNull.Value, wiersz.Cells["colCzyDruk"].Value);
+                DataGridView grid = Pole<DataGridView>(lista, "Grid");
+                using (var obraz = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(obraz, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                    var komorka = grid.GetCellDisplayRectangle(grid.Columns["colCzyDruk"].Index, wiersz.Index, false);
+                    var kolory = new HashSet<int>();
+                    for (int x = komorka.Left + 1; x < komorka.Right - 1; x++)
+                        for (int y = komorka.Top + 1; y < komorka.Bottom - 1; y++)
+                            kolory.Add(obraz.GetPixel(x, y).ToArgb());
+                    Assert.Single(kolory);
+                }
+            }
+            finally
+            {
+                lista.Close();
+                new cDok().Usun(id);
             }
         }
 

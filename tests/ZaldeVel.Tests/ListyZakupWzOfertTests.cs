@@ -47,12 +47,6 @@ namespace ZaldeVel.Tests
             return id;
         }
 
-        /// <summary>
-        /// Errors on the UI thread other than Mono's painting of the lists' empty (DBNull) icon
-        /// cells, which Windows shows as the column's null value.
-        /// </summary>
-        private static string[] InneBledy() => Uzytkownik.Bledy.Where(b => !(b is InvalidCastException && b.StackTrace.Contains("DataGridViewImageCell"))).Select(b => b.ToString()).ToArray();
-
         private static int Powiazania(int zrodlo, int faktura) => Convert.ToInt32(BazaFixture.Zapytanie(
             "select count(*) from powiazanie where (dok_id = " + zrodlo + " and dokz_id = " + faktura + ") or (dok_id = " + faktura + " and dokz_id = " + zrodlo + ")").Rows[0][0]);
 
@@ -78,7 +72,7 @@ namespace ZaldeVel.Tests
                 DataRow dok = Dok(fz);
                 Assert.Equal(new[] { 73.80m, 73.80m }, new[] { Convert.ToDecimal(dok["brutto"]), Convert.ToDecimal(dok["zaplacono"]) });
                 Assert.Equal(1, Convert.ToInt32(dok["zaplacony"]));
-                Assert.Empty(InneBledy());
+                Assert.Empty(Uzytkownik.Bledy);
             }
         }
 
@@ -96,7 +90,7 @@ namespace ZaldeVel.Tests
                 Assert.Equal(new[] { 60m, 73.80m }, new[] { Convert.ToDecimal(Dok(fv)["netto"]), Convert.ToDecimal(Dok(fv)["brutto"]) });
                 Assert.Equal(Dok(wz)["idkontr"], Dok(fv)["idkontr"]);
                 Assert.Equal(1, Powiazania(wz, fv));
-                Assert.Empty(InneBledy());
+                Assert.Empty(Uzytkownik.Bledy);
             }
         }
 
@@ -114,7 +108,7 @@ namespace ZaldeVel.Tests
                 Assert.Equal(new[] { 100m, 108m }, new[] { Convert.ToDecimal(Dok(fv)["netto"]), Convert.ToDecimal(Dok(fv)["brutto"]) });
                 Assert.Equal(Dok(ofe)["idkontr"], Dok(fv)["idkontr"]);
                 Assert.Equal(1, Powiazania(ofe, fv));
-                Assert.Empty(InneBledy());
+                Assert.Empty(Uzytkownik.Bledy);
             }
         }
     }

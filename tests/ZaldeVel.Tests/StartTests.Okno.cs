@@ -47,13 +47,8 @@ namespace ZaldeVel.Tests
                 {
                     if (okno != null)
                     {
-                        // Under Mono an MDI child's FormClosed runs after the child is disposed, and
-                        // the lists' handlers then fail; the window closes past them here.
-                        System.Threading.ThreadExceptionEventHandler pomin = (s, e) => { };
-                        Application.ThreadException += pomin;
                         okno.wylaczPytanieOArchiwum = true;
                         okno.Close();
-                        Application.ThreadException -= pomin;
                     }
                     mDanePodstawowe.mDB.CloseDB();
                     mDanePodstawowe.mDB = bazaTestow;
@@ -74,6 +69,19 @@ namespace ZaldeVel.Tests
             "btTowary", "mnuTowary", "btKSeF", "mnuKSeF", "btKasa", "mnuKasa", "btNoty", "mnuNoty", "btKilometrowka", "mnuKilometrowka",
             "btPrzelewy", "mnuPrzelewy", "mnuWz", "mnuCMR", "mnuOferty", "mnuSlowniki", "mnuImport", "mnuEksport", "mnuParametryNew",
             "mnuDruk", "mnuAktualizacja", "mnuJPK", "mnuUzytkownicy", "mnuArchiwizacja", "mnuHandlowcy" };
+
+        /// <summary>The state a licence would give, set by the test: the Lite items stay on as in a licensed start.</summary>
+        private static void ZLicencja(MDIGlowna okno)
+        {
+            mDanePodstawowe.PRO = 1;
+            mDanePodstawowe.PROPLUS = 1;
+            mDanePodstawowe.modulWZ = mDanePodstawowe.modulCMR = mDanePodstawowe.modulKSeF = 1;
+            foreach (string n in WylaczoneWLite)
+            {
+                if (Pole<Component>(okno, n) is ToolStripItem m) m.Enabled = true; else ((Control)Pole<Component>(okno, n)).Enabled = true;
+            }
+            typeof(MDIGlowna).GetMethod("UstawieniaWidocznosciMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
+        }
 
         [Fact]
         public void OknoGlowneNaNowejBazieBudujeJaIStartujeWWersjiLite()
@@ -98,15 +106,7 @@ namespace ZaldeVel.Tests
         {
             ZOknemGlownym((okno, komunikaty) =>
             {
-                // The state a licence would give, set here: the Lite items stay on as in a licensed start.
-                mDanePodstawowe.PRO = 1;
-                mDanePodstawowe.PROPLUS = 1;
-                mDanePodstawowe.modulWZ = mDanePodstawowe.modulCMR = mDanePodstawowe.modulKSeF = 1;
-                foreach (string n in WylaczoneWLite)
-                {
-                    if (Pole<Component>(okno, n) is ToolStripItem m) m.Enabled = true; else ((Control)Pole<Component>(okno, n)).Enabled = true;
-                }
-                typeof(MDIGlowna).GetMethod("UstawieniaWidocznosciMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
+                ZLicencja(okno);
 
                 // Every menu item and toolbar button that opens a window (not: exit, window layout,
                 // web pages, the drop-downs of buttons whose items are clicked on their own,
@@ -142,6 +142,38 @@ namespace ZaldeVel.Tests
                 mDanePodstawowe.czyKursNBP = false;
                 Assert.Equal("Z dnia: 2025-06-03", Pole<Label>(okno, "lblKurs").Text);
                 Assert.Equal(new[] { "EUR 4.2693", "USD 3.7468" }, siatka.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
+            });
+        }
+
+        [Fact]
+        public void ZamkniecieEdytoraIListyZapisujeSzerokosciKolumnBezBledu()
+        {
+            ZOknemGlownym((okno, komunikaty) =>
+            {
+                ZLicencja(okno);
+                ZKomunikatami(() => Pole<ToolStripMenuItem>(okno, "mnuListaDok").PerformClick());
+                ZKomunikatami(() => Pole<ToolStripMenuItem>(okno, "mnuFaktura").PerformClick());
+                var okna = okno.MdiChildren;
+                Assert.Equal(new[] { "fDokument", "fListaDokumentow" }, okna.Select(f => f.GetType().Name).OrderBy(n => n));
+                var bledy = new List<Exception>();
+                System.Threading.ThreadExceptionEventHandler zapisz = (s, e) => bledy.Add(e.Exception);
+                Application.ThreadException += zapisz;
+                try
+                {
+                    foreach (Form f in okna)
+                    {
+                        ((DataGridView)f.GetType().GetField("Grid", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f)).Columns["colNazwa"].Width = 237;
+                        ZKomunikatami(f.Close);
+                    }
+                }
+                finally
+                {
+                    Application.ThreadException -= zapisz;
+                }
+                Assert.Empty(bledy);
+                // What the next opening reads back (fListaDokumentow "LD", fDokument "Dok").
+                Assert.Contains("colNazwa:237", mDanePodstawowe.mParametry.CzyJest("LD_columns", mDanePodstawowe.idUzytkownik));
+                Assert.Contains("colNazwa:237", mDanePodstawowe.mParametry.CzyJest("Dok_columns", mDanePodstawowe.idUzytkownik));
             });
         }
     }

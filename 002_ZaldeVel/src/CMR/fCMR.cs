@@ -3615,7 +3615,7 @@ namespace ZaldeVel.CMR
             this.Name = "fCMR";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "List przewozowy CMR";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fCMR_FormClosed);
+            this.Closed += (s, e) => this.fCMR_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fCMR_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fCMR_KeyDown);
             this.panel1.ResumeLayout(false);

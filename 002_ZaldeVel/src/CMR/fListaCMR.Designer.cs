@@ -571,7 +571,7 @@ namespace ZaldeVel.CMR
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Lista CMR";
             this.Activated += new System.EventHandler(this.fListaCMR_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListaCMR_FormClosed);
+            this.Closed += (s, e) => this.fListaCMR_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fListaCMR_Load);
             this.Click += new System.EventHandler(this.btDrukuj_Click);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListaCMR_Paint);

@@ -131,6 +131,7 @@ namespace ZaldeVel.CMR
             ((DataGridViewImageColumn)Grid.Columns["colCzyDruk"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyDok"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyNota"]).DefaultCellStyle.NullValue = null;
+            DataGridViewExtensions.PusteObrazy(Grid);
 
             // Reduces flicker, since the list is rebuilt on every periodic refresh.
             DataGridViewExtensions.EnableDoubleBuffering(Grid);

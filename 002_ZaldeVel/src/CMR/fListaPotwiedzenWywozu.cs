@@ -229,6 +229,7 @@ namespace ZaldeVel.CMR
             (Grid.Columns["colCzyDruk"] as DataGridViewImageColumn).DefaultCellStyle.NullValue = null;
             (Grid.Columns["colCzyDok"] as DataGridViewImageColumn).DefaultCellStyle.NullValue = null;
             (Grid.Columns["colCzyNota"] as DataGridViewImageColumn).DefaultCellStyle.NullValue = null;
+            ZaldeVel.Class.DataGridViewExtensions.PusteObrazy(Grid);
 
             // The wait cursor is only reset here, so an exception earlier in this method leaves it
             // showing.
@@ -1815,7 +1816,7 @@ namespace ZaldeVel.CMR
             StartPosition = FormStartPosition.Manual;
             Text = "Lista Potwierdzeń wywozu";
             Activated += fListaPotwierdzenWywozu_Activated;
-            FormClosed += fListaPotwierdzenWywozu_FormClosed;
+            Closed += (s, e) => fListaPotwierdzenWywozu_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             Load += fListaPotwierdzenWywozu_Load;
             Click += btDrukuj_Click;
             Paint += fListaPotwierdzenieWywozu_Paint;

@@ -724,7 +724,7 @@ namespace ZaldeVel.CMR
             this.Name = "fPotwierdzenieWywozu";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Potwierdzenie wywozu";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fPotwierzdzenieWywozu_FormClosed);
+            this.Closed += (s, e) => this.fPotwierzdzenieWywozu_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fPotwierdzenieWywozy_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fPotwierdzenieWywozu_KeyDown);
             this.panel1.ResumeLayout(false);

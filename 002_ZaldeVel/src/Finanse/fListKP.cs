@@ -438,7 +438,7 @@ namespace ZaldeVel.Finanse
             this.Name = "fListKP";
             this.Text = "Lista dokumentów KP";
             this.Activated += new System.EventHandler(this.fListKP_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListKP_FormClosed);
+            this.Closed += (s, e) => this.fListKP_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fListKP_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListKP_Paint);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fListKP_KeyDown);

@@ -663,7 +663,7 @@ namespace ZaldeVel.Finanse
 			Name = "fListaFinanse";
 			Text = "Lista dokumentów finansowych";
 			Activated += new EventHandler(fListaFinanse_Activated);
-			FormClosed += new FormClosedEventHandler(fListaFinanse_FormClosed);
+			Closed += (s, e) => fListaFinanse_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			Load += new EventHandler(fListaFinanse_Load);
 			Paint += new PaintEventHandler(fListaFinanse_Paint);
 			KeyDown += new KeyEventHandler(fListaFinanse_KeyDown);

@@ -385,7 +385,7 @@ namespace ZaldeVel.Kilometrowka
 			Name = "fListaEwidencjaPrzebiegu";
 			Text = "Ewidencja przebiegu";
 			Activated += new EventHandler(fListaEwidencjaPrzebiegu_Activated);
-			FormClosed += new FormClosedEventHandler(fListaKilometry_FormClosed);
+			Closed += (s, e) => fListaKilometry_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			Load += new EventHandler(fListaKilometry_Load);
 			Paint += new PaintEventHandler(fListaEwidencjaPrzebiegu_Paint);
 			KeyDown += new KeyEventHandler(fListaKilometry_KeyDown);

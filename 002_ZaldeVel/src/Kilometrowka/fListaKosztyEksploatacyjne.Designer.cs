@@ -417,7 +417,7 @@ internal class fListaKosztyEksploatacyjne : Form
             this.Name = "fListaKosztyEksploatacyjne";
             this.Text = "Lista kosztów  eksploatacyjnych";
             this.Activated += new System.EventHandler(this.fListaKosztyEksploatacyjne_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListaKosztyEksploatacyjne_FormClosed);
+            this.Closed += (s, e) => this.fListaKosztyEksploatacyjne_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fListaKosztyEkspolatacyjne_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListaKosztyEksploatacyjne_Paint);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fListaKosztyEksploatacyjne_KeyDown);

@@ -301,7 +301,7 @@ namespace ZaldeVel.Kilometrowka
 			Name = "fListaTrasy";
 			Text = "Lista zdefiniowanych tras";
 			Activated += new EventHandler(fListaTrasy_Activated);
-			FormClosed += new FormClosedEventHandler(fListaTrasy_FormClosed);
+			Closed += (s, e) => fListaTrasy_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			Load += new EventHandler(fListaTrasy_Load);
 			Paint += new PaintEventHandler(fListaTrasy_Paint);
 			KeyDown += new KeyEventHandler(fListaTrasy_KeyDown);

@@ -1667,7 +1667,7 @@ namespace ZaldeVel.Kontrahenci
 			StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			Text = "Lista Kontrahentów";
 			Activated += new System.EventHandler(fListKontrahentow_Activated);
-			FormClosed += new System.Windows.Forms.FormClosedEventHandler(fListKontrahentow_FormClosed);
+			Closed += (s, e) => fListKontrahentow_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			Load += new System.EventHandler(fListKontrahentow_Load);
 			Paint += new System.Windows.Forms.PaintEventHandler(fListKontrahentow_Paint);
 			KeyDown += new System.Windows.Forms.KeyEventHandler(fListKontrahentow_KeyDown);
@@ -1767,6 +1767,7 @@ namespace ZaldeVel.Kontrahenci
 				}
 			}
 			((DataGridViewImageColumn)Grid.Columns["colCzyNota"]).DefaultCellStyle.NullValue = null;
+			DataGridViewExtensions.PusteObrazy(Grid);
 			DataGridViewExtensions.EnableDoubleBuffering(Grid);
 			Cursor.Current = Cursors.Default;
 		}

@@ -362,7 +362,7 @@ namespace ZaldeVel.Noty
             this.Name = "fListaNot";
             this.Text = "Lista Not korygujących";
             this.Activated += new System.EventHandler(this.fListaNot_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListaNot_FormClosed);
+            this.Closed += (s, e) => this.fListaNot_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fListaNot_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListaNot_Paint);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fListaNot_KeyDown);

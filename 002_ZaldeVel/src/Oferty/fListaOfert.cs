@@ -133,6 +133,7 @@ namespace ZaldeVel.Oferty
             ((DataGridViewImageColumn)Grid.Columns["colCzyEmail"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyDok"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyNota"]).DefaultCellStyle.NullValue = null;
+            DataGridViewExtensions.PusteObrazy(Grid);
             DataGridViewExtensions.EnableDoubleBuffering(Grid);
             Cursor.Current = Cursors.Default;
         }
@@ -2508,7 +2509,7 @@ namespace ZaldeVel.Oferty
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Lista ofert";
             this.Activated += new System.EventHandler(this.fListaOfert_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListaOfert_FormClosed);
+            this.Closed += (s, e) => this.fListaOfert_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fListaOfert_Load);
             this.Click += new System.EventHandler(this.btDrukuj_Click);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListaOfert_Paint);

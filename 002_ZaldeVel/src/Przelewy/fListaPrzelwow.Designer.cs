@@ -329,7 +329,7 @@ internal partial class fListaPrzelwow : Form
 		base.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 		this.Text = "Przelwy / wplaty";
 		base.Activated += new System.EventHandler(fListaPrzelwow_Activated);
-		base.FormClosed += new System.Windows.Forms.FormClosedEventHandler(fListaPrzelwow_FormClosed);
+		base.Closed += (s, e) => fListaPrzelwow_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 		base.Load += new System.EventHandler(fListaPrzelwow_Load);
 		base.Paint += new System.Windows.Forms.PaintEventHandler(fListaPrzelwow_Paint);
 		base.KeyDown += new System.Windows.Forms.KeyEventHandler(fListaPrzelwow_KeyDown);

@@ -1300,7 +1300,7 @@ namespace ZaldeVel.Sprzedaz
 			base.Name = "fDokument";
 			base.StartPosition = global::System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Dokument";
-			base.FormClosed += new global::System.Windows.Forms.FormClosedEventHandler(this.fDokument_FormClosed);
+			base.Closed += (s, e) => this.fDokument_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			base.Load += new global::System.EventHandler(this.fDokument_Load);
 			base.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.fDokument_KeyDown);
 			this.GroupBox1.ResumeLayout(false);

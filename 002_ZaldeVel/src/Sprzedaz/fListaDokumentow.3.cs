@@ -162,7 +162,7 @@ namespace ZaldeVel.Sprzedaz
             kolumnySzerokosc.Add($"colCzyDruk:{Grid.Columns["colCzyDruk"].Width}");
             kolumnySzerokosc.Add($"colCzyEmail:{Grid.Columns["colCzyEmail"].Width}");
             kolumnySzerokosc.Add($"colCzyNota:{Grid.Columns["colCzyNota"].Width}");
-            kolumnySzerokosc.Add($"colOpisKsef:{Grid.Columns["colOpisKsef"].Width}");
+            kolumnySzerokosc.Add($"colOpisKSeF:{Grid.Columns["colOpisKSeF"].Width}");
             mDanePodstawowe.mParametry.Zapisz(nazwaFormy + "_columns", string.Join(";", kolumnySzerokosc), mDanePodstawowe.idUzytkownik);
             int widthcheck = 54;
             // The threshold of 54 pixels matches the collapsed splitter width used in MinMax,

@@ -388,7 +388,7 @@ namespace ZaldeVel.Sprzedaz
             this.Name = "fListaDokumentow";
             this.Text = "Lista dokumentów sprzedaży";
             this.Activated += new EventHandler(this.fListaDokumentow_Activated);
-            this.FormClosed += new FormClosedEventHandler(this.fListaDokumentow_FormClosed);
+            this.Closed += (s, e) => this.fListaDokumentow_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new EventHandler(this.fListaDokumentow_Load);
             this.KeyDown += new KeyEventHandler(this.fListaDokumentow_KeyDown);
             this.KeyPress += new KeyPressEventHandler(this.fListaDokumentow_KeyPress);

@@ -142,6 +142,7 @@ namespace ZaldeVel.Sprzedaz
             ((DataGridViewImageColumn)Grid.Columns["colCzyEmail"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyDok"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyNota"]).DefaultCellStyle.NullValue = null;
+            DataGridViewExtensions.PusteObrazy(Grid);
 
 
             // This runs last, so the KSeF button state reflects the freshly loaded and filtered

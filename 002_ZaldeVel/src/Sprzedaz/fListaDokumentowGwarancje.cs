@@ -391,7 +391,7 @@ namespace ZaldeVel.Sprzedaz
 			this.Name = "fListaDokumentowGwarancje";
 			this.Text = "Lista gwarancji";
 			this.Activated += new System.EventHandler(this.fListaDokumentowGwarancje_Activated);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListaDokumentowGwarancje_FormClosed);
+			this.Closed += (s, e) => this.fListaDokumentowGwarancje_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			this.Load += new System.EventHandler(this.fListaDokumentowGwarancje_Load);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListaDokumentowGwarancje_Paint);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fListaDokumentowGwarancje_KeyDown);

@@ -1178,7 +1178,7 @@ namespace ZaldeVel.Towary
             this.Name = "fListaInwentaryzacyjne";
             this.Text = "Arkusze inwentaryzacyjne";
             this.Activated += new EventHandler(this.fListaNot_Activated);
-            this.FormClosed += new FormClosedEventHandler(this.fListaNot_FormClosed);
+            this.Closed += (s, e) => this.fListaNot_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new EventHandler(this.fListaNot_Load);
             this.Paint += new PaintEventHandler(this.fListaInwentaryzacyjne_Paint);
             this.KeyDown += new KeyEventHandler(this.fListaNot_KeyDown);

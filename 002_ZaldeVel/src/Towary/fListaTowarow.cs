@@ -592,7 +592,7 @@ namespace ZaldeVel.Towary
             this.Name = "fListaTowarow";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Lista towarów";
-            this.FormClosed += new FormClosedEventHandler(this.fListaTowarow_FormClosed);
+            this.Closed += (s, e) => this.fListaTowarow_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.KeyDown += new KeyEventHandler(this.fListaTowarow_KeyDown);
             this.Load += new EventHandler(this.fListaTowarow_Load);
             this.spliter.Panel1.ResumeLayout(false);

@@ -753,7 +753,7 @@ namespace ZaldeVel.Wz
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Lista WZ";
 			this.Activated += new System.EventHandler(this.fListaWZ_Activated);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListaWZ_FormClosed);
+			this.Closed += (s, e) => this.fListaWZ_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			this.Load += new System.EventHandler(this.fListaWZ_Load);
 			this.Click += new System.EventHandler(this.btDrukuj_Click);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListaWZ_Paint);

@@ -157,6 +157,7 @@ namespace ZaldeVel.Wz
             ((DataGridViewImageColumn)Grid.Columns["colCzyEmail"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyDok"]).DefaultCellStyle.NullValue = null;
             ((DataGridViewImageColumn)Grid.Columns["colCzyNota"]).DefaultCellStyle.NullValue = null;
+            Grid.PusteObrazy();
             Grid.EnableDoubleBuffering();
             System.Windows.Forms.Cursor.Current = Cursors.Default;
 		}

@@ -822,7 +822,7 @@ namespace ZaldeVel.Zakupy
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Lista dokumentów zakupowych";
             this.Activated += new System.EventHandler(this.fListaDokumentowZakupowych_Activated);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.fListaDokumentowZakupowych_FormClosed);
+            this.Closed += (s, e) => this.fListaDokumentowZakupowych_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
             this.Load += new System.EventHandler(this.fListaDokumentowZakupowych_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.fListaDokumentowZakupowych_Paint);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fListaDokumentowZakupowych_KeyDown);

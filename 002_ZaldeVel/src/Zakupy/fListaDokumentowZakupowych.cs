@@ -185,6 +185,7 @@ namespace ZaldeVel.Zakupy
                 }
             }
             ((DataGridViewImageColumn)this.Grid.Columns["colCzyNota"]).DefaultCellStyle.NullValue = null;
+            ZaldeVel.Class.DataGridViewExtensions.PusteObrazy(Grid);
             ZaldeVel.Class.DataGridViewExtensions.EnableDoubleBuffering(Grid);
             Cursor.Current = Cursors.Default;
         }

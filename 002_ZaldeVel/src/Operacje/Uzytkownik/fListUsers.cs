@@ -799,7 +799,7 @@ namespace ZaldeVel.Operacje.Uzytkownik
 			Name = "fListUsers";
 			Text = "Lista Użytkowników";
 			Activated += this.fListUsers_Activated;
-			FormClosed += this.fListUsers_FormClosed;
+			Closed += (s, e) => this.fListUsers_FormClosed(s, null); // Closed: before Mono disposes an MDI child's controls
 			Load += this.fListUsers_Load;
 			Paint += this.fListUsers_Paint;
 			KeyDown += this.fListUsers_KeyDown;
