@@ -9,10 +9,11 @@
 //     <Tekst>Faktura nr [Dokument.nazwa]</Tekst>           [Tabela.pole] = wartość z pierwszego wiersza,
 //     <Tekst Jezyk="Angielski">Invoice [Dokument.nazwa]</Tekst>   [Nazwa] = parametr; Jezyk = tylko przy
 //     <Tekst Jesli="Przelew">...</Tekst>                     parametrze Jezyk o tej wartości; Jesli =
-//     <Tabela Dane="Pozycje" Lp="Lp.">                       tylko gdy pole/parametr nie jest puste;
-//       <Kolumna Pole="nazwa" Tytul="Nazwa" Szerokosc="30"/> linia, której wszystkie pola są puste,
-//     </Tabela>                                              nie jest drukowana.
-//   </Report>
+//     <Tabela Dane="Pozycje" Lp="Lp.">                       tylko gdy pole/parametr nie jest puste
+//       <Kolumna Pole="nazwa" Tytul="Nazwa" Szerokosc="30"/> (Jesli="!pole": tylko gdy jest puste);
+//     </Tabela>                                              linia, której wszystkie pola są puste,
+//   </Report>                                                nie jest drukowana; [Tabela.pole:0.0000] =
+//                                                            liczba w podanym formacie.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -86,7 +87,7 @@ namespace FastReport
                 if (j != null && j != Convert.ToString(jezyk))
                     continue;
                 string jesli = (string)e.Attribute("Jesli");
-                if (jesli != null && Wartosc(jesli) == "")
+                if (jesli != null && (Wartosc(jesli.TrimStart('!')) == "") != jesli.StartsWith("!"))
                     continue;
                 if (e.Name.LocalName == "Tekst")
                 {
@@ -164,17 +165,20 @@ namespace FastReport
 
         private string Wartosc(string nazwa)
         {
+            string[] czesci = nazwa.Split(new[] { ':' }, 2);
+            string format = czesci.Length > 1 ? czesci[1] : "0.00";
+            nazwa = czesci[0];
             int kropka = nazwa.IndexOf('.');
             if (kropka < 0)
             {
                 object p;
-                return parametry.TryGetValue(nazwa, out p) ? Tekst(p) : "";
+                return parametry.TryGetValue(nazwa, out p) ? Tekst(p, format) : "";
             }
             DataTable t;
             if (!dane.TryGetValue(nazwa.Substring(0, kropka), out t) || t.Rows.Count == 0)
                 return "";
             string pole = nazwa.Substring(kropka + 1);
-            return t.Columns.Contains(pole) ? Tekst(t.Rows[0][pole]) : "";
+            return t.Columns.Contains(pole) ? Tekst(t.Rows[0][pole], format) : "";
         }
 
         private IEnumerable<string> Tabela(XElement e)
@@ -214,13 +218,13 @@ namespace FastReport
             return doPrawej ? tekst.PadLeft(szerokosc - 1) + " " : tekst.PadRight(szerokosc);
         }
 
-        /// <summary>Liczby z dwoma miejscami po przecinku, daty bez godziny (jeśli jej nie ma).</summary>
-        internal static string Tekst(object v)
+        /// <summary>Liczby z dwoma miejscami po przecinku (albo w podanym formacie), daty bez godziny (jeśli jej nie ma).</summary>
+        internal static string Tekst(object v, string format = "0.00")
         {
             if (v == null || v is DBNull)
                 return "";
             if (v is decimal || v is double || v is float)
-                return Convert.ToDecimal(v).ToString("0.00", CultureInfo.CurrentCulture);
+                return Convert.ToDecimal(v).ToString(format, CultureInfo.CurrentCulture);
             if (v is DateTime)
             {
                 DateTime d = (DateTime)v;

@@ -97,6 +97,10 @@ namespace ZaldeVel.Tests
                                 m.txtCenaZakupuBrutto.Text = p.CenaZakupu.ToString();
                             d.btDodaj.PerformClick();
                         }
+                        else if (f is fWyberzKurs k && f.Visible)
+                        {
+                            Pole<Button>(k, "btWybierz").PerformClick();
+                        }
                         else if (f is fZaplacono z && f.Visible)
                         {
                             z.txtZaplacono.Text = Zaplacono;
@@ -195,26 +199,41 @@ namespace ZaldeVel.Tests
         [Fact]
         public void FakturaWalutowaPrzeliczanaPoKursie()
         {
-            int t = Towar("Maszyna", "23%", 400m, 492m);
-            using (var u = new Uzytkownik { Kontrahent = Kontrahent() })
+            int t23 = Towar("Maszyna", "23%", 400m, 492m), t8 = Towar("Instrukcja", "8%", 40m, 43.20m);
+            DateTime wczoraj = DateTime.Today.AddDays(-1);
+            // The rate service has the sale day's rate too; the day before's is the one taken.
+            StartTests.ZSerwerem("", wczoraj.ToString("yyyy-MM-dd") + ";EUR;1;4.0000\n" + DateTime.Today.ToString("yyyy-MM-dd") + ";EUR;1;4.5000\n", () =>
             {
-                int id = Wystaw(u, "FVW", 0, f =>
+                using (var u = new Uzytkownik { Kontrahent = Kontrahent() })
                 {
-                    ComboBox waluta = Pole<ComboBox>(f, "cbWaluta");
-                    waluta.SelectedIndex = waluta.FindStringExact("EUR");
-                    Pole<TextBoxWartosc>(f, "txtKurs").Text = "4";
-                    // The rate's date field has a custom format with no pattern; Mono shows it empty, so the test gives it the short date pattern Windows shows.
-                    DateTimePicker zDnia = Pole<DateTimePicker>(f, "txtZdnia");
-                    zDnia.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
-                    zDnia.Value = DateTime.Today.AddDays(-1);
-                }, new Pozycja { Id = t, Ilosc = 2 });
-                Assert.True(id != 0, string.Join("|", u.Komunikaty) + string.Join("|", Uzytkownik.Bledy));
-                DataRow dok = Dok(id);
-                Assert.Equal("EUR", dok["waluta"]);
-                // 400 zł is 100 EUR a piece; the totals in złoty go back at the same rate.
-                Assert.Equal(new[] { 200m, 246m, 800m, 984m }, new[] { Liczba(dok["netto_waluta"]), Liczba(dok["brutto_waluta"]), Liczba(dok["netto"]), Liczba(dok["brutto"]) });
-                Assert.Equal(100m, Liczba(BazaFixture.Zapytanie("select cena_waluta from dane where nrdok = " + id).Rows[0][0]));
-            }
+                    int id = Wystaw(u, "FVW", 0, f =>
+                    {
+                        ComboBox waluta = Pole<ComboBox>(f, "cbWaluta");
+                        waluta.SelectedIndex = waluta.FindStringExact("EUR");
+                        Pole<Button>(f, "btKurs").PerformClick();
+                    }, new Pozycja { Id = t23, Ilosc = 2 }, new Pozycja { Id = t8, Ilosc = 5 });
+                    Assert.True(id != 0, string.Join("|", u.Komunikaty) + string.Join("|", Uzytkownik.Bledy));
+                    DataRow dok = Dok(id);
+                    Assert.Equal(new object[] { "EUR", 4m, wczoraj }, new[] { dok["waluta"], Liczba(dok["kurs"]), dok["zdnia"] });
+                    // 400 zł is 100 EUR a piece, 40 zł 10 EUR; the totals in złoty go back at the same rate.
+                    Assert.Equal(new[] { 250m, 300m, 1000m, 1200m }, new[] { Liczba(dok["netto_waluta"]), Liczba(dok["brutto_waluta"]), Liczba(dok["netto"]), Liczba(dok["brutto"]) });
+
+                    // Opened again as the sales list opens it: its lines and the rate's date are back.
+                    var edytor = new fDokument { ID = id, Wywolanie = 0 };
+                    edytor.Show();
+                    edytor.Odpal();
+                    Assert.Equal(2, Pole<DataGridView>(edytor, "Grid").Rows.Count);
+                    Assert.Equal(wczoraj, Pole<DateTimePicker>(edytor, "txtZdnia").Value);
+
+                    var wydruk = new wDokument(id, "dok", false);
+                    Assert.True(wydruk.Podglad());
+                    string tekst = wydruk.podglad.Controls[0].Text;
+                    Assert.Contains("Do zapłaty: " + 300m.ToString("0.00") + " EUR", tekst);
+                    Assert.Contains("Kurs EUR: " + 4m.ToString("0.0000") + " PLN z dnia " + wczoraj.ToString("yyyy-MM-dd") + "   VAT w PLN: " + 200m.ToString("0.00") + " PLN", tekst);
+                    wydruk.Dispose();
+                    Assert.Empty(Uzytkownik.Bledy);
+                }
+            });
         }
 
         [Fact]

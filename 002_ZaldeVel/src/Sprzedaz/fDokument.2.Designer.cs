@@ -540,7 +540,7 @@ namespace ZaldeVel.Sprzedaz
 			this.cbxMc.TabIndex = 13;
 			this.cbxMc.Text = "miesiąc sp";
 			this.cbxMc.KeyPress += new global::System.Windows.Forms.KeyPressEventHandler(this.cbxMc_KeyPress);
-			this.txtZdnia.Format = global::System.Windows.Forms.DateTimePickerFormat.Custom;
+			this.txtZdnia.Format = global::System.Windows.Forms.DateTimePickerFormat.Short;
 			this.txtZdnia.Location = new global::System.Drawing.Point(656, 62);
 			this.txtZdnia.Name = "txtZdnia";
 			this.txtZdnia.Size = new global::System.Drawing.Size(80, 20);

@@ -292,7 +292,9 @@ namespace ZaldeVel.Sprzedaz
                 txtKurs.Text = kurs;
                 string data;
                 data = mdata;
-                txtZdnia.Text = data;
+                // The rate dialog gives the date as yyyy-MM-dd; the field takes it as a short date,
+                // the only text Mono's picker reads.
+                txtZdnia.Text = data == "" ? data : Convert.ToDateTime(data).ToShortDateString();
 
                 if ((string.IsNullOrEmpty(txtKurs.Text))||(txtKurs.Text=="0"))
                 {
