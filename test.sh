@@ -34,6 +34,8 @@ GRANT ALL ON *.* TO 'zaldevel'@'127.0.0.1';
 SQL
 
 export MONO_IOMAP=all
+# A temporary folder of their own: Mono's file dialog (the company logo test) lists it.
+export TMPDIR=$(mktemp -d)
 # The program keeps its data folder under the user's application data; the tests get their own.
 export XDG_CONFIG_HOME=$(mktemp -d)
 xvfb-run -a dotnet test tests/ZaldeVel.Tests

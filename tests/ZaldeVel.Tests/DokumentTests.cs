@@ -224,6 +224,7 @@ namespace ZaldeVel.Tests
                     edytor.Odpal();
                     Assert.Equal(2, Pole<DataGridView>(edytor, "Grid").Rows.Count);
                     Assert.Equal(wczoraj, Pole<DateTimePicker>(edytor, "txtZdnia").Value);
+                    edytor.Close();
 
                     var wydruk = new wDokument(id, "dok", false);
                     Assert.True(wydruk.Podglad());

@@ -39,8 +39,7 @@ namespace ZaldeVel.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
                         string typ = f.GetType().Name;
-                        // A file dialog is answered until it closes: under load its first click may come before it is ready.
-                        if (!(typ.Contains("MessageBox") || typ == "DialogForm" || f.Modal) || (typ != "DialogForm" && !obsluzone.Add(f)))
+                        if (!(typ.Contains("MessageBox") || typ == "DialogForm" || f.Modal) || !obsluzone.Add(f))
                             continue;
                         if (typ.Contains("MessageBox"))
                         {
