@@ -42,10 +42,9 @@ mkdir -p "$folder"
 
 # The replacement server (white list, VAT status, VIES, KSeF, version check, exchange rates, licence).
 if ! (exec 3<>/dev/tcp/127.0.0.1/8123) 2>/dev/null; then
+  # Left running (as MariaDB is): the program restarts itself (zaldevel.exe) after this script ends.
   setsid nohup mono stubs/Serwer/bin/Debug/net48/Serwer.exe 8123 >/tmp/zaldevel-serwer.log 2>&1 < /dev/null &
-  serwer=$!
-  trap 'kill $serwer' EXIT
   for i in $(seq 20); do (exec 3<>/dev/tcp/127.0.0.1/8123) 2>/dev/null && break; sleep 0.5; done
 fi
 
-MONO_IOMAP=all mono bin/Debug/net48/ZaldeVel.exe
+MONO_IOMAP=all mono bin/Debug/net48/zaldevel.exe

@@ -24,7 +24,7 @@ namespace ZaldeVel.Tests
             string baza = (Environment.GetEnvironmentVariable("ZALDEVEL_TEST_DB") ?? "zaldevel_test") + "_okno";
             cDB bazaTestow = mDanePodstawowe.mDB;
             var parametry = mDanePodstawowe.mParametry;
-            int pro = mDanePodstawowe.PRO, proplus = mDanePodstawowe.PROPLUS, wz = mDanePodstawowe.modulWZ, cmr = mDanePodstawowe.modulCMR, ksef = mDanePodstawowe.modulKSeF;
+            int pro = mDanePodstawowe.PRO, proplus = mDanePodstawowe.PROPLUS, wz = mDanePodstawowe.modulWZ, cmr = mDanePodstawowe.modulCMR, ksef = mDanePodstawowe.modulKSeF, uzytkownik = mDanePodstawowe.idUzytkownik;
             bazaTestow.querySql("DROP DATABASE IF EXISTS " + baza);
             bazaTestow.querySql("CREATE DATABASE " + baza + " CHARACTER SET utf8mb4");
             string plik = System.IO.Path.Combine(mDanePodstawowe.SciezkaDoPlikow(), Settings.NazwaPliku);
@@ -61,6 +61,7 @@ namespace ZaldeVel.Tests
                     mDanePodstawowe.PRO = pro; mDanePodstawowe.PROPLUS = proplus;
                     mDanePodstawowe.modulWZ = wz; mDanePodstawowe.modulCMR = cmr; mDanePodstawowe.modulKSeF = ksef;
                     mDanePodstawowe._MDI = null;
+                    mDanePodstawowe.idUzytkownik = uzytkownik;
                     System.IO.File.Delete(plik);
                     bazaTestow.querySql("DROP DATABASE IF EXISTS " + baza);
                 }
@@ -91,6 +92,46 @@ namespace ZaldeVel.Tests
                 Assert.Contains(komunikaty, k => k.Contains("Tylko wersja licencjonowana pozwala na połączenie z lokalnym serwerm bazy."));
                 Assert.All(WylaczoneWLite, n => Assert.False(Pole<Component>(okno, n) is ToolStripItem m ? m.Enabled : ((Control)Pole<Component>(okno, n)).Enabled, n));
             });
+        }
+
+        [Fact]
+        public void NowaBazaMaAdministratora_ZLicencjaZmianaHaslaIListaUzytkownikow()
+        {
+            ZOknemGlownym((okno, komunikaty) =>
+            {
+                // The first-run form leaves the account the start looks up by name: no password, admin rights, the company.
+                var admin = BazaFixture.Zapytanie("select * from uzytkownik").Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(new[] { "admin", "1", "", "15", "7", BazaFixture.Zapytanie("select id from firma").Rows[0][0].ToString() },
+                    new[] { "nazwa", "admin", "pass", "p3", "p12", "fir" }.Select(k => admin[k].ToString()));
+
+                // The state a licence would give, set here; then the login and the menus as the start runs them.
+                mDanePodstawowe.PRO = 1;
+                Pole<ToolStripMenuItem>(okno, "mnuUzytkownicy").Enabled = true;
+                typeof(MDIGlowna).GetMethod("PokazOknoLogowania", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
+                typeof(MDIGlowna).GetMethod("UstawieniaWidocznosciMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
+                Assert.Equal(Convert.ToInt32(admin["id"]), mDanePodstawowe.idUzytkownik);
+
+                Pole<ToolStripMenuItem>(okno, "mnuUzytkownicy").PerformClick();
+                var lista = okno.MdiChildren.OfType<ZaldeVel.Operacje.Uzytkownik.fListUsers>().Single();
+                Assert.Contains(((DataGridView)lista.Controls.Find("Grid", true)[0]).Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["colNazwa"].Value == "admin");
+
+                Pole<ToolStripMenuItem>(okno, "mnuZamianaHasla").PerformClick();
+                var zmiana = Application.OpenForms.OfType<fZmianaHaslaUzytkownika>().Single();
+                zmiana.txtNoweHaslo.Text = zmiana.txtPowtorzHaslo.Text = "Admin#1";
+                Assert.Contains("Hasło zostało zmienione.", ZKomunikatami(() => zmiana.btZapisz.PerformClick()).Single());
+                var konto = new cUzytkownik { nazwa = "admin" };
+                konto.Odswiez();
+                Assert.Equal("Admin#1", konto.pass);
+            });
+        }
+
+        [Fact]
+        public void ProgramUruchamianyPonownieJestObokZbudowanego()
+        {
+            // Program.ZamknijIUruchomPonownie starts zaldevel.exe from the program's folder (the build's, beside the tests' one).
+            string plik(string nazwa) => System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace("tests/ZaldeVel.Tests/", ""), nazwa);
+            Assert.Equal(System.IO.File.ReadAllBytes(plik("ZaldeVel.exe")), System.IO.File.ReadAllBytes(plik("zaldevel.exe")));
+            Assert.True(System.IO.File.Exists(plik("zaldevel.exe.config")));
         }
 
         [Fact]

@@ -63,7 +63,7 @@ namespace ZaldeVel.Tests
         {
             Func<string, object> pole = nazwa => typeof(fUstawienia).GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ustawienia);
             var drzewo = (TreeView)pole("Drzewo");
-            TreeNode wezel = drzewo.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => Equals(n.Tag, tag));
+            TreeNode wezel = drzewo.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Prepend(n)).First(n => Equals(n.Tag, tag));
             drzewo.SelectedNode = wezel;
             return (T)((Panel)pole("Panel")).Controls[0];
         }
@@ -166,6 +166,23 @@ namespace ZaldeVel.Tests
                 Sql("insert into banki select * from banki_kopia");
                 Sql("drop table banki_kopia");
                 File.Delete(logo);
+            }
+        }
+
+        [Fact]
+        public void StronaSzablonuOtwieraSieWUstawieniach()
+        {
+            var ustawienia = new fUstawienia();
+            try
+            {
+                ustawienia.Show();
+                var strona = Strona<fUstawieniaSzablon>(ustawienia, "fUstawieniaSzablon");
+                Assert.True(strona.Visible);
+                Assert.StartsWith("Potrzebują Państwo własnego wyglądu wydruku dokumentów?", strona.lblOpis.Text);
+            }
+            finally
+            {
+                ustawienia.Close();
             }
         }
 
