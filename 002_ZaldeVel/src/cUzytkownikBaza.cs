@@ -126,32 +126,41 @@ namespace ZaldeVel
         /// </summary>
         private static void Aktualizacja4200()
         {
-            cUzytkownik uzytkownik = new cUzytkownik();
             if (new ZestawRekordowService("select * from uzytkownik  where admin=1").Ilosc() == 0 && new ZestawRekordowService("select * from uzytkownik  where admin=0  and "+ Pole_NAZWA + "='admin'").wartoscCalkowita("id") > 0)
             { // przywrócenie praw dla admina
-                uzytkownik.czyUsunac = 0;
-                uzytkownik.nazwisko = "Administrator";
-                // Pole_ADMIN holds "admin", so this sets the account name to admin.
-                uzytkownik.nazwa = Pole_ADMIN;
-                uzytkownik.haslo = "";
-                uzytkownik.admin = 1;
-                uzytkownik.prawaSprzedaz = 1;
-                uzytkownik.prawaZakupy = 1;
-                uzytkownik.prawaKontrahenci = 15;
-                uzytkownik.prawaTowary = 7;
-                uzytkownik.prawaFinanse = 7;
-                uzytkownik.prawaOferty = 7;
-                uzytkownik.prawaWz = 1;
-                uzytkownik.prawaCmr = 1;
-                uzytkownik.prawaNoty = 1;
-                uzytkownik.prawaHandlowcy = 1;
-                uzytkownik.prawaKilometrowka = 1;
-                uzytkownik.prawaPrzelewy = 7;
                 // Dodaj inserts a new row rather than updating the existing admin account.
-                uzytkownik.Dodaj();
+                KontoAdministratora().Dodaj();
             }
 
         }// koniec funkcji
+
+        /// <summary>
+        /// The administrator account "admin" without a password and with its full rights, not yet
+        /// saved: Aktualizacja4200 restores it, the first-run form creates it on a new database.
+        /// </summary>
+        internal static cUzytkownik KontoAdministratora()
+        {
+            cUzytkownik uzytkownik = new cUzytkownik();
+            uzytkownik.czyUsunac = 0;
+            uzytkownik.nazwisko = "Administrator";
+            // Pole_ADMIN holds "admin", so this sets the account name to admin.
+            uzytkownik.nazwa = Pole_ADMIN;
+            uzytkownik.haslo = "";
+            uzytkownik.admin = 1;
+            uzytkownik.prawaSprzedaz = 1;
+            uzytkownik.prawaZakupy = 1;
+            uzytkownik.prawaKontrahenci = 15;
+            uzytkownik.prawaTowary = 7;
+            uzytkownik.prawaFinanse = 7;
+            uzytkownik.prawaOferty = 7;
+            uzytkownik.prawaWz = 1;
+            uzytkownik.prawaCmr = 1;
+            uzytkownik.prawaNoty = 1;
+            uzytkownik.prawaHandlowcy = 1;
+            uzytkownik.prawaKilometrowka = 1;
+            uzytkownik.prawaPrzelewy = 7;
+            return uzytkownik;
+        }
 
         /// <summary>
         /// Assigns rows with no firm to the first firm found; a failure while reading the firm is

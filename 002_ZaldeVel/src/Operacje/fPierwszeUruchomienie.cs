@@ -67,29 +67,13 @@ namespace ZaldeVel.Operacje
             firma.email = txtEmail.Text.Trim();
             firma.Dodaj();
 
-            // Konto administratora, którego start szuka po nazwie "admin": bez hasła, z prawami
-            // jak w cUzytkownikBaza.Aktualizacja4200, dla bieżącej firmy (Dodaj: IDFirmy).
-            cUzytkownik admin = new cUzytkownik();
-            admin.nazwa = "admin";
+            // Konto administratora, którego start szuka po nazwie "admin", dla bieżącej firmy
+            // (Dodaj: IDFirmy).
+            cUzytkownik admin = cUzytkownikBaza.KontoAdministratora();
             if (admin.CzyJest() == 0)
             {
-                admin.nazwisko = "Administrator";
-                admin.haslo = "";
                 admin.pass = "";
                 admin.token = "";
-                admin.admin = 1;
-                admin.prawaSprzedaz = 1;
-                admin.prawaZakupy = 1;
-                admin.prawaKontrahenci = 15;
-                admin.prawaTowary = 7;
-                admin.prawaFinanse = 7;
-                admin.prawaOferty = 7;
-                admin.prawaWz = 1;
-                admin.prawaCmr = 1;
-                admin.prawaNoty = 1;
-                admin.prawaHandlowcy = 1;
-                admin.prawaKilometrowka = 1;
-                admin.prawaPrzelewy = 7;
                 admin.Dodaj();
             }
 
