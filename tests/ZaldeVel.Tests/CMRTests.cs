@@ -212,5 +212,43 @@ namespace ZaldeVel.Tests
             wydruk.Close();
             lista.Close();
         }
+
+        /// <summary>An export confirmation saved as the editor saves it, with its list open.</summary>
+        private static fListaPotwiedzenWywozu ListaZPotwierdzeniem(int nr, string kontrahent, out int id)
+        {
+            var dok = new cDok { Nr = nr, nazwa = kontrahent, typ = new cTypDok("PWYT").id, nazwaKontrahent = kontrahent, wyst = DateTime.Today, przyczyna = "Eksport" };
+            dok.Dodaj();
+            id = dok.id_insert;
+            var lista = new fListaPotwiedzenWywozu();
+            lista.Show();
+            return lista;
+        }
+
+        [Fact]
+        public void PotwierdzenieWywozu_EdytowaneZListy_ZachowujeNumer()
+        {
+            var lista = ListaZPotwierdzeniem(3, "Fjord AS", out int id);
+            var grid = Kontrolka<DataGridView>(lista, "Grid");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["colId"].Value) == id).Cells["colNazwa"];
+            Klik(lista, "btEdycja");
+            fPotwierdzenieWywozu okno = Application.OpenForms.OfType<fPotwierdzenieWywozu>().Single();
+            okno.txtPrzyczyna.Text = "Naprawa";
+            okno.btZapisz.PerformClick();
+            DataTable dok = BazaFixture.Zapytanie("select nr, przyczyna from dok where id = " + id);
+            Assert.Equal(("3", "Naprawa"), (Convert.ToString(dok.Rows[0]["nr"]), dok.Rows[0]["przyczyna"]));
+            lista.Close();
+        }
+
+        [Fact]
+        public void PotwierdzenieWywozu_SzukanieNaLiscie_ZostawiaPasujace()
+        {
+            ListaZPotwierdzeniem(1, "Sauna Oy", out _).Close();
+            var lista = ListaZPotwierdzeniem(2, "Hytte AS", out int id);
+            var szukaj = Kontrolka<TextBox>(lista, "lbSzukaj");
+            szukaj.Text = "Hytte";
+            typeof(fListaPotwiedzenWywozu).GetMethod("lbSzukaj_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lista, new object[] { szukaj, new KeyEventArgs(Keys.E) });
+            Assert.Equal(new[] { id.ToString() }, Kolumna(lista, "colId"));
+            lista.Close();
+        }
     }
 }

@@ -232,7 +232,7 @@ namespace ZaldeVel.Tests
         }
 
         [Fact]
-        public void Format3_DokumentyIRejestryVatOkresu()
+        public void Format3_DokumentyRejestryVatIPozycjeOkresu()
         {
             WOkresie((plik, numer) =>
             {
@@ -253,6 +253,11 @@ namespace ZaldeVel.Tests
                 Assert.Equal((250m, 57.50m), rejestry["rSPV 23"]);
                 Assert.Equal((100m, 8m), rejestry["rSPV 8"]);
                 Assert.Equal((200m, 46m), rejestry["rZPV 23"]);
+                // Pozycje faktury: netto, VAT, brutto i stawka wiersza.
+                var pozycje = wiersze.Select((w, i) => w == "\tPozycja dokumentu{" ? wiersze.Skip(i + 1).TakeWhile(p => p != "\t}").Select(p => p.Trim().Split(new[] { '=' }, 2)).ToDictionary(p => p[0], p => p[1]) : null)
+                    .Where(p => p != null).ToDictionary(p => p["opis"], p => (decimal.Parse(p["wartnetto"], CultureInfo.InvariantCulture), decimal.Parse(p["wartvat"], CultureInfo.InvariantCulture), decimal.Parse(p["wartbrutto"], CultureInfo.InvariantCulture), p["wartstvat"]));
+                Assert.Equal((250m, 57.50m, 307.50m, "23"), pozycje["Śruba M8"]);
+                Assert.Equal((100m, 8m, 108m, "8"), pozycje["Książka"]);
             });
         }
     }

@@ -396,7 +396,7 @@ namespace ZaldeVel.CMR
             {
                 // The typed text is placed inside a RowFilter expression. If setting the filter
                 // fails, the exception is ignored and the previous filter stays in force.
-                ds_dane.DefaultView.RowFilter = " (nazwa_2 like '%" + lbSzukaj.Text + "%' or nazwa_16 like '%" + lbSzukaj.Text + "%'  or nrrej_16 like '%" + lbSzukaj.Text + "%')";
+                ds_dane.DefaultView.RowFilter = " (nazwa like '%" + lbSzukaj.Text + "%' or kontrahent like '%" + lbSzukaj.Text + "%' or nip like '%" + lbSzukaj.Text + "%' or przyczyna like '%" + lbSzukaj.Text + "%')";
             }
             catch
             {

@@ -726,16 +726,13 @@ namespace ZaldeVel.CMR
             cDok dok = new cDok();
             cTypDok typ_dok = new cTypDok("PWYT");
 
-            // The typed sequence number is used only for a new document; an existing one keeps the
-            // number it was stored with.
+            // An existing document keeps the number it was stored with: Przepisz puts it in the
+            // number field, which is locked then.
             if (ID != 0)
             {
                 dok.id = ID;
             }
-            else
-            {
-                dok.Nr = Convert.ToInt32(txtNr.Text);
-            }
+            dok.Nr = Convert.ToInt32(txtNr.Text);
 
             dok.typ = typ_dok.id;
             dok.nazwa = txtNrDok.Text;

@@ -582,10 +582,10 @@ namespace ZaldeVel.Operacje.Format30
                                 " "));
                             ListaMDGuid.Add("\t\tilosc=" + ZestawRekordowI.wartoscTekstowa("ilosc"));
                             ListaMDGuid.Add("\t\tjm=" + ZestawRekordowI.wartoscTekstowa("jm"));
-                            ListaMDGuid.Add("\t\twartnetto=" + ZestawRekordowI.wartoscTekstowa("jm"));
-                            ListaMDGuid.Add("\t\twartvat=" + ZestawRekordowI.wartoscTekstowa("jm"));
-                            ListaMDGuid.Add("\t\twartbrutto=" + ZestawRekordowI.wartoscTekstowa("jm"));
-                            ListaMDGuid.Add("\t\twartstvat=" + ZestawRekordowI.wartoscTekstowa("jm"));
+                            ListaMDGuid.Add("\t\twartnetto=" + ZestawRekordowI.wartoscDziesietna("netto").ToString().Replace(mDanePodstawowe.Przecinek, "."));
+                            ListaMDGuid.Add("\t\twartvat=" + (ZestawRekordowI.wartoscDziesietna("brutto") - ZestawRekordowI.wartoscDziesietna("netto")).ToString().Replace(mDanePodstawowe.Przecinek, "."));
+                            ListaMDGuid.Add("\t\twartbrutto=" + ZestawRekordowI.wartoscDziesietna("brutto").ToString().Replace(mDanePodstawowe.Przecinek, "."));
+                            ListaMDGuid.Add("\t\twartstvat=" + ZestawRekordowI.wartoscTekstowa("vat"));
                             ListaMDGuid.Add("\t}");
                             ZestawRekordowI.nastepnyRekord();
                         }
