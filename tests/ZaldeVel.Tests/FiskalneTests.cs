@@ -128,6 +128,30 @@ namespace ZaldeVel.Tests
         }
 
         [Theory]
+        [InlineData("Elzab8")]
+        [InlineData("termal1")]
+        public void ParagonZaplaconyPonadKwote_DrukarkaDostajeReszte(string typ)
+        {
+            int t = DokumentTests.Towar("Kawa mielona", "23%", 97.44m, 119.85m);
+            if (!new cKontrahent().CzyJestKod("detaliczny"))
+                new cKontrahent { nazwa = "Klient detaliczny", indeks = "detaliczny", miejscowosc = "" }.Dodaj();
+            using (Drukarka(typ, out string wydruk))
+            using (var u = new DokumentTests.Uzytkownik { Zaplacono = 120m.ToString("0.00") })
+            {
+                mDanePodstawowe.CzyPARDrukarkiFiskalnej = true;
+                try
+                {
+                    Assert.NotEqual(0, DokumentTests.Wystaw(u, "PAR", 0, null, new DokumentTests.Pozycja { Id = t }));
+                    Assert.Contains("Reszta 0,15", File.ReadAllLines(wydruk));
+                }
+                finally
+                {
+                    mDanePodstawowe.CzyPARDrukarkiFiskalnej = false;
+                }
+            }
+        }
+
+        [Theory]
         [InlineData("Elzab8", "Stawka E: zw")]
         [InlineData("novitus3", "Stawka E: zw")]
         [InlineData("termal1", "Stawka E: zw")]

@@ -7,7 +7,8 @@ namespace ZaldeVel.Sprzedaz
 	/// <summary>
 	/// Kwota zapłacona przy zapisie nowego dokumentu (bez modułu finansów). Wołający wpisuje do lDo
 	/// kwotę do zapłaty, do lPo pozostałą i do txtZaplacono proponowaną wpłatę, a po zamknięciu
-	/// czyta txtZaplacono i lPo (pozostało = do zapłaty - zapłacono).
+	/// czyta txtZaplacono i lPo: pozostało do zapłaty, a gdy zapłacono więcej, resztę (zapłacono -
+	/// do zapłaty), jak w fRozlicz.
 	/// </summary>
 	internal class fZaplacono : Form
 	{
@@ -32,7 +33,9 @@ namespace ZaldeVel.Sprzedaz
 
 		private void txtZaplacono_TextChanged(object sender, EventArgs e)
 		{
-			lPo.Text = (Kwota(lDo.Text) - Kwota(txtZaplacono.Text)).ToString("0.00");
+			decimal pozostalo = Kwota(lDo.Text) - Kwota(txtZaplacono.Text);
+			lPo.Text = Math.Abs(pozostalo).ToString("0.00");
+			label3.Text = pozostalo < 0 ? "Reszta:" : "Pozostało:";
 		}
 
 		private void btZatwierdz_Click(object sender, EventArgs e)
