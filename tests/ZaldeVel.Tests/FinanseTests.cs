@@ -186,7 +186,7 @@ namespace ZaldeVel.Tests
             lista.Show();
             var komunikaty = ZOknem<fNota>(f =>
             {
-                f.txtNumer.Text = "417";
+                f.txtNumer.Text = "FV/45/2026";
                 f.txtWystawienie.Value = new DateTime(2025, 2, 3);
                 f.txtSprzedaz.Value = new DateTime(2025, 2, 3);
                 f.txtSprzedawca.Text = "Dostawca Nowak, Tarnów";
@@ -196,15 +196,17 @@ namespace ZaldeVel.Tests
             Assert.Empty(komunikaty);
             DataTable nota = BazaFixture.Zapytanie("select id, nazwa, numer, nabywca, wystawienie from nota where sprzedawca = 'Dostawca Nowak, Tarnów' order by id desc");
             Assert.StartsWith("NOT/", Convert.ToString(nota.Rows[0]["nazwa"]));
-            Assert.Equal(417, Convert.ToInt32(nota.Rows[0]["numer"]));
+            Assert.Equal("FV/45/2026", nota.Rows[0]["numer"]);
             Assert.Equal(new DateTime(2025, 2, 3), Convert.ToDateTime(nota.Rows[0]["wystawienie"]).Date);
             Assert.Contains(Convert.ToString(nota.Rows[0]["nazwa"]), Kolumna(lista, "colNazwa"));
+            Assert.Contains("FV/45/2026", Kolumna(lista, "colNumer"));
 
             Zaznacz(lista, Convert.ToInt32(nota.Rows[0]["id"]));
             lista.btDrukuj.PerformClick();
             string tekst = Wydruk<wNota>();
             Assert.Contains(Convert.ToString(nota.Rows[0]["nazwa"]), tekst);
             Assert.Contains("Dostawca Nowak, Tarnów", tekst);
+            Assert.Contains("Numer dok.: FV/45/2026", tekst);
             lista.Close();
         }
 

@@ -21,7 +21,7 @@ namespace ZaldeVel.Noty
         internal const string Pole_KRAJ_SPRZEDAWCY_ID = "krajs_id";
         internal const string Pole_AKTUALIZACJA = "aktualizacja";
 
-        protected int _numer;
+        protected string _numer;
         protected DateTime _data;
         protected DateTime _wystawienie;
         protected DateTime _sprzedaz;
@@ -33,7 +33,7 @@ namespace ZaldeVel.Noty
         protected int _krajSprzedawcyId;
 
         public string nazwa { get { return daneZBazy.wartoscTekstowa(Pole_NAZWA); } set { _nazwa = value; } }
-        public int numer { get { return daneZBazy.wartoscCalkowita(Pole_NUMER); } set { _numer = value; } }
+        public string numer { get { return daneZBazy.wartoscTekstowa(Pole_NUMER); } set { _numer = value; } }
         public DateTime data { get { return daneZBazy.wartoscData(Pole_DATA); } set { _data = value; } }
         public DateTime wystawienie { get { return daneZBazy.wartoscData(Pole_WYSTAWIENIE); } set { _wystawienie = value; } }
         public DateTime sprzedaz { get { return daneZBazy.wartoscData(Pole_SPRZEDAZ); } set { _sprzedaz = value; } }
@@ -106,7 +106,7 @@ namespace ZaldeVel.Noty
             progres.Step();
             zapytanie.Kolumna("nota", Pole_NAZWA, cCreateDB.TypZnaku.varchar, 50);
             progres.Step();
-            zapytanie.Kolumna("nota", Pole_NUMER, cCreateDB.TypZnaku.calkowity, 0);
+            zapytanie.Kolumna("nota", Pole_NUMER, cCreateDB.TypZnaku.varchar, 50);
             progres.Step();
             zapytanie.Kolumna("nota", Pole_DATA, cCreateDB.TypZnaku.data, 0);
             progres.Step();

@@ -73,7 +73,7 @@ namespace ZaldeVel.Noty
             this.txtData.Size = new Size(110, 20);
             this.txtNumer.Location = new Point(130, 40);
             this.txtNumer.Name = "txtNumer";
-            this.txtNumer.Size = new Size(80, 20);
+            this.txtNumer.Size = new Size(160, 20);
             this.txtWystawienie.Format = DateTimePickerFormat.Short;
             this.txtWystawienie.Location = new Point(360, 40);
             this.txtWystawienie.Name = "txtWystawienie";
@@ -147,8 +147,7 @@ namespace ZaldeVel.Noty
                 var nota = new cNota();
                 nota.CzyJest(ID);
                 txtNazwa.Text = nota.nazwa;
-                mNr = nota.numer;
-                txtNumer.Text = nota.numer.ToString();
+                txtNumer.Text = nota.numer;
                 txtData.Value = nota.data;
                 txtWystawienie.Value = nota.wystawienie;
                 txtSprzedaz.Value = nota.sprzedaz;
@@ -177,12 +176,10 @@ namespace ZaldeVel.Noty
                 cFunkcje.OknoWiadomosciOstrzezenie("Podaj numer noty.");
                 return;
             }
-            int numerDok;
-            int.TryParse(txtNumer.Text, out numerDok);
             var nota = new cNota
             {
                 nazwa = txtNazwa.Text,
-                numer = numerDok,
+                numer = txtNumer.Text,
                 data = txtData.Value.Date,
                 wystawienie = txtWystawienie.Value.Date,
                 sprzedaz = txtSprzedaz.Value.Date,
