@@ -1,8 +1,10 @@
 using System.IO;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using Xunit;
 using ZaldeVel.Class.Ksef;
 using ZaldeVel.eFaktura2;
+using ZaldeVel.Kontrahenci;
 
 namespace ZaldeVel.Tests
 {
@@ -82,6 +84,32 @@ namespace ZaldeVel.Tests
                 mDanePodstawowe.mDB.querySql("delete from dok where id=" + id);
                 if (nowaFirma)
                     mDanePodstawowe.mDB.querySql("delete from firma");
+            }
+        }
+
+        [Fact]
+        public void KontrahentZKrajemZeSlownika_FakturaFA2MaKodKrajuWAdresieNabywcy()
+        {
+            if (mDanePodstawowe.oSettings == null)
+                mDanePodstawowe.oSettings = new Settings();
+            var kraj = new cSlownik(6) { subTyp = 6, nazwa = "Niemcy", kod = "DE", krajUE = 1 };
+            if (kraj.CzyJestPoTypie() == 0)
+                kraj.Dodaj();
+            var okno = new fKontrahent();
+            okno.Show();
+            DokumentTests.Pole<TextBox>(okno, "txtNazwa").Text = "Maschinenbau Berlin GmbH";
+            DokumentTests.Pole<TextBox>(okno, "txtMiejscowosc").Text = "Berlin";
+            ComboBox cbKraj = DokumentTests.Pole<ComboBox>(okno, "cbKraj");
+            cbKraj.SelectedIndex = cbKraj.FindStringExact("Niemcy");
+            Assert.Empty(Komunikaty.ZKomunikatami(() => DokumentTests.Pole<Button>(okno, "btZapisz").PerformClick()));
+            Assert.Equal("Niemcy", BazaFixture.Zapytanie("select kraj from klienci where id = " + okno.ID).Rows[0][0]);
+
+            int t = DokumentTests.Towar("Pompa", "23%", 100m, 123m);
+            using (var u = new DokumentTests.Uzytkownik { Kontrahent = okno.ID })
+            {
+                int id = DokumentTests.Wystaw(u, "FV", 0, null, new DokumentTests.Pozycja { Id = t });
+                var f = (Faktura)new XmlSerializer(typeof(Faktura)).Deserialize(new StringReader(new eFaktura2Generator(id).Generuj()));
+                Assert.Equal("DE", f.Podmiot2.Adres.KodKraju);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -22,9 +23,29 @@ namespace ZaldeVel.Kontrahenci
         internal fKontrahent()
         {
             InitializeComponent();
+
+            // Kraje ze słownika państw (jak w potwierdzeniu wywozu): wartością jest id kraju,
+            // "0" (państwo) to brak kraju.
+            cSlownik kraje = new cSlownik((int)cSlownik.enTyp.panstwo);
+            ArrayList listaKrajow = new ArrayList { new ListValues("państwo", "0") };
+            ArrayList listaKrajow2 = new ArrayList { new ListValues("państwo", "0") };
+            kraje.Odswiez();
+            kraje.pierwszyRekord();
+            while (!kraje.czyPoczatek())
+            {
+                listaKrajow.Add(new ListValues(kraje.nazwa, kraje.id.ToString()));
+                listaKrajow2.Add(new ListValues(kraje.nazwa, kraje.id.ToString()));
+                kraje.nastepnyRekord();
+            }
+            cbKraj.DataSource = listaKrajow;
+            cbKraj.DisplayMember = "LongName";
+            cbKraj.ValueMember = "ShortName";
+            cbKrajOd.DataSource = listaKrajow2;
+            cbKrajOd.DisplayMember = "LongName";
+            cbKrajOd.ValueMember = "ShortName";
         }
 
-        /// <summary>Wypełnia nowego kontrahenta danymi podmiotu (np. sprzedawcy z e-faktury); adres2 to "kod miejscowość".</summary>
+        /// <summary>Wypełnia nowego kontrahenta danymi podmiotu (np. sprzedawcy z e-faktury); adres2 to "kod miejscowość", kraj to kod kraju.</summary>
         public void DodajNaPodstawie(object nazwa, string prefix, object nip, object adres1, object adres2, object kraj, string tel, string email)
         {
             txtNazwa.Text = Convert.ToString(nazwa);
@@ -41,7 +62,8 @@ namespace ZaldeVel.Kontrahenci
             {
                 txtMiejscowosc.Text = Convert.ToString(adres2);
             }
-            txtKraj.Text = Convert.ToString(kraj);
+            System.Data.DataTable kodKraju = cZapytanieSql.Tabela("select id from slownik where typ = ? and kod = ?", (int)cSlownik.enTyp.panstwo, Convert.ToString(kraj));
+            cbKraj.SelectedValue = kodKraju.Rows.Count > 0 ? kodKraju.Rows[0][0].ToString() : "0";
             txtTel.Text = tel ?? "";
             txtEmail.Text = email ?? "";
         }
@@ -71,7 +93,7 @@ namespace ZaldeVel.Kontrahenci
             txtNrLokalu.Text = k.nrLokalu;
             txtKodPocztowy.Text = k.KodPocztowy;
             txtMiejscowosc.Text = k.miejscowosc;
-            txtKraj.Text = k.kraj;
+            cbKraj.SelectedValue = k.kraj_id.ToString();
             txtNipPrefiks.Text = k.nipPrefixUE;
             txtNip.Text = k.nip;
             txtRegon.Text = k.regon;
@@ -89,6 +111,7 @@ namespace ZaldeVel.Kontrahenci
             txtNrLokaluOd.Text = k.nrLokaluOdbiorca;
             txtKodPocztowyOd.Text = k.kodPocztowyOdbiorca;
             txtMiejscowoscOd.Text = k.miejscowoscOdbiorca;
+            cbKrajOd.SelectedValue = k.krajOdbiorcaId.ToString();
             txtOpis.Text = k.opis;
             chkOdbiorca.Checked = k.typ_odbiorca;
             chkDostawca.Checked = k.typ_dostawca;
@@ -121,7 +144,8 @@ namespace ZaldeVel.Kontrahenci
             k.nrLokalu = txtNrLokalu.Text;
             k.KodPocztowy = txtKodPocztowy.Text;
             k.miejscowosc = txtMiejscowosc.Text;
-            k.kraj = txtKraj.Text;
+            k.kraj = Convert.ToInt32(cbKraj.SelectedValue) > 0 ? cbKraj.Text : "";
+            k.kraj_id = Convert.ToInt32(cbKraj.SelectedValue);
             k.nipPrefixUE = txtNipPrefiks.Text.Trim();
             k.nip = txtNip.Text.Trim();
             k.regon = txtRegon.Text.Trim();
@@ -139,6 +163,8 @@ namespace ZaldeVel.Kontrahenci
             k.nrLokaluOdbiorca = txtNrLokaluOd.Text;
             k.kodPocztowyOdbiorca = txtKodPocztowyOd.Text;
             k.miejscowoscOdbiorca = txtMiejscowoscOd.Text;
+            k.krajOdbiorca = Convert.ToInt32(cbKrajOd.SelectedValue) > 0 ? cbKrajOd.Text : "";
+            k.krajOdbiorcaId = Convert.ToInt32(cbKrajOd.SelectedValue);
             k.opis = txtOpis.Text;
             k.typ_odbiorca = chkOdbiorca.Checked;
             k.typ_dostawca = chkDostawca.Checked;
@@ -149,9 +175,6 @@ namespace ZaldeVel.Kontrahenci
             k.cennik = jest ? stary.cennik : "";
             k.handlowiec = jest ? stary.handlowiec : 0;
             k.jpk_tp = jest && stary.jpk_tp;
-            k.kraj_id = jest ? stary.kraj_id : 0;
-            k.krajOdbiorcaId = jest ? stary.krajOdbiorcaId : 0;
-            k.krajOdbiorca = jest ? stary.krajOdbiorca : "";
             k.nipOdbiorcy = jest ? stary.nipOdbiorcy : "";
             k.regonOdbiorcy = jest ? stary.regonOdbiorcy : "";
             k.nrDowodu = jest ? stary.nrDowodu : "";
@@ -200,7 +223,8 @@ namespace ZaldeVel.Kontrahenci
             new cSprawdzanieBialalista().Sprawdz(txtNip.Text, txtRegon.Text, txtNrKonta.Text, ID);
         }
 
-        private TextBox txtKod, txtNazwa, txtUlica, txtNrDomu, txtNrLokalu, txtKodPocztowy, txtMiejscowosc, txtKraj;
+        private TextBox txtKod, txtNazwa, txtUlica, txtNrDomu, txtNrLokalu, txtKodPocztowy, txtMiejscowosc;
+        private ComboBox cbKraj, cbKrajOd;
         private TextBox txtNipPrefiks, txtNip, txtRegon, txtPesel, txtKrs, txtTel, txtEmail, txtOsoba, txtBank, txtNrKonta;
         private TextBox txtOdbiorca, txtOdbiorca2, txtUlicaOd, txtNrDomuOd, txtNrLokaluOd, txtKodPocztowyOd, txtMiejscowoscOd, txtOpis;
         private CheckBox chkOsobaFizyczna, chkOdbiorca, chkDostawca;
@@ -218,6 +242,13 @@ namespace ZaldeVel.Kontrahenci
                 this.Controls.Add(t);
                 return t;
             }
+            ComboBox Kraj(string nazwa, string etykieta, int x, int y, int szerokosc)
+            {
+                ComboBox c = new ComboBox { Name = nazwa, Location = new Point(x, y + 16), Size = new Size(szerokosc, 21), DropDownStyle = ComboBoxStyle.DropDownList };
+                this.Controls.Add(new Label { Text = etykieta, Location = new Point(x, y), AutoSize = true });
+                this.Controls.Add(c);
+                return c;
+            }
             this.txtKod = Pole("txtKod", "Kod", 12, 10, 100);
             this.txtNazwa = Pole("txtNazwa", "Nazwa", 120, 10, 290);
             this.txtUlica = Pole("txtUlica", "Ulica", 12, 50, 230);
@@ -225,7 +256,7 @@ namespace ZaldeVel.Kontrahenci
             this.txtNrLokalu = Pole("txtNrLokalu", "Nr lokalu", 335, 50, 75);
             this.txtKodPocztowy = Pole("txtKodPocztowy", "Kod pocztowy", 12, 90, 80);
             this.txtMiejscowosc = Pole("txtMiejscowosc", "Miejscowość", 100, 90, 190);
-            this.txtKraj = Pole("txtKraj", "Kraj", 300, 90, 110);
+            this.cbKraj = Kraj("cbKraj", "Kraj", 300, 90, 110);
             this.txtNipPrefiks = Pole("txtNipPrefiks", "Prefiks UE", 12, 130, 60);
             this.txtNip = Pole("txtNip", "NIP", 80, 130, 110);
             this.txtRegon = Pole("txtRegon", "REGON", 200, 130, 100);
@@ -246,6 +277,7 @@ namespace ZaldeVel.Kontrahenci
             this.txtOpis = Pole("txtOpis", "Opis", 430, 170, 290);
             this.txtOpis.Multiline = true;
             this.txtOpis.Height = 76;
+            this.cbKrajOd = Kraj("cbKrajOd", "Kraj odbiorcy", 430, 266, 130);
             this.chkOsobaFizyczna = new CheckBox { Name = "chkOsobaFizyczna", Text = "Osoba fizyczna", Location = new Point(12, 290), AutoSize = true };
             this.chkOdbiorca = new CheckBox { Name = "chkOdbiorca", Text = "Odbiorca", Location = new Point(140, 290), AutoSize = true };
             this.chkDostawca = new CheckBox { Name = "chkDostawca", Text = "Dostawca", Location = new Point(240, 290), AutoSize = true };
