@@ -31,30 +31,13 @@ namespace ZaldeVel.Tests
         /// </summary>
         private static List<string> ZOknami(Action akcja, params (Type typ, Func<Form, bool> wypelnij)[] okna)
         {
-            var teksty = new List<string>();
             var zrobione = new HashSet<Form>();
-            using (var czas = new Timer { Interval = 100 })
+            return ZKomunikatami(akcja, f =>
             {
-                czas.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (f.GetType().Name.Contains("MessageBox"))
-                        {
-                            teksty.Add(Tekst(f));
-                            f.Close();
-                        }
-                        else if (f.Visible && !zrobione.Contains(f) && okna.Any(o => o.typ == f.GetType()))
-                        {
-                            if (okna.First(o => o.typ == f.GetType()).wypelnij(f))
-                                zrobione.Add(f);
-                        }
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
+                var okno = okna.FirstOrDefault(o => o.typ == f.GetType());
+                if (okno.wypelnij != null && !zrobione.Contains(f) && okno.wypelnij(f))
+                    zrobione.Add(f);
+            });
         }
 
         /// <summary>The form's control held in the designer field of that name.</summary>
@@ -228,8 +211,7 @@ namespace ZaldeVel.Tests
         public void PotwierdzenieWywozu_EdytowaneZListy_ZachowujeNumer()
         {
             var lista = ListaZPotwierdzeniem(3, "Fjord AS", out int id);
-            var grid = Kontrolka<DataGridView>(lista, "Grid");
-            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["colId"].Value) == id).Cells["colNazwa"];
+            ListyZakupWzOfertTests.Zaznacz(lista, id);
             Klik(lista, "btEdycja");
             fPotwierdzenieWywozu okno = Application.OpenForms.OfType<fPotwierdzenieWywozu>().Single();
             okno.txtPrzyczyna.Text = "Naprawa";

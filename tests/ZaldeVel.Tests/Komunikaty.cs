@@ -9,13 +9,13 @@ namespace ZaldeVel.Tests
     internal static class Komunikaty
     {
         /// <summary>
-        /// Runs the action and answers every message box it opens (closing it from a timer);
-        /// returns the texts of the boxes.
+        /// Runs the action and answers every message box it opens (closing it from a timer); other
+        /// visible windows go to odpowiedz. Returns the texts of the boxes.
         /// </summary>
-        internal static List<string> ZKomunikatami(Action akcja)
+        internal static List<string> ZKomunikatami(Action akcja, Action<Form> odpowiedz = null)
         {
             var teksty = new List<string>();
-            using (var czas = new Timer { Interval = 200 })
+            using (var czas = new Timer { Interval = 100 })
             {
                 czas.Tick += (s, e) =>
                 {
@@ -26,6 +26,8 @@ namespace ZaldeVel.Tests
                             teksty.Add(Tekst(f));
                             f.Close();
                         }
+                        else if (odpowiedz != null && f.Visible)
+                            odpowiedz(f);
                     }
                 };
                 czas.Start();
@@ -40,30 +42,15 @@ namespace ZaldeVel.Tests
         /// </summary>
         internal static List<string> ZOknem<T>(Action<T> wypelnij, Action akcja) where T : Form
         {
-            var teksty = new List<string>();
             bool zrobione = false;
-            using (var czas = new Timer { Interval = 100 })
+            return ZKomunikatami(akcja, f =>
             {
-                czas.Tick += (s, e) =>
+                if (!zrobione && f is T okno)
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (f.GetType().Name.Contains("MessageBox"))
-                        {
-                            teksty.Add(Tekst(f));
-                            f.Close();
-                        }
-                        else if (!zrobione && f is T okno && okno.Visible)
-                        {
-                            zrobione = true;
-                            wypelnij(okno);
-                        }
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
+                    zrobione = true;
+                    wypelnij(okno);
+                }
+            });
         }
 
         /// <summary>The text of a message box: its string fields, one per line.</summary>

@@ -59,31 +59,6 @@ namespace ZaldeVel.Tests
             grid.Rows[grid.CurrentCell.RowIndex].Selected = true;
         }
 
-        /// <summary>Runs the action answering the dialogs it opens: message boxes are closed (their texts kept), other forms go to odpowiedz.</summary>
-        private static List<string> ZKomunikatami(Action akcja, Func<Form, bool> odpowiedz = null)
-        {
-            var teksty = new List<string>();
-            using (var czas = new Timer { Interval = 200 })
-            {
-                czas.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (f.GetType().Name.Contains("MessageBox"))
-                        {
-                            teksty.Add(Tekst(f));
-                            f.Close();
-                        }
-                        else if (odpowiedz != null && f.Visible)
-                            odpowiedz(f);
-                    }
-                };
-                czas.Start();
-                akcja();
-            }
-            return teksty;
-        }
-
         [Fact]
         public void ListaPokazujeFakturyOkresu()
         {
@@ -157,7 +132,6 @@ namespace ZaldeVel.Tests
                 {
                     if (f is fOplac oplac)
                         ((Button)oplac.Controls.Find("btZapisz", true)[0]).PerformClick();
-                    return true;
                 });
                 Assert.Empty(komunikaty);
                 DataTable dok = BazaFixture.Zapytanie("select zaplacono, zaplacony from dok where id = " + id);

@@ -24,7 +24,7 @@ namespace ZaldeVel.Tests
         }
 
         /// <summary>Finds the document's row in the list's grid and makes it the only selected, current row.</summary>
-        private static void Zaznacz(Form lista, int id)
+        internal static void Zaznacz(Form lista, int id)
         {
             DataGridView grid = Pole<DataGridView>(lista, "Grid");
             DataGridViewRow wiersz = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt32(r.Cells["colId"].Value) == id);
