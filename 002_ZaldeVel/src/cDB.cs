@@ -19,7 +19,9 @@ namespace ZaldeVel
     {
         OleDbConnection connection;
 
-        MySqlConnection connection_sql;
+        // Każdy wątek ma własne połączenie: wysyłka do KSeF pyta bazę w tle, a timery list w tym czasie w wątku okien.
+        readonly ThreadLocal<MySqlConnection> polaczeniaWatkow = new ThreadLocal<MySqlConnection>();
+        MySqlConnection connection_sql { get => polaczeniaWatkow.Value; set => polaczeniaWatkow.Value = value; }
 
         //zwraca true jeżeli jest jakiekolwiek połączenie
         public bool czyJestPolaczenie()
@@ -707,6 +709,7 @@ namespace ZaldeVel
 
         public MySqlConnection podajPolaczenieMySql()
         {
+            open();
             return connection_sql;
         }
 

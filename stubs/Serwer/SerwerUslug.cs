@@ -81,7 +81,14 @@ namespace Stubs.Serwer
                 }
                 catch (Exception ex)
                 {
-                    Odpowiedz(k, 500, "text/plain; charset=utf-8", ex.Message);
+                    // Klient, który już się rozłączył (odpowiedź zamknięta), nie dostaje odpowiedzi; serwer słucha dalej.
+                    try
+                    {
+                        Odpowiedz(k, 500, "text/plain; charset=utf-8", ex.Message);
+                    }
+                    catch (ObjectDisposedException) { }
+                    catch (HttpListenerException) { }
+                    catch (IOException) { }
                 }
             }
         }

@@ -38,6 +38,23 @@ namespace ZaldeVel.Tests
         }
 
         [Fact]
+        public void ZapytaniaZWatkuWTleIZWatkuOkienNaraz_KazdeDostajeSwojWynik()
+        {
+            // As the sales list's KSeF send (a pool thread) while the lists' timers poll the database on the UI thread.
+            string dziennik = BazaFixture.DziennikBledow();
+            bool tlo = false, okna = false;
+            var komunikaty = Komunikaty.ZKomunikatami(() =>
+            {
+                var zadanie = System.Threading.Tasks.Task.Run(() => Enumerable.Range(0, 300).All(i => Convert.ToInt32(BazaFixture.Zapytanie("select " + i).Rows[0][0]) == i));
+                okna = Enumerable.Range(1000, 300).All(i => Convert.ToInt32(BazaFixture.Zapytanie("select " + i).Rows[0][0]) == i);
+                tlo = zadanie.Result;
+            });
+            Assert.Empty(komunikaty);
+            Assert.True(tlo && okna);
+            Assert.Equal(dziennik, BazaFixture.DziennikBledow());
+        }
+
+        [Fact]
         public void FirmaIKontrahentZapisaniPrzezSwojeKlasySaOdczytywaniBezZmian()
         {
             var firma = new cFirma { nazwa = "Zakład Ślusarski Łódź", nip = "7251801126", miejscowosc = "Łódź", kodPocztowy = "90-001" };
