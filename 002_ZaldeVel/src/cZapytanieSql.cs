@@ -69,10 +69,7 @@ namespace ZaldeVel
 
         private static MySqlCommand PolecenieMySql(string sql, object[] wartosci)
         {
-            MySqlConnection polaczenie = mDanePodstawowe.mDB.podajPolaczenieMySql();
-            if (polaczenie.State != ConnectionState.Open)
-                polaczenie.Open();
-            MySqlCommand polecenie = new MySqlCommand(sql, polaczenie);
+            MySqlCommand polecenie = new MySqlCommand(sql, mDanePodstawowe.mDB.podajPolaczenieMySql());
             for (int i = 0; i < wartosci.Length; i++)
                 polecenie.Parameters.Add(new MySqlParameter("p" + i, wartosci[i] ?? DBNull.Value));
             return polecenie;
