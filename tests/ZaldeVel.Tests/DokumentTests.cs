@@ -204,7 +204,10 @@ namespace ZaldeVel.Tests
             // The rate service has the sale day's rate too; the day before's is the one taken.
             StartTests.ZSerwerem("", wczoraj.ToString("yyyy-MM-dd") + ";EUR;1;4.0000\n" + DateTime.Today.ToString("yyyy-MM-dd") + ";EUR;1;4.5000\n", () =>
             {
-                using (var u = new Uzytkownik { Kontrahent = Kontrahent() })
+                // A German buyer: the printouts give its VAT number with the prefix.
+                var niemiec = new cKontrahent { nazwa = "Käufer " + Guid.NewGuid().ToString("N").Substring(0, 6), nipPrefixUE = "DE", nip = "811234567", miejscowosc = "Berlin", KodPocztowy = "10115", ulica = "Hauptstraße" };
+                niemiec.Dodaj();
+                using (var u = new Uzytkownik { Kontrahent = niemiec.id_insert })
                 {
                     int id = Wystaw(u, "FVW", 0, f =>
                     {
@@ -226,12 +229,27 @@ namespace ZaldeVel.Tests
                     Assert.Equal(wczoraj, Pole<DateTimePicker>(edytor, "txtZdnia").Value);
                     edytor.Close();
 
+                    // Template A, and B (from PRO on), print the amounts in the currency and the buyer's number with its prefix.
+                    int pro = mDanePodstawowe.PRO;
+                    mDanePodstawowe.PRO = 1;
                     var wydruk = new wDokument(id, "dok", false);
-                    Assert.True(wydruk.Podglad());
-                    string tekst = wydruk.podglad.Controls[0].Text;
-                    Assert.Contains("Do zapłaty: " + 300m.ToString("0.00") + " EUR", tekst);
-                    Assert.Contains("Kurs EUR: " + 4m.ToString("0.0000") + " PLN z dnia " + wczoraj.ToString("yyyy-MM-dd") + "   VAT w PLN: " + 200m.ToString("0.00") + " PLN", tekst);
-                    wydruk.Dispose();
+                    try
+                    {
+                        ComboBox szablon = Pole<ComboBox>(wydruk, "cbSzablon");
+                        foreach (string nazwa in new[] { "Wydruk podstawowy B", "Wydruk podstawowy A" })
+                        {
+                            szablon.SelectedIndex = szablon.FindStringExact(nazwa);
+                            string tekst = wydruk.podglad.Controls[0].Text;
+                            Assert.Contains("Do zapłaty: " + 300m.ToString("0.00") + " EUR", tekst);
+                            Assert.Contains("Kurs EUR: " + 4m.ToString("0.0000") + " PLN z dnia " + wczoraj.ToString("yyyy-MM-dd") + "   VAT w PLN: " + 200m.ToString("0.00") + " PLN", tekst);
+                            Assert.Contains("NIP" + (nazwa.EndsWith("A") ? ": " : " ") + "DE811234567", tekst);
+                        }
+                    }
+                    finally
+                    {
+                        mDanePodstawowe.PRO = pro;
+                        wydruk.Dispose();
+                    }
                     Assert.Empty(Uzytkownik.Bledy);
                 }
             });

@@ -187,6 +187,27 @@ namespace ZaldeVel.Tests
         }
 
         [Fact]
+        public void ListySprzedazyITowarowZMenuPokazujaPrzyciskiWCalosci()
+        {
+            ZOknemGlownym((okno, komunikaty) =>
+            {
+                ZLicencja(okno);
+                ZKomunikatami(() => Pole<ToolStripMenuItem>(okno, "mnuListaDok").PerformClick());
+                ZKomunikatami(() => Pole<Button>(okno, "btTowary").PerformClick());
+                foreach (Form lista in okno.MdiChildren)
+                {
+                    Application.DoEvents();
+                    var panel = (Panel)lista.GetType().GetField("panelPrzyciski", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lista);
+                    var przyciski = panel.Controls.OfType<Button>().Where(b => b.Visible && b.Name != "btMinMax").ToList();
+                    Assert.True(przyciski.Count >= 5, lista.Name);
+                    // Each side button at its design width, inside the panel that the form shows.
+                    Assert.All(przyciski, b => Assert.True(b.Width == 120 && panel.ClientRectangle.Contains(b.Bounds) && panel.Bottom <= lista.ClientSize.Height, lista.Name + "." + b.Name + " " + b.Bounds));
+                }
+                okno.MdiChildren.ToList().ForEach(f => ZKomunikatami(f.Close));
+            });
+        }
+
+        [Fact]
         public void ZamkniecieEdytoraIListyZapisujeSzerokosciKolumnBezBledu()
         {
             ZOknemGlownym((okno, komunikaty) =>

@@ -106,6 +106,7 @@ namespace ZaldeVel.Sprzedaz
             this.panelPrzyciski.Controls.AddRange(new Control[] { this.btDodaj, this.btWiecej, this.btEdycja, this.btUsun, this.btKorekta, this.btDrukuj, this.btWyslijDoKsef, this.btMinMax });
             this.panelPrzyciski.Dock = DockStyle.Fill;
             this.panelPrzyciski.Name = "panelPrzyciski";
+            this.panelPrzyciski.Size = new Size(126, 561);
 
             // 
             // filtry

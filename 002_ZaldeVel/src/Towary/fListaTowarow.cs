@@ -510,6 +510,7 @@ namespace ZaldeVel.Towary
             this.panelPrzyciski.Controls.Add(this.btUzyj);
             this.panelPrzyciski.Dock = DockStyle.Fill;
             this.panelPrzyciski.Name = "panelPrzyciski";
+            this.panelPrzyciski.Size = new Size(126, 461);
             this.ToolTip1.SetToolTip(this.btZestawienie, "Sprzedaż wybranego towaru");
             this.ToolTip1.SetToolTip(this.btZestawienieZakupow, "Zakupy wybranego towaru");
             this.ToolTip1.SetToolTip(this.btUzyj, "Użyj wybranego towaru");
