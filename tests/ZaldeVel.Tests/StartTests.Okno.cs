@@ -197,7 +197,7 @@ namespace ZaldeVel.Tests
                 foreach (Form lista in okno.MdiChildren)
                 {
                     Application.DoEvents();
-                    var panel = (Panel)lista.GetType().GetField("panelPrzyciski", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lista);
+                    var panel = DokumentTests.Pole<Panel>(lista, "panelPrzyciski");
                     var przyciski = panel.Controls.OfType<Button>().Where(b => b.Visible && b.Name != "btMinMax").ToList();
                     Assert.True(przyciski.Count >= 5, lista.Name);
                     // Each side button at its design width, inside the panel that the form shows.
@@ -224,7 +224,7 @@ namespace ZaldeVel.Tests
                 {
                     foreach (Form f in okna)
                     {
-                        ((DataGridView)f.GetType().GetField("Grid", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f)).Columns["colNazwa"].Width = 237;
+                        DokumentTests.Pole<DataGridView>(f, "Grid").Columns["colNazwa"].Width = 237;
                         ZKomunikatami(f.Close);
                     }
                 }
