@@ -267,7 +267,12 @@ internal class fDodajAsortyment : Form
 	/// </summary>
 	private void btDodaj_Click(object sender, EventArgs e)
 	{
-		Ilosc = Convert.ToDecimal(txtIlosc.Text);
+		if (!decimal.TryParse(txtIlosc.Text, out decimal ilosc))
+		{
+			cFunkcje.OknoWiadomosciInformacyjne("Nieprawidłowa ilość asortymentu.");
+			return;
+		}
+		Ilosc = ilosc;
 		// A zero quantity keeps the dialog open so the user can correct it.
 		if (Ilosc == 0m)
 		{
