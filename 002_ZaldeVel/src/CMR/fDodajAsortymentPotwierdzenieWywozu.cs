@@ -151,7 +151,7 @@ namespace ZaldeVel.CMR
             decimal wpisanaIlosc;
             // Checks both the stored quantity and the typed text, so a typed 0 is refused even
             // when the stored value is non-zero.
-            if (Ilosc == 0 || (decimal.TryParse(txtIlosc.Text, out wpisanaIlosc) && wpisanaIlosc == 0))
+            if (Ilosc == 0 || !decimal.TryParse(txtIlosc.Text, out wpisanaIlosc) || wpisanaIlosc == 0)
             {
                 cFunkcje.OknoWiadomosciInformacyjne("Ilość asortymentu nie może być zerowa.");
                 return;
@@ -227,6 +227,7 @@ namespace ZaldeVel.CMR
                         return;
                     }
                     Nazwa = txtNazwa.Text;
+                    Jm = txtRodzaj.Text;
                     mZapisane = true;
                     Close();
                     return;
