@@ -176,6 +176,7 @@ namespace ZaldeVel.Class.Ksef
                                 else
                                 {
                                     cFunkcje.OknoWiadomosciKSeFOstrzezenie("Serwis KSeF nie odpowiada.");
+                                    return false;
                                 }
                             }
                             else
@@ -207,6 +208,7 @@ namespace ZaldeVel.Class.Ksef
                         else
                         {//Nie pobrał listy faktur w KSeF
                             cFunkcje.OknoWiadomosciKSeFOstrzezenie("Serwis KSeF nie odpowiada.");
+                            return false;
                         }
 
                     }
@@ -234,9 +236,8 @@ namespace ZaldeVel.Class.Ksef
                         return false;
                     }
 
-                    // True is also returned when the search result was null and only the warning
-                    // was shown, and when the send returned no status, so true does not prove the
-                    // document reached KSeF.
+                    // True is returned once the send returned a status and the reference number
+                    // was saved for the document.
                     return true;
                 }
                 else
