@@ -91,15 +91,16 @@ namespace ZaldeVel.Class
         }
 
         /// <summary>
-        /// Writes bounds in every window state, including maximized and minimized, unlike
+        /// Writes the normal bounds in every window state, including maximized and minimized, unlike
         /// ZapiszPozycji.
         /// </summary>
         private void ZapiszPozycjiListyJakoOkno()
         {
-            mDanePodstawowe.oSettings.Zapisz("leftokno" + nazwaFormy, forma.Left, mDanePodstawowe.idUzytkownik);
-            mDanePodstawowe.oSettings.Zapisz("topokno" + nazwaFormy, forma.Top, mDanePodstawowe.idUzytkownik);
-                mDanePodstawowe.oSettings.Zapisz("heightokno" + nazwaFormy, forma.Height, mDanePodstawowe.idUzytkownik);
-                mDanePodstawowe.oSettings.Zapisz("widthokno" + nazwaFormy, forma.Width, mDanePodstawowe.idUzytkownik);
+            Rectangle granice = forma.WindowState == FormWindowState.Normal ? forma.Bounds : forma.RestoreBounds;
+            mDanePodstawowe.oSettings.Zapisz("leftokno" + nazwaFormy, granice.Left, mDanePodstawowe.idUzytkownik);
+            mDanePodstawowe.oSettings.Zapisz("topokno" + nazwaFormy, granice.Top, mDanePodstawowe.idUzytkownik);
+                mDanePodstawowe.oSettings.Zapisz("heightokno" + nazwaFormy, granice.Height, mDanePodstawowe.idUzytkownik);
+                mDanePodstawowe.oSettings.Zapisz("widthokno" + nazwaFormy, granice.Width, mDanePodstawowe.idUzytkownik);
 
               mDanePodstawowe.oSettings.SaveWriter();
         }
@@ -200,12 +201,12 @@ namespace ZaldeVel.Class
         }
 
         /// <summary>
-        /// Runs only when the plain "left" key exists for this form, even for non-MDI forms, which
-        /// store their position under "leftokno".
+        /// Runs only when the plain "left" key or the "leftokno" key exists for this form.
         /// </summary>
         public void CzyJestWOknie()
         {
-            if (mDanePodstawowe.oSettings.CzyJest("left" + nazwaFormy, mDanePodstawowe.idUzytkownik) != null)
+            if (mDanePodstawowe.oSettings.CzyJest("left" + nazwaFormy, mDanePodstawowe.idUzytkownik) != null
+                || mDanePodstawowe.oSettings.CzyJest("leftokno" + nazwaFormy, mDanePodstawowe.idUzytkownik) != null)
             {
                 if (this.forma.MdiParent != null) {
                     // Kwalifikacja: okno nie za lewa/gorna krawedzia?
