@@ -15,7 +15,7 @@ namespace ZaldeVel.Class
     {
         /// <summary>
         /// Sprawdza rachunek w Wykazie podatnikow VAT (wl-api.mf.gov.pl).
-        /// Zwraca false, gdy serwis zwrocil kod WL-191.
+        /// Zwraca false, gdy serwis zwrocil kod WL-191 lub nie odpowiedzial.
         /// </summary>
         /// <param name="NIP"></param>
         /// <param name="Regon"></param>
@@ -83,8 +83,8 @@ namespace ZaldeVel.Class
                                     }
                                     catch {}
 
-                                    // WL-191 is the only error that returns false, and false is
-                                    // what makes Sprawdz call ExecuteVeldetix.
+                                    // WL-191 is the only HTTP error that returns false, and false
+                                    // is what makes Sprawdz call ExecuteVeldetix.
                                     if (kod == "WL-191")
                                     {
                                         return false; 
@@ -105,9 +105,9 @@ namespace ZaldeVel.Class
                         }
                         else
                         {
-                            // A network failure with no HTTP response also returns true, so the
-                            // fallback service is never tried in that case.
-                            return true; // Bez odpowiedzi serwera.
+                            // A network failure with no HTTP response returns false, so the
+                            // fallback service is tried in that case.
+                            return false; // Bez odpowiedzi serwera.
                         }
                     }
                 } // using (WebClient wc = new WebClient())
