@@ -256,9 +256,17 @@ namespace ZaldeVel.Finanse
             // Disabled first so a repeated click cannot run this again before the form closes.
             btDodaj.Enabled = false;
             Nazwa = txtNazwa.Text;
-            // Parses with the current culture and throws FormatException if the text is empty or
-            // not a number.
-            Kwota = Convert.ToDecimal(txtKwota.Text);
+            // Parses with the current culture; if the text is empty or not a number the form
+            // stays open and Dodaj is enabled again.
+            decimal kwota;
+            if (!decimal.TryParse(txtKwota.Text, out kwota))
+            {
+                cFunkcje.OknoWiadomosciInformacyjne("Nieprawidłowa kwota.");
+                btDodaj.Enabled = true;
+                txtKwota.Focus();
+                return;
+            }
+            Kwota = kwota;
             // Callers read Nazwa and Kwota only when this is true.
             mZapisane = true;
             Close();
