@@ -768,6 +768,7 @@ namespace ZaldeVel.Finanse
             this.mKodPoczt = temp.kodPoczt;
             this.mMiejscowosc = temp.miasto;
             this.mKraj = temp.kraj;
+            this.mKraj_id = temp.krajId;
             this.mFirmaMiejscowosc = temp.miejsce;
             this.txtNazwa.Text = temp.nazwaK;
             this.txtRozliczone.Text = Convert.ToDecimal(temp.subTyp == 1 ? -temp.rozliczono : temp.rozliczono).ToString();
@@ -1490,6 +1491,8 @@ namespace ZaldeVel.Finanse
             finanse.nrDowodu = this.mNrDowodu;
             finanse.regon = this.mRegon;
             finanse.ulica = this.mUlica;
+            finanse.nrDomu = this.mNrDomu;
+            finanse.nrLokalu = this.mNrLokalu;
             finanse.nipPrefixUE = this.mNIp2;
             finanse.krs = this.mKrs;
             finanse.nazwaK = this.txtNazwa.Text;
@@ -1829,7 +1832,7 @@ namespace ZaldeVel.Finanse
         /// </summary>
         private void Tabelka_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.ColumnIndex != 1)
+            if (e.ColumnIndex != 1 || e.RowIndex < 0)
                 return;
             // Ticking an unticked row fills it with the smaller of its open amount and what is
             // still unsettled. Example: 120 left and 200 open fills 120; 300 left and 200 open
