@@ -459,7 +459,8 @@ namespace ZaldeVel.Handlowcy
 			// The button stays disabled until the save finishes, so a second click cannot save the
 			// entry twice.
 			btZapisz.Enabled = false;
-			Zapisane = true;
+			try
+			{
 			DokHand.idDok = IdDok;
 			DokHand.id = ID;
 			DokHand.wartosc = Convert.ToDecimal(txtWartosc.Text);
@@ -502,12 +503,19 @@ namespace ZaldeVel.Handlowcy
 			if (ID != 0)
 			{
 				DokHand.Zapisz(ID);
+				Zapisane = true;
 				Close();
 			}
 			else
 			{
 				DokHand.Dodaj();
+				Zapisane = true;
 				Close();
+			}
+			}
+			catch (FormatException)
+			{
+				cFunkcje.OknoWiadomosciOstrzezenie("Niepoprawna wartość, data lub procent prowizji.");
 			}
 			btZapisz.Enabled = true;
 		}
@@ -529,10 +537,15 @@ namespace ZaldeVel.Handlowcy
 		}
 		private void txtDataZp_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '-' && e.KeyChar != '.' && e.KeyChar != '\b' && e.KeyChar != '\u0016' && e.KeyChar != '\u0001' && e.KeyChar != '\u0018' && e.KeyChar == '\r')
+			if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '-' && e.KeyChar != '.' && e.KeyChar != '\b' && e.KeyChar != '\u0016' && e.KeyChar != '\u0001' && e.KeyChar != '\u0018')
 			{
+				if (e.KeyChar == '\r')
+				{
+					e.Handled = true;
+					txtRozliczenie.Focus();
+					return;
+				}
 				e.Handled = true;
-				txtRozliczenie.Focus();
 			}
 		}
 		private void txtProwizja_KeyPress(object sender, KeyPressEventArgs e)
