@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using ZaldeVel.Class;
 using ZaldeVel.Properties;
@@ -223,11 +224,20 @@ internal class fHandlowiec : Form
         btZapisz.Enabled = false;
         if (string.IsNullOrEmpty(lblOpis.Text))
         {
+            decimal procent;
+            if (!decimal.TryParse(txtProcent.Text, out procent) &&
+                !decimal.TryParse(txtProcent.Text, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out procent))
+            {
+                cFunkcje.OknoWiadomosciOstrzezenie("Niepoprawny procent prowizji Handlowca!");
+                txtProcent.Focus();
+                btZapisz.Enabled = true;
+                return;
+            }
             Zapisane = true;
             Handlowiec.id = ID;
             Handlowiec.skrot = txtSkrot.Text;
             Handlowiec.nazwa = txtNazwa.Text;
-            Handlowiec.procent = Convert.ToDecimal(txtProcent.Text);
+            Handlowiec.procent = procent;
             if (ID != 0)
             {
                 // mamy juz z bazy id
@@ -287,6 +297,10 @@ internal class fHandlowiec : Form
         {
             e.Handled = true;
             btZapisz.Focus();
+        }
+        else if (!char.IsControl(e.KeyChar))
+        {
+            e.Handled = true;
         }
     }
 
