@@ -591,7 +591,7 @@ namespace ZaldeVel.Kilometrowka
          trasy.CzyJestPoId();
          // Distance and purpose come from the route only when they are still empty or zero, so
          // values the user typed are kept.
-         if (txtKm.Text == "" || Convert.ToDecimal(txtKm.Text) == 0)
+         if (txtKm.Text == "" || !Decimal.TryParse(txtKm.Text, out decimal kmWpisane) || kmWpisane == 0)
          {
             txtKm.Text = trasy.km.ToString();
          }
