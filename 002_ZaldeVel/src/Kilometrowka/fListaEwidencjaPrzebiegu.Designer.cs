@@ -754,6 +754,7 @@ namespace ZaldeVel.Kilometrowka
 			{
 				mSzukana = "";
 				lbSzukaj.Text = "";
+				Szukaj();
 			}
 
 			czas.Enabled = false;
@@ -831,6 +832,10 @@ namespace ZaldeVel.Kilometrowka
 					{
 						e.Handled = true;
 						if (Grid.CurrentRow == null)
+						{
+							return;
+						}
+						if ((mDanePodstawowe.LAN == 1 && mDanePodstawowe.p_ADMIN != 1) && (mDanePodstawowe.p_KLIMETROWKA & 16) != 16)
 						{
 							return;
 						}
