@@ -732,6 +732,7 @@ internal class fListaKosztyEksploatacyjne : Form
         {
             mSzukana = "";
             lbSzukaj.Text = "";
+            Szukaj();
         }
         czas.Enabled = false;
     }
@@ -792,10 +793,13 @@ internal class fListaKosztyEksploatacyjne : Form
         else if (e.KeyCode == Keys.F12)
         {
             e.Handled = true;
-            new fwPaliwa(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value.ToString())
+            if (Grid.CurrentRow != null && (mDanePodstawowe.LAN != 1 || mDanePodstawowe.p_ADMIN == 1 || (mDanePodstawowe.p_KLIMETROWKA & 0x10) == 16))
             {
-                MdiParent = mDanePodstawowe._MDI
-            }.Show();
+                new fwPaliwa(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value.ToString())
+                {
+                    MdiParent = mDanePodstawowe._MDI
+                }.Show();
+            }
         }
     }
 
