@@ -335,6 +335,9 @@ namespace ZaldeVel.Kilometrowka
 		public void NoweDane()
 		{
 			Cursor.Current = Cursors.WaitCursor;
+			// Marks when this data was last loaded. timer1_Tick compares the table's newest
+			// aktualizacja with this time to decide whether to reload.
+			aktualnyCzas = DateTime.Now;
 			ds_dane = mDanePodstawowe.mDB.rs_datatabel("select id,opis,cel,km from trasy order by opis ");
 			int lastId = 0;
 			try
@@ -461,9 +464,6 @@ namespace ZaldeVel.Kilometrowka
 			// ignored, leaving the previous one in place. For example, typing O'Neil becomes opis
 			// like '%O''Neil%'.
 			try { ds_dane.DefaultView.RowFilter = "opis like '%" + lbSzukaj.Text.Replace("'", "''") + "%' "; } catch { }
-			// Marks when this data was last shown. timer1_Tick compares the table's newest
-			// aktualizacja with this time to decide whether to reload.
-			aktualnyCzas = DateTime.Now;
 			timer1.Start();
 		}
 
@@ -530,7 +530,7 @@ namespace ZaldeVel.Kilometrowka
 		/// Fires 10 s after the last key press (the timer is restarted in KeyPress). Unless
 		/// searches are remembered, it clears the typed search.
 		/// </summary>
-		void czas_Tick(object sender, EventArgs e) { if (!mDanePodstawowe.PamietajWyszukiwanie) { mSzukana = ""; lbSzukaj.Text = ""; } czas.Enabled = false; }
+		void czas_Tick(object sender, EventArgs e) { if (!mDanePodstawowe.PamietajWyszukiwanie) { mSzukana = ""; lbSzukaj.Text = ""; Szukaj(); } czas.Enabled = false; }
 
 		void lbSzukaj_Enter(object sender, EventArgs e) { Sz = true; }
 		void lbSzukaj_Leave(object sender, EventArgs e) { Sz = false; }
