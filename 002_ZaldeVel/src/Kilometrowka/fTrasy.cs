@@ -277,12 +277,13 @@ namespace ZaldeVel.Kilometrowka
             SaveButton.Enabled = false;
             // Besides an empty lblOpis, the kilometres field must be non-empty, because
             // przepiszOpis does not report it.
-            if (string.IsNullOrEmpty(lblOpis.Text) && !string.IsNullOrEmpty(txtKM.Text))
+            decimal km;
+            if (string.IsNullOrEmpty(lblOpis.Text) && !string.IsNullOrEmpty(txtKM.Text) && decimal.TryParse(txtKM.Text, out km))
             {
                 Zapisane = true;
-                // This throws if the text does not parse, for example "1.2.3", which the key
-                // filter lets through.
-                Trasy.km = Convert.ToDecimal(txtKM.Text);
+                // Text that does not parse, for example "1.2.3", which the key filter lets
+                // through, does not reach this point.
+                Trasy.km = km;
                 Trasy.id = ID;
                 Trasy.cel = txtCel.Text;
                 Trasy.opis = txtOpis.Text;
