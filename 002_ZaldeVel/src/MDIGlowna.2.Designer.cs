@@ -81,6 +81,8 @@ namespace ZaldeVel {
             this.openMDB.FileName = plik;
             if ((this.openMDB.ShowDialog() == System.Windows.Forms.DialogResult.OK)) {
                 plik = this.openMDB.FileName;
+            } else {
+                plik = null;
             }
 
             if (!string.IsNullOrEmpty(plik)) {
@@ -285,7 +287,7 @@ namespace ZaldeVel {
                     e.Cancel = true;
                 }
             }
-            if (!wylaczPytanieOArchiwum)
+            if (!wylaczPytanieOArchiwum && !e.Cancel)
             {
                 ZaldeVel.Class.ObslugaFormy FNasza = new ZaldeVel.Class.ObslugaFormy(this, "");
                 FNasza.ZapiszPozycji();
