@@ -341,19 +341,19 @@ namespace ZaldeVel
 
                 string[] wersja1 = null;
                 string wersja2 = null;
-                int w = 0;
-                int w2 = 0;
+                long w = 0;
+                long w2 = 0;
                 wersja1 = v.nazwa.Split('.');
                 wersja2 = v.nazwa;
                 try
                 {
                     // If a part is missing or not a number, the swallowed exception leaves w with
-                    // the sum built so far: "5.3" stops at 5300, and an unparsable first part
-                    // leaves 0.
-                    w = Convert.ToInt32(wersja1[0]) * 1000;
-                    w += Convert.ToInt32(wersja1[1]) * 100;
-                    w += Convert.ToInt32(wersja1[2]) * 10;
-                    w += Convert.ToInt32(wersja1[3]);
+                    // the sum built so far: "5.3" stops at the weight of 5.3.0.0, and an
+                    // unparsable first part leaves 0.
+                    w = Convert.ToInt64(wersja1[0]) * 1000000000000000L;
+                    w += Convert.ToInt64(wersja1[1]) * 10000000000L;
+                    w += Convert.ToInt64(wersja1[2]) * 100000L;
+                    w += Convert.ToInt64(wersja1[3]);
                 }
                 catch
                 {
@@ -364,25 +364,25 @@ namespace ZaldeVel
                 wersja1 = Application.ProductVersion.ToString().Split('.');
                 try
                 {
-                    w2 = Convert.ToInt32(wersja1[0]) * 1000;
-                    w2 += Convert.ToInt32(wersja1[1]) * 100;
-                    w2 += Convert.ToInt32(wersja1[2]) * 10;
-                    w2 += Convert.ToInt32(wersja1[3]);
+                    w2 = Convert.ToInt64(wersja1[0]) * 1000000000000000L;
+                    w2 += Convert.ToInt64(wersja1[1]) * 10000000000L;
+                    w2 += Convert.ToInt64(wersja1[2]) * 100000L;
+                    w2 += Convert.ToInt64(wersja1[3]);
                 }
                 catch
                 {
                 }
 
-                // Databases whose version weighs less than 6000 get compacted, backed up and then
+                // Databases whose version weighs less than 6.0.0.0 get compacted, backed up and then
                 // upgraded from their recorded version.
                 wersja1 = "6.0.0.0".Split('.');
-                int w3 = 0;
+                long w3 = 0;
                 try
                 {
-                    w3 = Convert.ToInt32(wersja1[0]) * 1000;
-                    w3 += Convert.ToInt32(wersja1[1]) * 100;
-                    w3 += Convert.ToInt32(wersja1[2]) * 10;
-                    w3 += Convert.ToInt32(wersja1[3]);
+                    w3 = Convert.ToInt64(wersja1[0]) * 1000000000000000L;
+                    w3 += Convert.ToInt64(wersja1[1]) * 10000000000L;
+                    w3 += Convert.ToInt64(wersja1[2]) * 100000L;
+                    w3 += Convert.ToInt64(wersja1[3]);
                 }
                 catch
                 {
