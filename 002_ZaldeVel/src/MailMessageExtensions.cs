@@ -42,8 +42,8 @@ namespace ZaldeVel
                     new object[0],
                     null);
 
-                // Decodes as ASCII, so any byte above 127 comes out as '?'.
-                return Encoding.ASCII.GetString(stream.ToArray());
+                // Decodes as UTF-8, since the message is written with Unicode allowed.
+                return Encoding.UTF8.GetString(stream.ToArray());
             }            
         }
     }
