@@ -381,6 +381,7 @@ namespace ZaldeVel.Noty
         public void NoweDane()
         {
             Cursor.Current = Cursors.WaitCursor;
+            aktualnyCzas = DateTime.Now;
 
             // Loaded newest first: by issue date, then by number, both descending. The grid's own
             // column sorting works on this table's view afterwards.
@@ -578,7 +579,6 @@ namespace ZaldeVel.Noty
 
             }
 
-            aktualnyCzas = DateTime.Now;
             timer1.Start();
         }
 
@@ -712,6 +712,7 @@ namespace ZaldeVel.Noty
             {
                 mSzukana = "";
                 lbSzukaj.Text = "";
+                Szukaj();
             }
             this.czas.Enabled = false;
         }
@@ -1124,7 +1125,7 @@ namespace ZaldeVel.Noty
                         {
                             DateTime czasTMP;
                             czasTMP = Convert.ToDateTime(cDataTable.Rows[0].ItemArray[0].ToString());
-                            // aktualnyCzas is set in Szukaj, which NoweDane calls, so a reload
+                            // aktualnyCzas is set in NoweDane before each load, so a reload
                             // moves the baseline forward. A row updated after the last load
                             // triggers one refresh; a null or unparsable max is ignored.
                             if (aktualnyCzas < czasTMP)
