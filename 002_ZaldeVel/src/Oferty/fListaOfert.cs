@@ -591,9 +591,13 @@ namespace ZaldeVel.Oferty
         private void fListaOfert_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.N && e.Modifiers == Keys.Control)
+            {
+                e.Handled = true;
                 OtworzNotatke();
+            }
             if (e.KeyCode == Keys.P && e.Modifiers == Keys.Control)
             {
+                e.Handled = true;
                 if (Grid.Rows.Count < 1)
                     return;
                 if (Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value) == 0) return;
@@ -682,6 +686,7 @@ namespace ZaldeVel.Oferty
             {
                 if (e.KeyChar == '.')
                 {
+                    e.Handled = true;
                     // On an empty search text, '.' and Backspace only reapply the filter.
                     if (mSzukana.Length > 0)
                     {
@@ -692,6 +697,7 @@ namespace ZaldeVel.Oferty
                 }
                 else if (e.KeyChar == 8)
                 {
+                    e.Handled = true;
                     if (mSzukana.Length > 0)
                     {
                         mSzukana = mSzukana.Substring(0, mSzukana.Length - 1);
