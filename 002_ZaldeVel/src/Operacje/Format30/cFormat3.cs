@@ -1356,19 +1356,17 @@ namespace ZaldeVel.Operacje.Format30
                                 ListaMDGuid.Add("\t\tkurs =" +
                                                 DokumentFirmy.kurs.ToString().Replace(mDanePodstawowe.Przecinek, "."));
                                 ListaMDGuid.Add("\t\twaluta =" + DokumentFirmy.waluta);
-                                // The minus sign is prepended to the formatted text rather than
-                                // applied to the number.
-                                ListaMDGuid.Add("\t\twkwota =-" +
+                                ListaMDGuid.Add("\t\twkwota =" +
                                                 (mk
-                                                    ? DokumentFirmy.nettoWaluta.ToString().Replace(mDanePodstawowe.Przecinek,
+                                                    ? (-DokumentFirmy.nettoWaluta).ToString().Replace(mDanePodstawowe.Przecinek,
                                                         ".")
-                                                    : DokumentFirmy.bruttoWaluta.ToString().Replace(
+                                                    : (-DokumentFirmy.bruttoWaluta).ToString().Replace(
                                                         mDanePodstawowe.Przecinek, ".")));
                             }
 
-                            ListaMDGuid.Add("\t\tkwota =-" + (mk
-                                ? DokumentFirmy.netto.ToString().Replace(mDanePodstawowe.Przecinek, ".")
-                                : DokumentFirmy.brutto.ToString().Replace(mDanePodstawowe.Przecinek, ".")));
+                            ListaMDGuid.Add("\t\tkwota =" + (mk
+                                ? (-DokumentFirmy.netto).ToString().Replace(mDanePodstawowe.Przecinek, ".")
+                                : (-DokumentFirmy.brutto).ToString().Replace(mDanePodstawowe.Przecinek, ".")));
                             if (DokumentFirmy.kraj == "" || DokumentFirmy.kraj.ToLower() == "pl" ||
                                 DokumentFirmy.kraj.ToLower() == "polska")
                             {
@@ -1396,7 +1394,7 @@ namespace ZaldeVel.Operacje.Format30
                             if (!mk && DokumentFirmy.vat != decimal.Zero)
                             {
                                 ListaMDGuid.Add("\tZapis{");
-                                ListaMDGuid.Add("\t\tstrona =MA");
+                                ListaMDGuid.Add("\t\tstrona =WN");
                                 if (DokumentFirmy.kurs != decimal.One && DokumentFirmy.kurs != decimal.Zero)
                                 {
                                     ListaMDGuid.Add("\t\tkurs =" +
@@ -1470,8 +1468,9 @@ namespace ZaldeVel.Operacje.Format30
                             }
 
                             // A positive m replaces the stored VAT rows with the breakdown
-                            // recomputed by PrzeliczVatKoszty. Otherwise the rows from the vat
-                            // table are emitted as they are.
+                            // recomputed by PrzeliczVatKoszty. Otherwise, or when no half-VAT
+                            // line is found, the rows from the vat table are emitted as they are.
+                            bool zapisanoRejestr = false;
                             if (m > 0)
                             {
                                 pSQLSPrzedazKont =
@@ -1480,6 +1479,7 @@ namespace ZaldeVel.Operacje.Format30
                                 IZestawRekordowService ZestawRekordowI = new ZestawRekordowService(pSQLSPrzedazKont);
                                 while (!ZestawRekordowI.czyKoniec())
                                 {
+                                    zapisanoRejestr = true;
                                     var vat = new cZapiszVat();
                                     var T = vat.PrzeliczVatKoszty(DokumentFirmy.id);
                                     var t_netto = new decimal[11];
@@ -1579,7 +1579,7 @@ namespace ZaldeVel.Operacje.Format30
                                     break;
                                 }
                             }
-                            else
+                            if (!zapisanoRejestr)
                             {
                                 // The cursor is rewound because the counting loop above has
                                 // already moved it to the end.
