@@ -28,8 +28,13 @@ namespace ZaldeVel.Operacje
         {
           // MaxLength is 1 and KeyPress lets only digits through, so the stored value is one digit
           // from 0 to 9.
-          mDanePodstawowe.mParametry.Zapisz("Miejsc_po_przecinku", Convert.ToInt32(txtMiejscpoprzecinku.Text), 0);
-          mDanePodstawowe.Miejsc_po_przecinku = Convert.ToInt32(txtMiejscpoprzecinku.Text);
+          int miejsca;
+          if (!int.TryParse(txtMiejscpoprzecinku.Text, out miejsca))
+          {
+            miejsca = mDanePodstawowe.Miejsc_po_przecinku;
+          }
+          mDanePodstawowe.mParametry.Zapisz("Miejsc_po_przecinku", miejsca, 0);
+          mDanePodstawowe.Miejsc_po_przecinku = miejsca;
           mDanePodstawowe.PodzielonaPlatnosc = cbPodzielonaPlatnosc.Checked;
           mDanePodstawowe.mParametry.Zapisz("PodzielonaPlatnosc", mDanePodstawowe.PodzielonaPlatnosc, 0);
         }
