@@ -22,6 +22,12 @@ namespace ZaldeVel.Operacje
 
         private void btZapisz_Click(object sender, EventArgs e)
         {
+            short opoznienie;
+            if (!short.TryParse(this.txtOpoznienieKasyFiskalnej.Text, out opoznienie))
+            {
+                cFunkcje.OknoWiadomosciBlad("Nieprawidłowa wartość opóźnienia otwarcia szuflady.");
+                return;
+            }
             // The button stays disabled while the settings are written, so a second click cannot
             // start an overlapping save.
             this.btZapisz.Enabled = false;
@@ -35,9 +41,9 @@ namespace ZaldeVel.Operacje
             mDanePodstawowe.mParametry.Zapisz("NrDokumentuKasyFiskalnej", mDanePodstawowe.NrDokumentuDrukarkiFiskalnej, 0);
             mDanePodstawowe.SzufladaDrukarkiFiskalnej = this.cbSzufladaDrukarkiFiskalnej.Checked;
             mDanePodstawowe.mParametry.Zapisz("SzufladaKasyFiskalnej", mDanePodstawowe.SzufladaDrukarkiFiskalnej, 0);
-            // The delay text must parse as a 16-bit integer (-32768..32767). Empty or larger input
-            // throws here, after the earlier settings have already been written.
-            mDanePodstawowe.OpoznienieDrukarkiFiskalnej = Convert.ToInt16(this.txtOpoznienieKasyFiskalnej.Text);
+            // The delay text must parse as a 16-bit integer (-32768..32767). It is checked before
+            // any setting is written.
+            mDanePodstawowe.OpoznienieDrukarkiFiskalnej = opoznienie;
             mDanePodstawowe.mParametry.Zapisz("OpoznienieKasyFiskalnej", mDanePodstawowe.OpoznienieDrukarkiFiskalnej, 0);
             // The raw SelectedValue is stored first. The in-memory copy below takes its string
             // form, and an empty string means no printer is chosen.
