@@ -105,6 +105,17 @@ namespace ZaldeVel.Operacje
         /// </summary>
         private void btZapisz_Click(object sender, System.EventArgs e)
         {
+            float lp, wartosc, pkwiu, vat, rabat, jm, ilosc, data, nip;
+            int rozmiar;
+            if (!float.TryParse(txtLp.Text, out lp) || !float.TryParse(txtWartosc.Text, out wartosc)
+                || !float.TryParse(txtPkwiu.Text, out pkwiu) || !float.TryParse(txtVat.Text, out vat)
+                || !float.TryParse(txtRabat.Text, out rabat) || !float.TryParse(txtJm.Text, out jm)
+                || !float.TryParse(txtIloscs.Text, out ilosc) || !float.TryParse(txtData.Text, out data)
+                || !float.TryParse(txtNip.Text, out nip) || !int.TryParse(txtRozmiarCzcionki.Text, out rozmiar))
+            {
+                cFunkcje.OknoWiadomosciInformacyjne("Nieprawidłowa szerokość pola lub rozmiar czcionki");
+                return;
+            }
             // The button is disabled while the values are written, so a second click cannot start
             // another save halfway through.
             btZapisz.Enabled = false;
@@ -129,20 +140,20 @@ namespace ZaldeVel.Operacje
             // The widths are parsed with the current culture. The load handler writes them with
             // the current culture's ToString, so a value like 20.5 shows and reads back as "20,5"
             // under a Polish locale.
-            mDanePodstawowe.szLp = Convert.ToSingle(txtLp.Text);
-            mDanePodstawowe.szWartosc = Convert.ToSingle(txtWartosc.Text);
-            mDanePodstawowe.szPkwiu = Convert.ToSingle(txtPkwiu.Text);
-            mDanePodstawowe.szVat = Convert.ToSingle(txtVat.Text);
-            mDanePodstawowe.szRabat = Convert.ToSingle(txtRabat.Text);
-            mDanePodstawowe.szJm = Convert.ToSingle(txtJm.Text);
-            mDanePodstawowe.szIlosc = Convert.ToSingle(txtIloscs.Text);
-            mDanePodstawowe.szData = Convert.ToSingle(txtData.Text);
-            mDanePodstawowe.szNip = Convert.ToSingle(txtNip.Text);
+            mDanePodstawowe.szLp = lp;
+            mDanePodstawowe.szWartosc = wartosc;
+            mDanePodstawowe.szPkwiu = pkwiu;
+            mDanePodstawowe.szVat = vat;
+            mDanePodstawowe.szRabat = rabat;
+            mDanePodstawowe.szJm = jm;
+            mDanePodstawowe.szIlosc = ilosc;
+            mDanePodstawowe.szData = data;
+            mDanePodstawowe.szNip = nip;
             mDanePodstawowe.KorygowanePozycje = cbPozycjeKorygowane.Checked;
             mDanePodstawowe.PrzedRabatem = cbPrzedRabatem.Checked;
             // The font size box uses mask "N0", so it is parsed as a whole number. The column
             // widths use "N1" and are parsed as floats.
-            mDanePodstawowe.RozmiarCzcionki = Convert.ToInt32(txtRozmiarCzcionki.Text);
+            mDanePodstawowe.RozmiarCzcionki = rozmiar;
             mDanePodstawowe.mParametry.Zapisz("szLp", mDanePodstawowe.szLp);
             mDanePodstawowe.mParametry.Zapisz("szWartosc", mDanePodstawowe.szWartosc);
             mDanePodstawowe.mParametry.Zapisz("szPkwiu", mDanePodstawowe.szPkwiu);
