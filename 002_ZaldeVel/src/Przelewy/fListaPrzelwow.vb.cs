@@ -347,7 +347,7 @@ internal partial class fListaPrzelwow : Form
 				{
 					Grid.Rows[0].Selected = false;
 					Grid.Rows[num].Selected = true;
-					Grid.CurrentCell = Grid.Rows[num].Cells["colNazwa"];
+					Grid.CurrentCell = Grid.Columns["colNazwa"].Visible ? Grid.Rows[num].Cells["colNazwa"] : Grid.Rows[num].Cells["colData"];
 					Grid.FirstDisplayedScrollingRowIndex = num;
 					break;
 				}
@@ -630,7 +630,7 @@ internal partial class fListaPrzelwow : Form
 					mPrzelew.ShowDialog(this);
 				}
 			}
-			if (mPrzelew.Zapisane)
+			if (mPrzelew != null && mPrzelew.Zapisane)
 			{
 				NoweDane();
 			}
@@ -689,7 +689,7 @@ internal partial class fListaPrzelwow : Form
 					mPrzelewUrzad.ShowDialog(this);
 				}
 			}
-			if (mPrzelewUrzad.Zapisane)
+			if (mPrzelewUrzad != null && mPrzelewUrzad.Zapisane)
 			{
 				NoweDane();
 			}
@@ -748,7 +748,7 @@ internal partial class fListaPrzelwow : Form
 					mPrzelewZUS.ShowDialog(this);
 				}
 			}
-			if (mPrzelewZUS.Zapisane)
+			if (mPrzelewZUS != null && mPrzelewZUS.Zapisane)
 			{
 				NoweDane();
 			}
