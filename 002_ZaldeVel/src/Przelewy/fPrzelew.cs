@@ -461,6 +461,13 @@ namespace ZaldeVel.Przelewy
 
 		private void btDrukuj_Click(System.Object sender, System.EventArgs e)
 		{
+			decimal mKwota;
+			if (!decimal.TryParse(txtKwota.Text, out mKwota))
+			{
+				cFunkcje.OknoWiadomosciBlad("Nieprawidłowa kwota.");
+				txtKwota.Focus();
+				return;
+			}
 			// The button is disabled while saving so a second click cannot add the same record
 			// twice.
 			btDrukuj.Enabled = false;
@@ -476,8 +483,8 @@ namespace ZaldeVel.Przelewy
 			mPrzelew.rachunek = txtNrOdbiorca.Text;
 			mPrzelew.przelew = Convert.ToInt32(cbRodzaj.SelectedIndex);
 			// Parsed with the current culture, so a '.' typed where the culture's separator is ','
-			// may be read differently or fail here.
-			mPrzelew.kwota = Convert.ToDecimal(txtKwota.Text);
+			// may be read differently or be rejected above.
+			mPrzelew.kwota = mKwota;
 			mPrzelew.zleceniodawca = txtZleceniodawca.Text;
 			mPrzelew.rachunekZleceniodawcy = txtNrZleceniodawca.Text;
 			mPrzelew.tytulem = txtTytulem.Text;
@@ -523,9 +530,12 @@ namespace ZaldeVel.Przelewy
 			mObslugaFormy.OdczytaniePozycji();
 
 
-			// Today's date is always set on load, after the constructor and any ID assignment, so
-			// it overwrites the date of a loaded record when ID is set before the form is shown.
-			txtData.Text = System.DateTime.Now.Date.ToShortDateString();
+			// Today's date is set on load only for a new record, so the date of a record loaded
+			// through ID before the form is shown is kept.
+			if (ID == 0)
+			{
+				txtData.Text = System.DateTime.Now.Date.ToShortDateString();
+			}
 			txtData.Focus();
 		}
 
