@@ -698,6 +698,14 @@ namespace ZaldeVel.Przelewy
 
 		private void btDrukuj_Click(object sender, EventArgs e)
 		{
+			int rok;
+			int nr;
+			if (!int.TryParse(txtRok.Text, out rok) || !int.TryParse(txtOkres.Text, out nr))
+			{
+				cFunkcje.OknoWiadomosciBlad("Niepoprawny rok lub numer deklaracji.");
+				return;
+			}
+
 			// The button is disabled during the save and re-enabled just before the form closes.
 			btDrukuj.Enabled = false;
 			Zapisane = true;
@@ -719,8 +727,8 @@ namespace ZaldeVel.Przelewy
 			mPrzelew.identyfikator = cbIdentyfikator.Text.Substring(0, cbIdentyfikator.Text.IndexOf(" "));
 			mPrzelew.tytulem = txtIdentyfikator.Text;
 			mPrzelew.symbol = TypWplaty;
-			mPrzelew.rok = Convert.ToInt32(txtRok.Text);
-			mPrzelew.nr = Convert.ToInt32(txtOkres.Text);
+			mPrzelew.rok = rok;
+			mPrzelew.nr = nr;
 			// The month is stored as its zero-based index in text form. Lines 650 and 819 read it
 			// back as an index, so both sides must keep the same convention.
 			mPrzelew.okres = cbMiesiac.SelectedIndex.ToString();
@@ -823,6 +831,10 @@ namespace ZaldeVel.Przelewy
 					case "2":
 						cbIdentyfikator.SelectedIndex = 3;
 						break;
+
+					case "N":
+						cbIdentyfikator.SelectedIndex = 4;
+						break;
 				}
 
 				txtIdentyfikator.Text = mPrzelew.tytulem;
@@ -852,6 +864,10 @@ namespace ZaldeVel.Przelewy
 
 					case "E":
 						cbTypWplaty.SelectedIndex = 5;
+						break;
+
+					case "A":
+						cbTypWplaty.SelectedIndex = 6;
 						break;
 				}
 
