@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ZaldeVel.Slowniki
@@ -558,9 +559,9 @@ namespace ZaldeVel.Slowniki
                 cSlownik s = new cSlownik(Typ);
                 s.Usun(Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value));
 
-                // The row is removed from the bound table by grid index. This only holds while the
-                // grid is unsorted, so the indexes of the grid and the table match.
-                ds_dane.Rows.RemoveAt(Grid.CurrentRow.Index);
+                // The row is removed from the bound table through the grid row's bound item, so it
+                // matches whatever the sort order of the grid.
+                ds_dane.Rows.Remove(((DataRowView)Grid.CurrentRow.DataBoundItem).Row);
             }
         }
 
@@ -618,7 +619,7 @@ namespace ZaldeVel.Slowniki
                         {
                             // The value is rounded to three decimals by formatting, so 0.2345
                             // becomes 0.235. Any text that fails to parse is saved as 0.
-                            s.wartosc = Convert.ToDecimal(Convert.ToDecimal(txtWartosc.Text).ToString("0.000"));
+                            s.wartosc = Convert.ToDecimal(Convert.ToDecimal(txtWartosc.Text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)).ToString("0.000"));
                         }
                         catch
                         {
@@ -645,7 +646,7 @@ namespace ZaldeVel.Slowniki
                     {
                         try
                         {
-                            s.wartosc = Convert.ToDecimal(Convert.ToDecimal(txtWartosc.Text).ToString("0.000"));
+                            s.wartosc = Convert.ToDecimal(Convert.ToDecimal(txtWartosc.Text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)).ToString("0.000"));
                         }
                         catch
                         {
@@ -688,6 +689,10 @@ namespace ZaldeVel.Slowniki
 
             if (btDodaj.Text == "Dodaj")
             {
+                if (Grid.CurrentRow == null)
+                {
+                    return;
+                }
                 btUsun.Enabled = false;
                 Grid.Enabled = false;
                 btDodaj.Text = "Zapisz";
@@ -703,7 +708,7 @@ namespace ZaldeVel.Slowniki
             }
             else
             {
-                btUsun.Enabled = true;
+                btUsun.Enabled = Grid.CurrentRow != null && Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colCzyusunac"].Value) != 1;
                 Grid.Enabled = true;
                 txtWartosc.Enabled = false;
                 txtNazwa.Enabled = false;
