@@ -125,8 +125,7 @@ namespace ZaldeVel.Sprzedaz
 			case "Elzab9":
 				return Elzab.NrKasy();
 			case "termal1":
-				Thermal.NrKasy();
-				break;
+				return Thermal.NrKasy();
 			case "novitus1":
 			case "novitus2":
 			case "novitus3":
