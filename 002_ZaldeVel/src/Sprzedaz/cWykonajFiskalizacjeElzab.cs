@@ -392,6 +392,7 @@ namespace ZaldeVel.Sprzedaz
             int vatTax7 = 0;
             int vatZwol = 0;
             int wynik = 0;
+            bool paragonOtwarty = false;
             // Payment and change are sent in hundredths. If no payment is given, the document's
             // gross total is used, so the change stays at whatever the caller passed, scaled.
             if (wplata > 0)
@@ -437,6 +438,7 @@ namespace ZaldeVel.Sprzedaz
                             // and the connection is closed.
                             if ((wynik = this.trans._ReceiptBegin()) == 0)
                             {
+                                paragonOtwarty = true;
 
                                 if (dok.nip != "")
                                 {
@@ -586,6 +588,7 @@ namespace ZaldeVel.Sprzedaz
                                                 // and the receipt number returned.
                                                 if ((wynik = this.trans._ReceiptEnd(0)) == 0)
                                                 {
+                                                    paragonOtwarty = false;
                                                     int nr = 0;
                                                     int nrDzien = 0;
                                                     wynik = this.trans._ReceiptNumber(ref nr);
@@ -597,10 +600,10 @@ namespace ZaldeVel.Sprzedaz
                                                             // The connection is still open here because NrKasy
                                                             // queries the device. It is closed right after,
                                                             // before the document is saved. If NrKasy fails it
-                                                            // returns null, and nrKasy[0] then throws.
+                                                            // returns null, and an empty till number is saved.
                                                             string[] nrKasy = NrKasy();
                                                             this.Zamkniecie();
-                                                            dok.PoprawFiskalizacje(dok.id, nr, nrDzien, nrKasy[0]);
+                                                            dok.PoprawFiskalizacje(dok.id, nr, nrDzien, nrKasy != null ? nrKasy[0] : "");
 
                                                             return nr.ToString();
 
@@ -622,6 +625,7 @@ namespace ZaldeVel.Sprzedaz
                 }
                 this.trans._pErrMessage(wynik, ref _komunikat);
                 cFunkcje.OknoWiadomosciBlad(_komunikat.Replace("\0", ""));
+                if (paragonOtwarty) ReceiptCancel();
                 this.Zamkniecie();
             }
             return "";
