@@ -572,7 +572,7 @@ namespace ZaldeVel.Sprzedaz
 
         /// <summary>
         /// Re-picks the product. Only a non-zero id replaces the line and enables the inputs.
-        /// Cancelling the list keeps the dialog as it was, apart from the id.
+        /// Cancelling the list keeps the dialog as it was.
         /// </summary>
         private void btLista_Click(object sender, EventArgs e)
         {
@@ -600,9 +600,9 @@ namespace ZaldeVel.Sprzedaz
                 this.mListaTowarow.Uzyj = true;
                 this.mListaTowarow.ShowDialog((IWin32Window)this);
             }
-            this.mId = this.mListaTowarow.mId_;
-            if (this.mId != 0)
+            if (this.mListaTowarow.mId_ != 0)
             {
+                this.mId = this.mListaTowarow.mId_;
                 this.Przepisz();
                 this.txtRabat.Text = "0";
                 // The discount box is reset to the default discount; the prices themselves are not
@@ -980,7 +980,7 @@ namespace ZaldeVel.Sprzedaz
                 this.lil.Visible = true;
                 this.lblStan.Visible = true;
             }
-            if (cTowary.rodzaj == 0 && mDanePodstawowe.PokazMarze && !cTowary.kosztowy)
+            if (cTowary.rodzaj == 0 && mDanePodstawowe.PokazMarze && !cTowary.kosztowy && !(mDanePodstawowe.LAN == 1 && mDanePodstawowe.p_ADMIN != 1 && (mDanePodstawowe.p_ZAKUPY & 1) != 1))
             {
                 this.lblCZ.Visible = true;
                 this.lblcenaz.Visible = true;
