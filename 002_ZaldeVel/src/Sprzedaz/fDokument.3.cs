@@ -18,6 +18,11 @@ namespace ZaldeVel.Sprzedaz
         /// </summary>
         private void DodajZbiorczyEan()
         {
+            if (!mCzyMarza && mCzyWalutowy && txtKurs.Text == "")
+            {
+                txtKurs.Focus();
+                return;
+            }
             fZbiorczyEan f = new fZbiorczyEan();
             f.ShowDialog();
             if (f.Zapisane && f.Kody != "")
