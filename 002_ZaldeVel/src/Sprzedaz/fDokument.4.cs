@@ -63,6 +63,8 @@ namespace ZaldeVel.Sprzedaz
 				fDodajTowar_marza.Ilosc = Convert.ToDecimal(this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colIlosc"].Value);
 				fDodajTowar_marza.JM = this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colJm"].Value.ToString();
 				fDodajTowar_marza.EAN = this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colEAN"].Value.ToString();
+				fDodajTowar_marza.Kosztowy = Convert.ToBoolean(this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colKosztowy"].Value);
+				fDodajTowar_marza.Polowavat = Convert.ToBoolean(this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colPolowavat"].Value);
 				fDodajTowar_marza.Cena = Convert.ToDecimal(this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colCena"].Value);
 				fDodajTowar_marza.Cenab = Convert.ToDecimal(this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colCenaB"].Value);
 				fDodajTowar_marza.Vat = this.Grid.Rows[this.Grid.CurrentRow.Index].Cells["colVat"].Value.ToString();
