@@ -287,7 +287,7 @@ namespace ZaldeVel.Sprzedaz
             }
             else
             {
-                _nettoczybrutto.Enabled = true;
+                _nettoczybrutto.Enabled = !mCzyMarza && typ_Dok.Skrot != "PAR" && typ_Dok.Skrot != "KPA";
                 Grid.Columns["colWartosc"].Visible = true;
                 Grid.Columns["colCena"].Visible = true;
                 // The net selling-price column is shown only when net prices are selected.
