@@ -357,7 +357,7 @@ internal partial class fDokument : Form
                 // The commission base is the net amount with either suffix stripped, converted to
                 // the home currency when a rate applies.
                 cDokHand.wartosc = Convert.ToDecimal(txtNetto.Text.Replace(" zł", "").Replace(" " + cbWaluta.Text, "")) * Convert.ToDecimal(txtKurs.Text);
-                num = Convert.ToDecimal(txtBrutto.Text.Replace(" " + cbWaluta.Text, "")) * Convert.ToDecimal(txtKurs.Text);
+                num = Convert.ToDecimal(txtBrutto.Text.Replace(" " + cbWaluta.Text, ""));
             }
             else
             {
