@@ -427,17 +427,17 @@ namespace ZaldeVel.Sprzedaz
             switch (PoCzym)
             {
                 case 1:
-                    query = "select id,indeks,nazwa,nip from klienci  WHERE indeks like '" + cFunkcje.KonwersjaDoSql(txtKod.Text) + "*' order by indeks ; ";
+                    query = "select id,indeks,nazwa,nip,Osoba from klienci  WHERE indeks like '" + cFunkcje.KonwersjaDoSql(txtKod.Text) + "*' order by indeks ; ";
                     s2 = this.txtKod.Text;
                     s1 = this.txtKod;
                     break;
                 case 2:
-                    query = "select id,indeks,nazwa,nip from klienci where nazwa like '" + cFunkcje.KonwersjaDoSql(txtNazwa.Text) + "*' order by nazwa;";
+                    query = "select id,indeks,nazwa,nip,Osoba from klienci where nazwa like '" + cFunkcje.KonwersjaDoSql(txtNazwa.Text) + "*' order by nazwa;";
                     s2 = this.txtNazwa.Text;
                     s1 = this.txtNazwa;
                     break;
                 case 0:
-                    query = "select id,indeks,nazwa,nip from klienci where nip like'" + cFunkcje.KonwersjaDoSql(txtNip.Text) + "*' order by nip;";
+                    query = "select id,indeks,nazwa,nip,Osoba from klienci where nip like'" + cFunkcje.KonwersjaDoSql(txtNip.Text) + "*' order by nip;";
                     s2 = this.txtNip.Text;
                     s1 = this.txtNip;
                     break;
