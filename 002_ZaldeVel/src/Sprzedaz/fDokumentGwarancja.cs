@@ -1230,9 +1230,8 @@ namespace ZaldeVel.Sprzedaz
 
             if (cFunkcje.OknoWiadomosciPytanie("Czy jesteś pewien, że chcesz usunąć ten towar z listy towarów dokumentu?") == DialogResult.Yes)
             {
-                // Deletes by the grid's current index, which matches the ds_dane row only while
-                // the grid is unsorted.
-                ds_dane.Rows.RemoveAt(Grid.CurrentRow.Index);
+                // Deletes the ds_dane row bound to the grid's current row.
+                ds_dane.Rows.Remove(((DataRowView)Grid.CurrentRow.DataBoundItem).Row);
             }
         }
 
@@ -1279,7 +1278,7 @@ namespace ZaldeVel.Sprzedaz
                         // The '*' wildcard assumes a database engine that uses Jet-style LIKE
                         // patterns. Input is passed through KonwersjaDoSql before it is joined
                         // into the SQL text.
-                        sql = "select id,indeks,nazwa,nip from klienci  WHERE " + "indeks like '" + cFunkcje.KonwersjaDoSql(txtKod.Text) + "*' " + "order by indeks ; ";
+                        sql = "select id,indeks,nazwa,nip,osoba from klienci  WHERE " + "indeks like '" + cFunkcje.KonwersjaDoSql(txtKod.Text) + "*' " + "order by indeks ; ";
                         ss = txtKod.Text;
                         Tekst = txtKod;
                         break;
@@ -1287,7 +1286,7 @@ namespace ZaldeVel.Sprzedaz
 
                 case 2:
                     {
-                        sql = "select id,indeks,nazwa,nip from klienci where " + "nazwa like '" + cFunkcje.KonwersjaDoSql(txtNazwa.Text) + "*' " + "order by nazwa;";
+                        sql = "select id,indeks,nazwa,nip,osoba from klienci where " + "nazwa like '" + cFunkcje.KonwersjaDoSql(txtNazwa.Text) + "*' " + "order by nazwa;";
                         ss = txtNazwa.Text;
                         Tekst = txtNazwa;
                         break;
@@ -1295,7 +1294,7 @@ namespace ZaldeVel.Sprzedaz
 
                 case 0:
                     {
-                        sql = "select id,indeks,nazwa,nip from klienci where " + "nip like'" + cFunkcje.KonwersjaDoSql(txtNip.Text) + "*' " + "order by nip;";
+                        sql = "select id,indeks,nazwa,nip,osoba from klienci where " + "nip like'" + cFunkcje.KonwersjaDoSql(txtNip.Text) + "*' " + "order by nip;";
                         ss = txtNip.Text;
                         Tekst = txtNip;
                         break;
