@@ -1760,7 +1760,7 @@ namespace ZaldeVel.Sprzedaz
             data.bezKursu = Convert.ToInt32(cbBezKursu.Checked);
             data.bank = BankiZFormy();
 
-            if (typDok.Skrot == "FV" | typDok.Skrot == "KFV" | typDok.Skrot == "FVW" | typDok.Skrot == "KFVW" | typDok.Skrot == "ZAL" | typDok.Skrot == "KZAL")
+            if (typDok.Skrot == "FV" | typDok.Skrot == "KFV" | typDok.Skrot == "FVW" | typDok.Skrot == "KFVW" | typDok.Skrot == "ZAL" | typDok.Skrot == "KZAL" | typDok.Skrot == "FZ" | typDok.Skrot == "KFZ")
             {
                 data.podzielonaPlatnosc = cbPodzielonaPlat.Checked;
             }
@@ -2223,6 +2223,7 @@ namespace ZaldeVel.Sprzedaz
                 txtNr.Enabled = false;
             }
 
+            typ = new cTypDok(Typ);
             if (typ.Skrot == "FV" || typ.Skrot == "KFV" || typ.Skrot == "FVW" || typ.Skrot == "KFVW" || typ.Skrot == "ZAL" || typ.Skrot == "KZAL" || typ.Skrot == "FZ" || typ.Skrot == "KFZ")
             {
                 cbPodzielonaPlat.Visible = true;
