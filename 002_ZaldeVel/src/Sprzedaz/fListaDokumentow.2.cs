@@ -290,9 +290,9 @@ namespace ZaldeVel.Sprzedaz
                     mDokHand = null;
                     mDokHand = new Handlowcy.fDokHand(0);
                     mDokHand.odpal(Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value));
-                    // After a new dialog closes, the code below shows it again. The user then sees
-                    // the dialog twice for the same document.
+                    // The new dialog is shown once for this document, and the method then ends.
                     mDokHand.ShowDialog(this);
+                    return;
                 }
                 mDokHand.Focus();
                 mDokHand.odpal(Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value));
