@@ -279,7 +279,7 @@ namespace ZaldeVel.Sprzedaz
 					}
 					else
 					{
-						finPoz.kwota = dok.brutto + Convert.ToDecimal(Convert.ToDecimal(dok.zaplacono).ToString("0.00"));
+						finPoz.kwota = dok.brutto - Convert.ToDecimal(Convert.ToDecimal(dok.zaplacono).ToString("0.00"));
 					}
 					finPoz.rozliczono = wartosc;
 				}
@@ -650,7 +650,7 @@ namespace ZaldeVel.Sprzedaz
 					}
 					else
 					{
-						finPoz.kwota = dok.brutto + Convert.ToDecimal(Convert.ToDecimal(dok.zaplacono).ToString("0.00"));
+						finPoz.kwota = dok.brutto - Convert.ToDecimal(Convert.ToDecimal(dok.zaplacono).ToString("0.00"));
 					}
 					finPoz.rozliczono = wartosc;
 				}
