@@ -806,6 +806,8 @@ namespace ZaldeVel.Sprzedaz
 
 				txtAdresat_miasto.Text = haha.miejscowosc;
 
+				txtAdresat_telefon.Text = haha.tel;
+
 				mTel_Adresat = haha.tel;
 				mAdresat = haha.nazwa;
 				mAdresatOd = haha.odbiorca;
@@ -819,12 +821,13 @@ namespace ZaldeVel.Sprzedaz
 				// If the contractor has a separate recipient name, the form switches to the
 				// Odbiorca option. That fires rbkontrahent_CheckedChanged, which overwrites the
 				// fields filled above with the recipient data. If Odbiorca was already checked, no
-				// event fires and the contractor data stays in the fields. If the recipient name
+				// event fires, so the handler is called directly. If the recipient name
 				// is empty, the radio buttons are left as they were.
 				if (!string.IsNullOrEmpty(mAdresatOd))
 				{
 					rbOdbiorca.Checked = true;
 					rbkontrahent.Checked = false;
+					rbkontrahent_CheckedChanged(rbkontrahent, EventArgs.Empty);
 				}
 				haha = null;
 			}
