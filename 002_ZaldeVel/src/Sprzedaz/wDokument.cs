@@ -33,17 +33,18 @@ namespace ZaldeVel.Sprzedaz
                         saveFileDialog5.FileName = m_nazwaPliku + "_kopia";
                         if (saveFileDialog5.ShowDialog() == DialogResult.OK)
                         {
-                            // The wait cursor is only reset when the export returns normally; any
-                            // exception is swallowed silently and leaves the wait cursor on the
-                            // main window.
+                            // The wait cursor is reset when the export returns normally; on an
+                            // exception the handler resets it and shows the error message.
                             mDanePodstawowe._MDI.Cursor = Cursors.WaitCursor;
                             FastReport.Export.Text.TextExport text = new FastReport.Export.Text.TextExport();
                             PreviewControl2.Report.Export(text, saveFileDialog5.FileName);
                             mDanePodstawowe._MDI.Cursor = Cursors.Default;
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        mDanePodstawowe._MDI.Cursor = Cursors.Default;
+                        cFunkcje.OknoWiadomosciBlad(ex.Message);
                     }
                 }
             }
