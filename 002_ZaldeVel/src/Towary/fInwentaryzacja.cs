@@ -619,7 +619,7 @@ namespace ZaldeVel.Towary
             {
                 if (Convert.ToInt32(row.Cells["colId"].Value) == zaznaczonyIdPrzedSortowaniem)
                 {
-                    Grid.CurrentCell = row.Cells[1];
+                    Grid.CurrentCell = row.Cells["colLp"];
                     return;
                 }
             }
