@@ -367,7 +367,14 @@ namespace ZaldeVel
             {
                 btZapisz.Enabled = false;
                 // This is the last number used, taken from the integer-only box.
-                mTypDok.nr = Convert.ToInt32(txtNumer.Text);
+                int nr;
+                if (!int.TryParse(txtNumer.Text, out nr))
+                {
+                    cFunkcje.OknoWiadomosciInformacyjne("Wprowadź ostatni numer");
+                    btZapisz.Enabled = true;
+                    return;
+                }
+                mTypDok.nr = nr;
                 // A formula with none of the counter tokens #n, #N, #2N, #3N or #5N gets "/#n"
                 // appended, so every saved formula carries a counter. Example: "F/#R" is saved as
                 // "F/#R/#n". #5N counts as a counter here although the help list does not show it.
