@@ -75,7 +75,7 @@ namespace ZaldeVel
                     }
                     else
                     {
-                        OpenDB(0);
+                        OpenDB(MS);
                     }
 
                 }
@@ -223,16 +223,20 @@ namespace ZaldeVel
 
             open(0);
             OleDbTransaction cmdT = connection.BeginTransaction();
+            bool zatwierdzona = false;
             try
             {
                 OleDbCommand cmddd = new OleDbCommand(sql, connection, cmdT);
                 cmddd.ExecuteNonQuery();
                 cmdT.Commit();
+                zatwierdzona = true;
                 cmddd.CommandText = "SELECT @@identity";
                 id = (int)cmddd.ExecuteScalar();//!!czasami leci błąd z widoku a zapis jest poprawny
             }
             catch
             {
+                if (zatwierdzona)
+                    return Convert.ToInt32(new OleDbCommand("SELECT @@identity", connection).ExecuteScalar());
                 cmdT.Rollback();
                 i++;
                 id = transakcjaInsert(sql, i);
@@ -333,6 +337,7 @@ namespace ZaldeVel
 
                     OleDbTransaction cmdT = connection.BeginTransaction();
                     OleDbCommand cmdd = new OleDbCommand();
+                    bool zatwierdzona = false;
                     try
                     {
                         cmdd.Connection = connection;
@@ -390,6 +395,7 @@ namespace ZaldeVel
                         }
                         cmdd.ExecuteScalar();
                         cmdT.Commit();
+                        zatwierdzona = true;
                         if (warunek == "")
                         {
                             cmdd.CommandText = "SELECT @@identity";
@@ -404,6 +410,8 @@ namespace ZaldeVel
                             txt += par.ParameterName + " " + par.Value + "\n";
                         }
                         this.Blad(ex.Message.ToString() + " " + sql6+ " "+ txt);
+                        if (zatwierdzona)
+                            return Convert.ToInt32(new OleDbCommand("SELECT @@identity", connection).ExecuteScalar());
                         cmdT.Rollback();
                         return 0;
                     }
