@@ -463,7 +463,7 @@ namespace ZaldeVel
                                + " , vatw  from dane " + " where " + "nrdok" + " = " + nrDok
                                + " and " + "vat" + " ='" + arrVatStawka[i].Replace("'", "''") + "'");
 
-                            vatW = 0;
+                            vatW = arrVatStawkaWartosc[i];
 
                             if (przebieg == 0)
                             {
@@ -530,8 +530,8 @@ namespace ZaldeVel
                                         // For margin documents the purchase gross is taken out
                                         // before the margin is split. With no margin, net 100 at
                                         // 0.23 gives 100.00 / 23.00 / 123.00.
-                                        arrNetto[i] += znak * Zaokraglij(netto - (marza ? Zaokraglij(Zaokraglij(bruttoZakup / (1 + stawka)) * stawka) : 0));
-                                        arrVAT[i] += znak * Zaokraglij(netto * stawka - (marza ? Zaokraglij(bruttoZakup / (1 + stawka)) : 0));
+                                        arrNetto[i] += znak * Zaokraglij(netto - (marza ? Zaokraglij(bruttoZakup / (1 + stawka)) : 0));
+                                        arrVAT[i] += znak * Zaokraglij(netto * stawka - (marza ? Zaokraglij(Zaokraglij(bruttoZakup / (1 + stawka)) * stawka) : 0));
                                         arrBrutto[i] += znak * Zaokraglij(netto * (1 + stawka) - (marza ? bruttoZakup : 0));
                                     }
                                     else
@@ -546,7 +546,7 @@ namespace ZaldeVel
                                     }
                                 }
                                 // vatW keeps the rate value of the last row read. If the rate has
-                                // no rows in this pass, it stays 0.
+                                // no rows in this pass, it keeps the rate value of this slot.
                                 vatW = ciDane.wartoscDziesietna("vatw");
                                 ciDane.nastepnyRekord();
                             }
