@@ -156,11 +156,11 @@ namespace ZaldeVel
 
                                     // A margin invoice (Skrot FM) takes the purchase price off
                                     // each line. In net mode, the amount subtracted from suma is
-                                    // the VAT part of brutto_zakup. Example: brutto_zakup 123 at
-                                    // 0.23 gives 100.00 net, so 23.00 is subtracted.
-                                    suma[i] += Convert.ToDecimal((Zvat.wartoscDziesietna("netto") - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) * vatw[i]).ToString("0.00")) : 0)).ToString("0.00"));
+                                    // the net part of brutto_zakup. Example: brutto_zakup 123 at
+                                    // 0.23 gives 100.00 net, so 100.00 is subtracted.
+                                    suma[i] += Convert.ToDecimal((Zvat.wartoscDziesietna("netto") - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) : 0)).ToString("0.00"));
 
-                                    vatSuma[i] += Convert.ToDecimal((Zvat.wartoscDziesietna("netto") * vatw[i] - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) : 0)).ToString("0.00"));
+                                    vatSuma[i] += Convert.ToDecimal((Zvat.wartoscDziesietna("netto") * vatw[i] - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) * vatw[i]).ToString("0.00")) : 0)).ToString("0.00"));
 
                                     brutto[i] += Convert.ToDecimal((Zvat.wartoscDziesietna("netto") * (1 + vatw[i]) - ((TypD.Skrot == "FM") ? Zvat.wartoscDziesietna("brutto_zakup") : 0)).ToString("0.00"));
 
@@ -345,9 +345,9 @@ namespace ZaldeVel
                                         // This mirrors the margin handling used in the addition
                                         // pass, so the FM correction removes the same components
                                         // that were added.
-                                        suma[i] -= Convert.ToDecimal((Zvat.wartoscDziesietna("netto") - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) * vatw[i]).ToString("0.00")) : 0)).ToString("0.00"));
+                                        suma[i] -= Convert.ToDecimal((Zvat.wartoscDziesietna("netto") - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) : 0)).ToString("0.00"));
 
-                                        vatSuma[i] -= Convert.ToDecimal((Zvat.wartoscDziesietna("netto") * vatw[i] - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) : 0)).ToString("0.00"));
+                                        vatSuma[i] -= Convert.ToDecimal((Zvat.wartoscDziesietna("netto") * vatw[i] - ((TypD.Skrot == "FM") ? Convert.ToDecimal((Convert.ToDecimal((Zvat.wartoscDziesietna("brutto_zakup") / (1 + vatw[i])).ToString("0.00")) * vatw[i]).ToString("0.00")) : 0)).ToString("0.00"));
 
                                         brutto[i] -= Convert.ToDecimal((Zvat.wartoscDziesietna("netto") * (1 + vatw[i]) - ((TypD.Skrot == "FM") ? Zvat.wartoscDziesietna("brutto_zakup") : 0)).ToString("0.00"));
 
@@ -889,15 +889,25 @@ else
                                 if (Zest.wartoscCalkowita("nettoczybrutto") != 0)
                                 {
 
-                                    // This recalculation does not split by polowavat, so a rate
-                                    // with half-deductible lines gets its net set to the full
-                                    // gross divided by (1 + rate). The NP slot is left as it is.
+                                    // For a half-deductible line, the net and VAT worked out
+                                    // from the full gross are halved. The NP slot is left as it is.
+                                    if (Zvat.wartoscLogiczna("polowavat"))
+                                    {
+                                        suma[i] = Convert.ToDecimal((brutto_w[i] / (1 + vat_w) / 2).ToString("0.00"));
+
+                                        netto_w[i] = Convert.ToDecimal((brutto_w[i] / (1 + vat_w) / 2).ToString("0.00"));
+
+                                        vatSuma[i] = Convert.ToDecimal(((brutto_w[i] - Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00"))) / 2).ToString("0.00"));
+                                    }
+                                    else
+                                    {
                                     suma[i] = Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00"));
 
 
                                     netto_w[i] = Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00"));
 
                                     vatSuma[i] = brutto_w[i] - Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00"));
+                                    }
 
 
                                 }
@@ -1046,9 +1056,9 @@ else
 
                                             netto_w[i] = Convert.ToDecimal((brutto_w[i] / (1 + vat_w) / 2).ToString("0.00"));
 
-                                            vatSuma[i] = Convert.ToDecimal((brutto_w[i] - Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00")) / 2).ToString("0.00"));
+                                            vatSuma[i] = Convert.ToDecimal(((brutto_w[i] - Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00"))) / 2).ToString("0.00"));
 
-                                            suma[ss] = Convert.ToDecimal((brutto_w[i] / (1 + vat_w) / 2).ToString("0.00")) + Convert.ToDecimal((brutto_w[i] - Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00")) / 2).ToString("0.00"));
+                                            suma[ss] = Convert.ToDecimal((brutto_w[i] / (1 + vat_w) / 2).ToString("0.00")) + Convert.ToDecimal(((brutto_w[i] - Convert.ToDecimal((brutto_w[i] / (1 + vat_w)).ToString("0.00"))) / 2).ToString("0.00"));
 
                                         }
                                         else
@@ -1073,11 +1083,11 @@ else
 
                                             // The net is halved after the VAT is calculated from
                                             // the full net, so the VAT is half of the full
-                                            // amount's VAT. suma[ss] then takes a further half of
-                                            // the already halved net.
+                                            // amount's VAT. suma[ss] then takes the halved net
+                                            // plus that VAT.
                                             suma[i] = Convert.ToDecimal((suma[i] / 2).ToString("0.00"));
                                             netto_w[i] = Convert.ToDecimal((netto_w[i] / 2).ToString("0.00"));
-                                            suma[ss] = Convert.ToDecimal((suma[i] / 2).ToString("0.00")) + vatSuma[i];
+                                            suma[ss] = suma[i] + vatSuma[i];
 
                                             brutto_w[i] = vatSuma[i] + suma[i];
                                         }
