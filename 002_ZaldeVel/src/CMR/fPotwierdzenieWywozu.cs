@@ -934,7 +934,7 @@ namespace ZaldeVel.CMR
 
             if (cFunkcje.OknoWiadomosciPytanie("Czy jesteś pewien, że chcesz usunąć tą pozycję z dokumentu?") == DialogResult.Yes)
             {
-                ds_dane.Rows.RemoveAt(Grid.CurrentRow.Index);
+                ds_dane.Rows.Remove(((DataRowView)Grid.CurrentRow.DataBoundItem).Row);
             }
         }
 

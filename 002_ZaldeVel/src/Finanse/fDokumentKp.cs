@@ -240,7 +240,7 @@ namespace ZaldeVel.Finanse
         {
             if (Tabelka.CurrentRow == null)
                 return;
-            tPozycje.Rows.RemoveAt(Tabelka.CurrentRow.Index);
+            tPozycje.Rows.Remove(((DataRowView)Tabelka.CurrentRow.DataBoundItem).Row);
             Przelicz();
         }
 

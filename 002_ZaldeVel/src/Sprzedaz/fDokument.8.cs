@@ -373,9 +373,9 @@ namespace ZaldeVel.Sprzedaz
 
             if (cFunkcje.OknoWiadomosciPytanie("Czy jesteś pewien, że chcesz usunąć ten towar z dokumentu?") == DialogResult.Yes)
             {
-                // Removes the ds_dane row at the grid's current index, relying on the same row
-                // order as the save loop. Przelicz then refreshes the totals.
-                ds_dane.Rows.RemoveAt(Grid.CurrentRow.Index);
+                // Removes the ds_dane row bound to the grid's current row, in any sort order.
+                // Przelicz then refreshes the totals.
+                ds_dane.Rows.Remove(((System.Data.DataRowView)Grid.CurrentRow.DataBoundItem).Row);
                 Przelicz();
             }
         }
