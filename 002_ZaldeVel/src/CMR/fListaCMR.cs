@@ -489,7 +489,7 @@ namespace ZaldeVel.CMR
         private void czas_Tick(object sender, EventArgs e)
         {
             if (!mDanePodstawowe.PamietajWyszukiwanie)
-            { mSzukana = ""; lbSzukaj.Text = ""; }
+            { mSzukana = ""; lbSzukaj.Text = ""; Szukaj(); }
             czas.Enabled = false;
         }
 

@@ -550,6 +550,7 @@ namespace ZaldeVel.CMR
             {
                 mSzukana = "";
                 lbSzukaj.Text = "";
+                Szukaj();
             }
             czas.Enabled = false;
         }

@@ -770,6 +770,7 @@ namespace ZaldeVel.Finanse
             {
                 mSzukana = "";
                 lbSzukaj.Text = "";
+                Szukaj();
             }
             czas.Enabled = false;
         }

@@ -1055,6 +1055,7 @@ namespace ZaldeVel.Finanse
 			{
 				mSzukana = "";
 				lbSzukaj.Text = "";
+				Szukaj();
 			}
 			czas.Enabled = false;
 		}

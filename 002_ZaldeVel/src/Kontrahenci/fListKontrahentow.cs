@@ -427,8 +427,7 @@ namespace ZaldeVel.Kontrahenci
 
 		/// <summary>
 		/// Fires 10 s after the last keystroke. Unless remembering the search is switched on, it
-		/// clears the typed text. Only the stored text and the box are cleared; the filter stays
-		/// until the next Szukaj.
+		/// clears the typed text and the filter.
 		/// </summary>
 		protected void czas_Tick(object sender, EventArgs e)
 		{
@@ -436,6 +435,7 @@ namespace ZaldeVel.Kontrahenci
 			{
 				mSzukana = "";
 				txtSzukaj.Text = "";
+				Szukaj();
 			}
 			czas.Enabled = false;
 		}

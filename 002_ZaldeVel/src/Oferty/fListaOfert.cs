@@ -517,6 +517,7 @@ namespace ZaldeVel.Oferty
             {
                 mSzukana = "";
                 lbSzukaj.Text = "";
+                Szukaj();
             }
             czas.Enabled = false;
         }

@@ -1067,6 +1067,7 @@ internal partial class fListaPrzelwow : Form
 		{
 			mSzukana = "";
 			lbSzukaj.Text = "";
+			Szukaj();
 		}
 		czas.Enabled = false;
 	}

@@ -543,6 +543,7 @@ namespace ZaldeVel.Sprzedaz
 			{
 				mSzukana = "";
 				lblSzukaj.Text = "";
+				Szukaj();
 			}
 			czas.Enabled = false;
 		}

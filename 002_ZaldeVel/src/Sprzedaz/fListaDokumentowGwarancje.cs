@@ -698,6 +698,7 @@ namespace ZaldeVel.Sprzedaz
 			{
 				mSzukana = "";
 				lbSzukaj.Text = "";
+				Szukaj();
 			}
 			czas.Enabled = false;
 		}

@@ -318,6 +318,7 @@ namespace ZaldeVel.Towary
             {
                 mSzukana = "";
                 lbSzukaj.Text = "";
+                Szukaj();
             }
             czas.Enabled = false;
         }

@@ -502,11 +502,11 @@ namespace ZaldeVel.Wz
 
 		private void czas_Tick(object sender, System.EventArgs e)
 		{
-			// When searches are not remembered, an idle period clears the typed text, but Szukaj
-			// is not called, so the old filter stays on the grid until the next change.
+			// When searches are not remembered, an idle period clears the typed text and the filter.
 			if (!mDanePodstawowe.PamietajWyszukiwanie) {
 				mSzukana = "";
 				lbSzukaj.Text = "";
+				Szukaj();
 			}
 			czas.Enabled = false;
 		}

@@ -606,6 +606,7 @@ namespace ZaldeVel.Zakupy
             {
                 mSzukana = "";
                 lbSzukaj.Text = "";
+                Szukaj();
             }
             czas.Enabled = false;
         }

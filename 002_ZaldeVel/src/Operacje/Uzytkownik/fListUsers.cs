@@ -264,6 +264,7 @@ namespace ZaldeVel.Operacje.Uzytkownik
 		{
 			mSzukana = "";
 			lbSzukaj.Text = "";
+			Szukaj();
 			czas.Enabled = false;
 		}
 
