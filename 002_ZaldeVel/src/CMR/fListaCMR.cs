@@ -58,6 +58,7 @@ namespace ZaldeVel.CMR
         /// <param name="idD">Id dokumentu</param>
         public void NoweDane(int idD = 0)
         {
+            aktualnyCzas = DateTime.Now;
             Cursor.Current = Cursors.WaitCursor;
 
             // Turns the period chosen in cbOkresy into the date condition passed to the list
@@ -335,9 +336,6 @@ namespace ZaldeVel.CMR
             {
 
             }
-            // Becomes the baseline for change detection: timer1_Tick reloads only when a document
-            // was updated after this time.
-            aktualnyCzas = DateTime.Now;
             timer1.Start();
         }
 

@@ -98,6 +98,7 @@ namespace ZaldeVel.CMR
         /// </summary>
         public void NoweDane(ComboBox cbOkresy, int idD = 0)
         {
+            aktualnyCzas = DateTime.Now;
             Cursor.Current = Cursors.WaitCursor;
             new OleDbDataAdapter();
             string strPrzedzial = "";
@@ -201,8 +202,7 @@ namespace ZaldeVel.CMR
 
             Grid.DataSource = ds_dane;
 
-            // Applies the search text to the new view and restarts the refresh timer. aktualnyCzas
-            // is reset there, so changes made before this reload do not trigger another one.
+            // Applies the search text to the new view and restarts the refresh timer.
             Szukaj();
 
             // Only rows that pass the current filter are searched. If the id was filtered out or
@@ -401,9 +401,6 @@ namespace ZaldeVel.CMR
             catch
             {
             }
-            // This time stamp is the base for the change check in timer1_Tick. Only database
-            // changes newer than this moment trigger a reload.
-            aktualnyCzas = DateTime.Now;
             timer1.Start();
         }
 
@@ -1103,7 +1100,7 @@ namespace ZaldeVel.CMR
                         {
                             data = Convert.ToDateTime(ds.Rows[0].ItemArray[0].ToString());
                             // Reloads when any row of the queried types changed after the last
-                            // reload. NoweDane resets aktualnyCzas through Szukaj, so one change
+                            // reload. NoweDane resets aktualnyCzas before it loads, so one change
                             // causes one reload.
                             if (aktualnyCzas < data)
                             {

@@ -461,6 +461,7 @@ namespace ZaldeVel.Finanse
 
         private void NoweDane()
         {
+            aktualnyCzas = DateTime.Now;
             // Reloads the whole list and tries to keep the selected document. The id is read
             // before DataSource is replaced, because CurrentRow refers to the old rows afterwards.
             // When there is no current row, the exception is swallowed and r stays 0, so nothing
@@ -654,9 +655,8 @@ namespace ZaldeVel.Finanse
             {
             }
 
-            // This is the reference time the poll compares against. Searching, scrolling and
+            // Searching, scrolling and
             // clicking restart timer1, so the poll waits 10 s after the last user activity.
-            aktualnyCzas = System.DateTime.Now;
             timer1.Start();
             #endregion
 

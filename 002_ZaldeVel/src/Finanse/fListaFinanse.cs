@@ -701,6 +701,7 @@ namespace ZaldeVel.Finanse
 		/// </summary>
 		private void NoweDane()
 		{
+			aktualnyCzas = DateTime.Now;
 			Cursor.Current = Cursors.WaitCursor;
 			int r = 0;
 			// On the first load, from the constructor, there is no current row yet, so the lookup
@@ -897,9 +898,6 @@ namespace ZaldeVel.Finanse
 			}
 			// Okazało się, że jak usunąłem coś listy a nie było żadnego wyniku, to program się wykładał. Podstawiłem try.
 			Sumowanie();
-			// This time is compared in timer1_Tick with the last change in the database, so it
-			// must be updated on every load or filter.
-			aktualnyCzas = DateTime.Now;
 			timer1.Start();
 		}
 		#endregion

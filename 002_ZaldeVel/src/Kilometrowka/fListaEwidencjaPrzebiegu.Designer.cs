@@ -429,6 +429,7 @@ namespace ZaldeVel.Kilometrowka
 
 		public void NoweDane()
 		{
+			aktualnyCzas = DateTime.Now;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 			ds_dane = mDanePodstawowe.mDB.rs_datatabel("select kilometry.id,kilometry.idsam,kilometry.dzien,samochod.nrrej,kilometry.trasa,kilometry.cel,kilometry.km,kilometry.stanlicznika,kilometry.wartosc from kilometry LEFT join samochod on samochod.id=kilometry.idsam order by kilometry.dzien desc");
 			int aktualnyId = 0;
@@ -620,7 +621,6 @@ namespace ZaldeVel.Kilometrowka
 			catch (Exception ex)
 			{
 			}
-			aktualnyCzas = DateTime.Now;
 			timer1.Start();
 		}
 

@@ -435,6 +435,7 @@ internal class fListaKosztyEksploatacyjne : Form
 
     public void NoweDane()
     {
+        aktualnyCzas = DateTime.Now;
         Cursor.Current = Cursors.WaitCursor;
         ds_dane = mDanePodstawowe.mDB.rs_datatabel("select paliwo.id,paliwo.idsam,samochod.nrrej,paliwo.nrfak,paliwo.opis,paliwo.cena,paliwo.datazak  from paliwo  LEFT join samochod on samochod.id=paliwo.idsam order by datazak desc", 0);
         int wsk = 0;
@@ -606,7 +607,6 @@ internal class fListaKosztyEksploatacyjne : Form
         catch
         {
         }
-        aktualnyCzas = DateTime.Now;
         timer1.Start();
     }
 

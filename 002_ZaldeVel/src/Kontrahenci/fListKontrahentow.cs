@@ -1711,6 +1711,7 @@ namespace ZaldeVel.Kontrahenci
 		/// </summary>
 		internal void NoweDane()
 		{
+			aktualnyCzas = DateTime.Now;
 			Cursor.Current = Cursors.WaitCursor;
 			int num = 0;
 			try
@@ -2556,10 +2557,6 @@ namespace ZaldeVel.Kontrahenci
 						cFunkcje.OknoWiadomosciBlad(dataException.Message);
 					}
 				}
-				// The refresh check in timer1_Tick compares the newest klienci.aktualizacja
-				// against this time. Stamping it on every search means only changes made after the
-				// last filter trigger a reload.
-				aktualnyCzas = DateTime.Now;
 				timer1.Start();
 			}
 		}

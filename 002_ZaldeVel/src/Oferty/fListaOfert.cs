@@ -72,6 +72,7 @@ namespace ZaldeVel.Oferty
         /// </summary>
         public void NoweDane(int idD = 0)
         {
+            aktualnyCzas = DateTime.Now;
             Cursor.Current = Cursors.WaitCursor;
             string wyst = "";
             cOkresy cO = new cOkresy("wyst");
@@ -303,9 +304,6 @@ namespace ZaldeVel.Oferty
                 }
             }
             catch { }
-            // Resets the reference time and restarts polling, so the database is not checked again
-            // until a full interval after the last filter.
-            aktualnyCzas = DateTime.Now;
             timer1.Start();
         }
 

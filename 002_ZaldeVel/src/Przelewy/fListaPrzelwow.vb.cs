@@ -307,6 +307,7 @@ internal partial class fListaPrzelwow : Form
 
 	public void NoweDane()
 	{
+		aktualnyCzas = DateTime.Now;
 		Cursor.Current = Cursors.WaitCursor;
 		if (mDanePodstawowe.MySql == 1)
 		{
@@ -1159,9 +1160,6 @@ internal partial class fListaPrzelwow : Form
 		catch
 		{
 		}
-		// aktualnyCzas marks when the list was last filtered or reloaded; timer1_Tick reloads only
-		// when the newest aktualizacja in the table is later than this moment.
-		aktualnyCzas = DateTime.Now;
 		// Each search restarts the 10-second poll, so the list is not reloaded under the user
 		// while they are typing.
 		timer1.Start();

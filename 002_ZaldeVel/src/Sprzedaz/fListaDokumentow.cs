@@ -18,6 +18,7 @@ namespace ZaldeVel.Sprzedaz
     {
         private void NoweDane(int idD = 0)
         {
+            aktualnyCzas = DateTime.Now;
             Cursor.Current = Cursors.WaitCursor;
 
 
@@ -642,9 +643,6 @@ namespace ZaldeVel.Sprzedaz
             catch
             {
             }
-            // This records the time of the last filter and starts timer1. The timer's handler is
-            // what uses the timestamp.
-            aktualnyCzas = DateTime.Now;
             timer1.Start();
 
 

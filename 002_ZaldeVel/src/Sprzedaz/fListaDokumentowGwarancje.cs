@@ -410,6 +410,8 @@ namespace ZaldeVel.Sprzedaz
 
 		public void NoweDane()
 		{
+			//ustaw czas sprawdzania aktualności danych na aktualną datetime.
+			aktualnyCzas = DateTime.Now;
 			Cursor.Current = Cursors.WaitCursor;
 			// The two branches differ only in how nip2 and nip are joined: concat on MySQL, and
 			// the & string operator on the other database.
@@ -583,10 +585,8 @@ namespace ZaldeVel.Sprzedaz
             }
             catch { }
 
-			//ustaw czas sprawdzania aktualności danych na aktualną datetime.
-			aktualnyCzas = DateTime.Now;
 			// This restarts the check that compares aktualnyCzas with the newest change in dok, so
-			// the list is reloaded only after the data has changed since this filter was applied.
+			// the list is reloaded only after the data has changed since the last load.
 			timer1.Start();
 		}
 

@@ -48,6 +48,7 @@ namespace ZaldeVel.Wz
 
 		public void NoweDane (int idD=0)
 		{
+			aktualnyCzas = DateTime.Now;
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
 			string z;
@@ -296,9 +297,6 @@ namespace ZaldeVel.Wz
 			catch
 			{
 			}
-            // Every filter change resets the reference time, so the poller only reacts to rows
-            // modified after this moment.
-            aktualnyCzas = DateTime.Now;
             // Searching also restarts the poll cycle, pushing the next check a full interval away.
             timer1.Start();
 		}
@@ -1287,7 +1285,7 @@ namespace ZaldeVel.Wz
                     DateTime dtime;
                     // Polls the newest modification time of sales-type rows, not of the warehouse
                     // types this list loads; a reload happens only when that time is later than
-                    // the last search or reload recorded in aktualnyCzas.
+                    // the last reload recorded in aktualnyCzas.
                     var stabela = mDanePodstawowe.mDB.rs_datatabel("select max(aktualizacja) as data from dok where typ in (" + cTypDokZapytanieSelect.Sprzedazowe + ")  ", 0);
                     try
                     {

@@ -60,6 +60,7 @@ namespace ZaldeVel.Zakupy
 
         internal void NoweDane(int idD = 0)
         {
+            aktualnyCzas = DateTime.Now;
             Cursor.Current = Cursors.WaitCursor;
 
             string przedzial = "";
@@ -367,9 +368,6 @@ namespace ZaldeVel.Zakupy
                 }
             }
             catch { }
-            // Records when the data was last shown. timer1 compares this against the latest
-            // aktualizacja in dok to decide whether to reload.
-            aktualnyCzas = DateTime.Now;
             timer1.Start();
 
         }
@@ -1082,7 +1080,7 @@ namespace ZaldeVel.Zakupy
                         {
                             DateTime aktualizacja = Convert.ToDateTime(dt.Rows[0].ItemArray[0].ToString());
                             // Reloads only when a purchase document changed after the last
-                            // display. NoweDane resets aktualnyCzas through Szukaj, so a single
+                            // load. NoweDane resets aktualnyCzas before it loads, so a single
                             // change triggers only one reload.
                             if (aktualnyCzas < aktualizacja)
                             {

@@ -12,6 +12,7 @@ namespace ZaldeVel.Operacje.Uzytkownik
 	{
 		public void NoweDane()
 		{
+			aktualnyCzas = DateTime.Now;
 			// The two queries differ only in the conditional function, IF for MySQL and IIf for
 			// the other engine, so both must return the same four columns that the grid binds by
 			// name.
@@ -153,8 +154,7 @@ namespace ZaldeVel.Operacje.Uzytkownik
 
 		private void Szukaj()
 		{
-			// Szukaj also stamps aktualnyCzas and starts the change poll, so every search counts
-			// as a fresh read of the data.
+			// Szukaj also starts the change poll.
 			mSzukana2 = mSzukana;
 			try
 			{
@@ -167,7 +167,6 @@ namespace ZaldeVel.Operacje.Uzytkownik
 			catch
 			{
 			}
-			aktualnyCzas = DateTime.Now;
 			timer1.Start();
 		}
 
@@ -443,7 +442,7 @@ namespace ZaldeVel.Operacje.Uzytkownik
 			timer1.Stop();
 			// Polls only against a MySQL or LAN database, and skips the poll while an archive is
 			// running. The grid reloads only when the newest "aktualizacja" in uzytkownik is later
-			// than aktualnyCzas, which Szukaj resets on every reload.
+			// than aktualnyCzas, which NoweDane resets on every reload.
 			if ((mDanePodstawowe.MySql == 1 || mDanePodstawowe.LAN == 1) && !mDanePodstawowe.czyWykonywanaArchiwizacja)
 			{
 				DataTable dataTable;
