@@ -470,11 +470,18 @@ namespace ZaldeVel.Przelewy
 
         /// <summary>
         /// Disables the button so a second click cannot save twice while the save and print preview
-        /// run. Convert.ToDateTime or Convert.ToDecimal throws on invalid text before anything is
-        /// saved, and the button then stays disabled.
+        /// run. An amount that does not parse is refused first; Convert.ToDateTime throws on invalid
+        /// text before anything is saved, and the button then stays disabled.
         /// </summary>
         private void btDrukuj_Click(object sender, EventArgs e)
         {
+            decimal kwota;
+            if (!decimal.TryParse(this.txtKwota.Text, out kwota))
+            {
+                cFunkcje.OknoWiadomosciBlad("Nieprawidłowa kwota.");
+                this.txtKwota.Focus();
+                return;
+            }
             this.btDrukuj.Enabled = false;
             // Set before saving, so callers see true even if Zapisz or Dodaj throws.
             this.Zapisane = true;
@@ -484,7 +491,7 @@ namespace ZaldeVel.Przelewy
             this.mPrzelew.data = Convert.ToDateTime(this.txtData.Text);
             this.mPrzelew.rachunek = this.txtNrOdbiorca.Text;
             this.mPrzelew.przelew = this.cbRodzaj.SelectedIndex;
-            this.mPrzelew.kwota = Convert.ToDecimal(this.txtKwota.Text);
+            this.mPrzelew.kwota = kwota;
             this.mPrzelew.zleceniodawca = this.txtZleceniodawca.Text;
             this.mPrzelew.rachunekZleceniodawcy = this.txtNrZleceniodawca.Text;
             this.mPrzelew.nip = this.txtNIP.Text;

@@ -705,6 +705,13 @@ namespace ZaldeVel.Przelewy
 				cFunkcje.OknoWiadomosciBlad("Niepoprawny rok lub numer deklaracji.");
 				return;
 			}
+			decimal kwota;
+			if (!decimal.TryParse(txtKwota.Text, out kwota))
+			{
+				cFunkcje.OknoWiadomosciBlad("Nieprawidłowa kwota.");
+				txtKwota.Focus();
+				return;
+			}
 
 			// The button is disabled during the save and re-enabled just before the form closes.
 			btDrukuj.Enabled = false;
@@ -718,7 +725,7 @@ namespace ZaldeVel.Przelewy
 			// The payment kind is stored as the combo index, where 0 is Przelew and 1 is Wpłata.
 			// Line 640 restores it the same way.
 			mPrzelew.przelew = cbRodzaj.SelectedIndex;
-			mPrzelew.kwota = Convert.ToDecimal(txtKwota.Text);
+			mPrzelew.kwota = kwota;
 			mPrzelew.zleceniodawca = txtZleceniodawca.Text;
 			mPrzelew.rachunekZleceniodawcy = txtNrZleceniodawca.Text;
 			mPrzelew.nip = txtNIP.Text;
