@@ -232,12 +232,11 @@ internal partial class MDIGlowna : Form
       }
       try
       {
-        // Versions are compared as the integers left after removing the dots, e.g. "2.10.3"
-        // becomes 2103 and "2.9.15" becomes 2915.
-        int num = Convert.ToInt32(Application.ProductVersion.Replace(".", ""));
-        // A version string that is not numeric after dot removal, or is too large for Int32,
-        // throws, and the empty catch turns that into no prompt at all.
-        if (Convert.ToInt32(wersja.wersja.Replace(".", "")) > num)
+        // Versions are compared part by part, so "2.10.3" is newer than "2.9.15".
+        Version num = new Version(Application.ProductVersion);
+        // A version string that is not a version throws, and the empty catch turns that into no
+        // prompt at all.
+        if (new Version(wersja.wersja) > num)
         {
           lblWersja.Visible = true;
           lblWersja.Text = "Dostępna jest nowa wersja " + wersja.wersja;

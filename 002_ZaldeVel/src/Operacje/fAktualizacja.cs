@@ -64,8 +64,8 @@ namespace ZaldeVel.Operacje
             }
 
             txtOpis.Text = wersja.opis;
-            long dostepna, zainstalowana;
-            if (long.TryParse(wersja.wersja.Replace(".", ""), out dostepna) && long.TryParse(Application.ProductVersion.Replace(".", ""), out zainstalowana) && dostepna > zainstalowana)
+            Version dostepna;
+            if (Version.TryParse(wersja.wersja, out dostepna) && dostepna > new Version(Application.ProductVersion))
             {
                 lblDostepna.Text = "Dostępna jest nowa wersja " + wersja.wersja + ".";
                 btPobierz.Enabled = true;
