@@ -198,7 +198,7 @@ namespace ZaldeVel.Sprzedaz
                 int nrDzien = drukarka.LastDailyReportNumber;
                 string[] nrKasy = NrKasy();
                 Zamkniecie();
-                dok.PoprawFiskalizacje(dok.id, nr, nrDzien, nrKasy[0]);
+                dok.PoprawFiskalizacje(dok.id, nr, nrDzien, nrKasy != null ? nrKasy[0] : "");
                 return nr.ToString();
             }
             Blad();

@@ -259,7 +259,7 @@ namespace ZaldeVel.Sprzedaz
                 int nrDzien = Convert.ToInt32(koniec[1]);
                 string[] nrKasy = NrKasy();
                 Zamkniecie();
-                dok.PoprawFiskalizacje(dok.id, nr, nrDzien, nrKasy[0]);
+                dok.PoprawFiskalizacje(dok.id, nr, nrDzien, nrKasy != null ? nrKasy[0] : "");
                 return nr.ToString();
             }
             if (pisarz != null)
