@@ -1296,7 +1296,7 @@ namespace ZaldeVel.CMR
             {
                 if (Convert.ToInt32(wiersz.Cells["colId"].Value) == zaznaczonyIdPrzedSortowaniem)
                 {
-                    Grid.CurrentCell = wiersz.Cells[0];
+                    Grid.CurrentCell = wiersz.Cells["colNazwa"];
                     break;
                 }
             }
