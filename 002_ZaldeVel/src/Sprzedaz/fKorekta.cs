@@ -1113,11 +1113,11 @@ namespace ZaldeVel.Sprzedaz
                             else if (_nettoczybrutto.SelectedIndex == 0)
                             {
                                 // For a document of type FM, the margin part is removed before VAT
-                                // is applied. The purchase gross divided by (1 + VAT), rounded,
-                                // times the rate is taken off the net. The purchase net is taken
-                                // off the VAT, and the purchase gross is taken off the gross.
-                                bazaKorektaVatNetto[l] -= Convert.ToDecimal((korektaVat.wartoscDziesietna("netto") - (typDok.Skrot == "FM" ? Convert.ToDecimal((Convert.ToDecimal((korektaVat.wartoscDziesietna("brutto_zakup") / (1M + bazaKorektaVatStawka[l])).ToString("0.00")) * bazaKorektaVatStawka[l]).ToString("0.00")) : 0M)).ToString("0.00"));
-                                bazaKorektaVatVat[l] -= Convert.ToDecimal((korektaVat.wartoscDziesietna("netto") * bazaKorektaVatStawka[l] - (typDok.Skrot == "FM" ? Convert.ToDecimal((korektaVat.wartoscDziesietna("brutto_zakup") / (1M + bazaKorektaVatStawka[l])).ToString("0.00")) : 0M)).ToString("0.00"));
+                                // is applied. The purchase net (gross divided by (1 + VAT),
+                                // rounded) is taken off the net, its VAT off the VAT, and the
+                                // purchase gross off the gross.
+                                bazaKorektaVatNetto[l] -= Convert.ToDecimal((korektaVat.wartoscDziesietna("netto") - (typDok.Skrot == "FM" ? Convert.ToDecimal((korektaVat.wartoscDziesietna("brutto_zakup") / (1M + bazaKorektaVatStawka[l])).ToString("0.00")) : 0M)).ToString("0.00"));
+                                bazaKorektaVatVat[l] -= Convert.ToDecimal((korektaVat.wartoscDziesietna("netto") * bazaKorektaVatStawka[l] - (typDok.Skrot == "FM" ? Convert.ToDecimal((Convert.ToDecimal((korektaVat.wartoscDziesietna("brutto_zakup") / (1M + bazaKorektaVatStawka[l])).ToString("0.00")) * bazaKorektaVatStawka[l]).ToString("0.00")) : 0M)).ToString("0.00"));
                                 bazaKorektaVatBrutto[l] -= Convert.ToDecimal((korektaVat.wartoscDziesietna("netto") * (1M + bazaKorektaVatStawka[l]) - (typDok.Skrot == "FM" ? korektaVat.wartoscDziesietna("brutto_zakup") : 0M)).ToString("0.00"));
                             }
                             else
