@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -91,6 +92,7 @@ namespace ZaldeVel.Tests
         {
             string kod1 = Towar("Palety drewniane EUR", "szt");
             string kod2 = Towar("Kartony klapowe", "szt");
+            string kod3 = Towar("Skrzynie", "szt");
             var lista = new fListaCMR();
             lista.Show();
             Klik(lista, "btDodaj");
@@ -105,7 +107,7 @@ namespace ZaldeVel.Tests
             Wpisz(okno, "TxtKraj_2", "Niemcy");
             Wpisz(okno, "txtNazwa_16", "Szybki Transport s.c.");
             Wpisz(okno, "txtNrrej_16", "KR 7788C");
-            foreach (var (kod, waga) in new[] { (kod1, "420"), (kod2, "35") })
+            foreach (var (kod, waga) in new[] { (kod1, "420"), (kod2, "35"), (kod3, "80") })
             {
                 List<string> komunikaty = ZOknami(() => Klik(okno, "btDodaj"), WyborTowaru(kod), PozycjaTowaru<fDodajAsortyment>(f =>
                 {
@@ -115,7 +117,12 @@ namespace ZaldeVel.Tests
                 }));
                 Assert.Empty(komunikaty);
             }
-            Assert.Equal(2, Kontrolka<DataGridView>(okno, "Grid").Rows.Count);
+            // Sorted by name (Skrzynie first), the selected line is the one deleted.
+            DataGridView siatka = Kontrolka<DataGridView>(okno, "Grid");
+            siatka.Sort(siatka.Columns["colNazwa"], ListSortDirection.Descending);
+            siatka.CurrentCell = siatka.Rows[0].Cells["colNazwa"];
+            TowaryTests.ZKomunikatami(() => Klik(okno, "btUsun"), DialogResult.Yes);
+            Assert.Equal(2, siatka.Rows.Count);
             okno.btZapisz.PerformClick();
 
             DataTable cmr = BazaFixture.Zapytanie("select id, nr, nazwa, nazwa_2, nrrej_16 from cmr where nazwa = '" + numer + "'");

@@ -59,7 +59,7 @@ namespace ZaldeVel.Tests
         {
             // The cash report of November 2023 holds only this test's KP.
             cZapytanieSql.Wykonaj("delete from finanse where data >= ? and data < ?", new DateTime(2023, 11, 1), new DateTime(2023, 12, 1));
-            var kontrahent = new cKontrahent { nazwa = "Kasa Test Sp. z o.o.", nip = "6762461659", miejscowosc = "Kraków" };
+            var kontrahent = new cKontrahent { nazwa = "Kasa Test Sp. z o.o.", nip = "6762461659", miejscowosc = "Kraków", nrDomu = "12", nrLokalu = "3" };
             kontrahent.Dodaj();
             int idK = kontrahent.id_insert;
             var faktura = new cDok
@@ -114,6 +114,18 @@ namespace ZaldeVel.Tests
             Assert.Contains("Stan kasy na początek okresu: " + 0m.ToString("0.00"), tekst);
             Assert.Contains("Stan kasy na koniec okresu: " + 500m.ToString("0.00"), tekst);
             raport.Close();
+
+            // Saved again from the list's editor, the KP keeps the buyer's house and flat numbers.
+            ((ComboBox)lista.Controls.Find("cbOkresy", true)[0]).SelectedIndex = 6;
+            int idKp = Convert.ToInt32(BazaFixture.Zapytanie("select id from finanse where nazwa = '" + numer + "'").Rows[0]["id"]);
+            Zaznacz(lista, idKp);
+            Wywolaj(lista, "btEdycja_Click");
+            Wywolaj(Application.OpenForms.OfType<fDokumentFinansowy>().Single(), "btZapisz_Click");
+            foreach (Form wydruk in Application.OpenForms.OfType<wFinanse>().ToList())
+                wydruk.Close();
+            DataTable adres = BazaFixture.Zapytanie("select nrdomu, nrlokalu from finanse where id = " + idKp);
+            Assert.Equal("12", adres.Rows[0]["nrdomu"]);
+            Assert.Equal("3", adres.Rows[0]["nrlokalu"]);
             lista.Close();
         }
 
@@ -224,6 +236,7 @@ namespace ZaldeVel.Tests
                 f.txtKwota.Text = 1234.56m.ToString();
                 f.txtZleceniodawca.Text = "Firma Testowa";
                 f.txtTytulem.Text = "FV/88/2025";
+                f.txtData.Text = new DateTime(2025, 1, 15).ToShortDateString();
                 f.btDrukuj.PerformClick();
             }, () => lista.btDodaj.PerformClick());
             Assert.Empty(komunikaty);
@@ -237,6 +250,9 @@ namespace ZaldeVel.Tests
             Assert.Contains("Kwota: " + 1234.56m.ToString("0.00") + " PLN", tekst);
             Assert.Contains(slownie, tekst);
             Assert.Contains("Tytułem: FV/88/2025", tekst);
+            // Saved again from the list's editor, the transfer keeps its date.
+            ZOknem<fPrzelew>(f => f.btDrukuj.PerformClick(), () => Wywolaj(lista, "btEdycja_Click"));
+            Assert.Equal(new DateTime(2025, 1, 15), Convert.ToDateTime(BazaFixture.Zapytanie("select data from przelew where id = " + id).Rows[0][0]));
             lista.Close();
 
             lista = new fListaPrzelwow(2);

@@ -27,7 +27,7 @@ namespace ZaldeVel.Tests
         /// Runs the action and answers every message box it opens with the given button (closing it
         /// from a timer); returns the texts of the boxes.
         /// </summary>
-        private static List<string> ZKomunikatami(Action akcja, DialogResult odpowiedz = DialogResult.OK)
+        internal static List<string> ZKomunikatami(Action akcja, DialogResult odpowiedz = DialogResult.OK)
         {
             var teksty = new List<string>();
             using (var czas = new Timer { Interval = 200 })
