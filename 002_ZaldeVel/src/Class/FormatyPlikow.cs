@@ -1,7 +1,7 @@
 namespace ZaldeVel.Class
 {
     /// <summary>
-    /// Imported by fDokument.8.cs with "using static"; no member of it is used there.
+    /// Imported by fDokument.Zapis.cs with "using static"; no member of it is used there.
     /// </summary>
     static class FormatyPlikow
     {
