@@ -2503,7 +2503,7 @@ namespace ZaldeVel.Kontrahenci
 		protected void SzukajP()
 		{
             float scaleFactor = mDanePodstawowe.CalculateScaleFactor(this);
-            Tmp.InputBox("Szukaj kontrahenta po nazwie lub nipie", "Szukaj", ref mSzukana, scaleFactor);
+            OknoWpisywania.InputBox("Szukaj kontrahenta po nazwie lub nipie", "Szukaj", ref mSzukana, scaleFactor);
 
             Szukaj();
 		}

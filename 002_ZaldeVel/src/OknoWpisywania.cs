@@ -7,7 +7,7 @@ using System.Drawing;
 
 namespace ZaldeVel
 {
-    internal class Tmp
+    internal class OknoWpisywania
     {
         /// <summary>
         /// Every coordinate is multiplied by factor, so factor 1.5 turns the 396x107 form into
