@@ -38,7 +38,7 @@ dotnet build stubs/Serwer/Serwer.csproj -nologo -v q
 # Settings (mDanePodstawowe.SciezkaDoPlikow(): ApplicationData/ZaldeVel; under Mono $XDG_CONFIG_HOME or ~/.config).
 folder="${XDG_CONFIG_HOME:-$HOME/.config}/ZaldeVel"
 mkdir -p "$folder"
-[ -f "$folder/settings.ini" ] || cp 002_ZaldeVel/ustawienia/settings.ini "$folder/settings.ini"
+[ -f "$folder/settings.ini" ] || cp ustawienia/settings.ini "$folder/settings.ini"
 
 # The replacement server (white list, VAT status, VIES, KSeF, version check, exchange rates, licence).
 if ! (exec 3<>/dev/tcp/127.0.0.1/8123) 2>/dev/null; then

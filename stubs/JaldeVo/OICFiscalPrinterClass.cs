@@ -2,7 +2,7 @@
 // stoi w miejscu klasy COM OICFiscalPrinterClass (na nią wskazuje CoClass interfejsu OICFiscalPrinter),
 // bo COM-u tu nie ma. Implementuje IOICFiscalPrinter i przekazuje pracę zastępczej drukarce
 // (stubs/DrukarkiFiskalne/Drukarka.cs). Kompiluje się w programie (ZaldeVel.csproj), bo interfejsy
-// są w części 003_JaldeVo. Bez drukarki na łączu (zmienna ZALDEVEL_DRUKARKA_FISKALNA nieustawiona)
+// są w części JaldeVo. Bez drukarki na łączu (zmienna ZALDEVEL_DRUKARKA_FISKALNA nieustawiona)
 // otwarcie portu kończy się błędem ofpeCommunicationTimeout.
 using System;
 using Stubs.DrukarkiFiskalne;
