@@ -790,34 +790,34 @@ namespace ZaldeVel.Sprzedaz
 			// A zero id means nothing was picked from the list, so the fields stay untouched.
 			if (oListKontrahent.mId_ != 0)
 			{
-				cKontrahent haha = new cKontrahent
+				cKontrahent kontrahent = new cKontrahent
 				{
 					id = oListKontrahent.mId_
 				};
 
 				// CzyJest is called before any field of the contractor is read.
-				haha.CzyJest();
+				kontrahent.CzyJest();
 
-				txtAdresat.Text = haha.nazwa;
+				txtAdresat.Text = kontrahent.nazwa;
 
-				txtAdresat_ul.Text = haha.ulicaPelna;
+				txtAdresat_ul.Text = kontrahent.ulicaPelna;
 
-				txtAdresat_kod.Text = haha.KodPocztowy;
+				txtAdresat_kod.Text = kontrahent.KodPocztowy;
 
-				txtAdresat_miasto.Text = haha.miejscowosc;
+				txtAdresat_miasto.Text = kontrahent.miejscowosc;
 
-				txtAdresat_telefon.Text = haha.tel;
+				txtAdresat_telefon.Text = kontrahent.tel;
 
-				mTel_Adresat = haha.tel;
-				mAdresat = haha.nazwa;
-				mAdresatOd = haha.odbiorca;
-				mAdresat2Od = haha.odbiorca2;
-				mKodPocztowy = haha.KodPocztowy;
-				mKodPocztowyOd = haha.kodPocztowyOdbiorca;
-				mMiejscowosc = haha.miejscowosc;
-				mMiejscowoscOd = haha.miejscowoscOdbiorca;
-				mUlica = haha.ulicaPelna;
-				mUlicaOd = haha.ulicaPelnaOdbiorca;
+				mTel_Adresat = kontrahent.tel;
+				mAdresat = kontrahent.nazwa;
+				mAdresatOd = kontrahent.odbiorca;
+				mAdresat2Od = kontrahent.odbiorca2;
+				mKodPocztowy = kontrahent.KodPocztowy;
+				mKodPocztowyOd = kontrahent.kodPocztowyOdbiorca;
+				mMiejscowosc = kontrahent.miejscowosc;
+				mMiejscowoscOd = kontrahent.miejscowoscOdbiorca;
+				mUlica = kontrahent.ulicaPelna;
+				mUlicaOd = kontrahent.ulicaPelnaOdbiorca;
 				// If the contractor has a separate recipient name, the form switches to the
 				// Odbiorca option. That fires rbkontrahent_CheckedChanged, which overwrites the
 				// fields filled above with the recipient data. If Odbiorca was already checked, no
@@ -829,7 +829,7 @@ namespace ZaldeVel.Sprzedaz
 					rbkontrahent.Checked = false;
 					rbkontrahent_CheckedChanged(rbkontrahent, EventArgs.Empty);
 				}
-				haha = null;
+				kontrahent = null;
 			}
 			oListKontrahent = null;
 		}
