@@ -793,14 +793,14 @@ namespace ZaldeVel
             Thread.Sleep(3000);
 
             DataTable oTable = new DataTable("Customers");
-            DataColumn oColumn4 = new DataColumn("waluta");
-            DataColumn oColumn3 = new DataColumn("kurs");
+            DataColumn kolumnaWaluta = new DataColumn("waluta");
+            DataColumn kolumnaKurs = new DataColumn("kurs");
             // The start date is seven days back, so some rates still arrive after weekends and
             // holidays when no table was published.
             DateTime dKursValidFrom = DateTime.Now.AddDays(-7);
 
-            oTable.Columns.Add(oColumn4);
-            oTable.Columns.Add(oColumn3);
+            oTable.Columns.Add(kolumnaWaluta);
+            oTable.Columns.Add(kolumnaKurs);
 
             cFirma fFirma = new cFirma();
             string numerSeryjny = "";

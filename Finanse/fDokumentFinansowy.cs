@@ -895,20 +895,20 @@ namespace ZaldeVel.Finanse
         /// </summary>
         protected virtual void Przelicz(int typ)
         {
-            decimal num4;
+            decimal kwotaDokumentu;
             if (string.IsNullOrEmpty(this.txtKwota.Text))
-                num4 = 0M;
+                kwotaDokumentu = 0M;
             else
-                num4 = Convert.ToDecimal(this.txtKwota.Text);
+                kwotaDokumentu = Convert.ToDecimal(this.txtKwota.Text);
 
-            decimal num5 = 0;
+            decimal sumaRozliczen = 0;
             for (int index = 0; index <= this.Tabelka.RowCount - 1; ++index)
             {
                 try
                 {
                     // Blank or non-numeric cells are skipped, so a half-edited cell does not stop
                     // the totals from updating.
-                    num5 += Convert.ToDecimal(this.Tabelka.Rows[index].Cells["rozliczono"].Value);
+                    sumaRozliczen += Convert.ToDecimal(this.Tabelka.Rows[index].Cells["rozliczono"].Value);
                 }
                 catch
                 {
@@ -917,19 +917,19 @@ namespace ZaldeVel.Finanse
 
             // Rounding to two places lets the exact comparison with the amount succeed despite
             // extra decimal places, e.g. a sum of 99.999 becomes 100.00.
-            decimal num6 = Convert.ToDecimal(num5.ToString("0.00"));
+            decimal sumaRozliczenZaokraglona = Convert.ToDecimal(sumaRozliczen.ToString("0.00"));
             if (typ == 1)
             {
                 this.cbRozliczona.Checked = false;
             }
             else if (typ == 2)
             {
-                if (num4 == num6)
+                if (kwotaDokumentu == sumaRozliczenZaokraglona)
                     this.cbRozliczona.Checked = true;
             }
             else if (typ == 0)
             {
-                if (num4 == num6)
+                if (kwotaDokumentu == sumaRozliczenZaokraglona)
                 {
                     this.cbRozliczona.Checked = true;
                 }
@@ -938,16 +938,16 @@ namespace ZaldeVel.Finanse
             }
             if (this.cbRozliczona.Checked)
             {
-                this.txtRozliczone.Text = num4.ToString("0.00");
+                this.txtRozliczone.Text = kwotaDokumentu.ToString("0.00");
                 this.txtDoRoliczenia.Text = 0.ToString("0.00");
             }
             else
             {
-                this.txtRozliczone.Text = num6.ToString("0.00");
-                this.txtDoRoliczenia.Text = (num4 - num6).ToString("0.00");
+                this.txtRozliczone.Text = sumaRozliczenZaokraglona.ToString("0.00");
+                this.txtDoRoliczenia.Text = (kwotaDokumentu - sumaRozliczenZaokraglona).ToString("0.00");
             }
 
-            if (num4 != 0M)
+            if (kwotaDokumentu != 0M)
                 this.Tabelka.Enabled = true;
             else
                 this.Tabelka.Enabled = false;
@@ -1133,35 +1133,35 @@ namespace ZaldeVel.Finanse
         protected void NoweDane()
         {
             this.tTabela = new DataTable("Customers");
-            DataColumn col1 =
+            DataColumn kolumnaId =
                 new DataColumn("id", Type.GetType("System.Int32"));
-            DataColumn col2 =
+            DataColumn kolumnaZaznaczenie =
                 new DataColumn("id2");
-            DataColumn col3 =
+            DataColumn kolumnaTermin =
                 new DataColumn("poz_termin", Type.GetType("System.DateTime"));
-            DataColumn col4 =
+            DataColumn kolumnaData =
                 new DataColumn("poz_data", Type.GetType("System.DateTime"));
-            DataColumn col5 =
+            DataColumn kolumnaNazwa =
                 new DataColumn("nazwa");
-            DataColumn col6 =
+            DataColumn kolumnaKwota =
                 new DataColumn("poz_kwota", Type.GetType("System.Decimal"));
-            DataColumn col7 =
+            DataColumn kolumnaRozliczono =
                 new DataColumn("rozliczono", Type.GetType("System.Decimal"));
-            DataColumn col8 =
+            DataColumn kolumnaDokId =
                 new DataColumn("dok_id", Type.GetType("System.Int32"));
-            DataColumn col2b =
+            DataColumn kolumnaKosztId =
                 new DataColumn("koszt_id", Type.GetType("System.Int32"));
             
 
-            this.tTabela.Columns.Add(col1);
-            this.tTabela.Columns.Add(col2);
-            this.tTabela.Columns.Add(col3);
-            this.tTabela.Columns.Add(col4);
-            this.tTabela.Columns.Add(col5);
-            this.tTabela.Columns.Add(col6);
-            this.tTabela.Columns.Add(col7);
-            this.tTabela.Columns.Add(col8);
-            this.tTabela.Columns.Add(col2b);
+            this.tTabela.Columns.Add(kolumnaId);
+            this.tTabela.Columns.Add(kolumnaZaznaczenie);
+            this.tTabela.Columns.Add(kolumnaTermin);
+            this.tTabela.Columns.Add(kolumnaData);
+            this.tTabela.Columns.Add(kolumnaNazwa);
+            this.tTabela.Columns.Add(kolumnaKwota);
+            this.tTabela.Columns.Add(kolumnaRozliczono);
+            this.tTabela.Columns.Add(kolumnaDokId);
+            this.tTabela.Columns.Add(kolumnaKosztId);
             this.Tabelka.DataSource = tTabela;
             
         }
@@ -1730,7 +1730,7 @@ namespace ZaldeVel.Finanse
             {
                 if (e != null && e.Value != null)
                 {
-                    decimal num1 = 0;
+                    decimal sumaPozostalych = 0;
                     for (int index = 0; index <= this.Tabelka.RowCount - 1; ++index)
                     {
                         try
@@ -1738,7 +1738,7 @@ namespace ZaldeVel.Finanse
                             // The row being edited is left out of the sum, so its old value does
                             // not count against its own new value.
                             if (index != e.RowIndex)
-                                num1 += Convert.ToDecimal(this.Tabelka.Rows[index].Cells["rozliczono"].Value);
+                                sumaPozostalych += Convert.ToDecimal(this.Tabelka.Rows[index].Cells["rozliczono"].Value);
                         }
                         catch
                         {
@@ -1747,22 +1747,22 @@ namespace ZaldeVel.Finanse
 
                     try
                     {
-                        decimal num2 = Convert.ToDecimal(e.Value.ToString());
-                        decimal num3 = Convert.ToDecimal(this.txtKwota.Text) - num1;
-                        decimal num4 = Convert.ToDecimal(this.Tabelka.Rows[e.RowIndex].Cells["poz_kwota"].Value);
-                        if (num3 > 0)
+                        decimal wpisanaWartosc = Convert.ToDecimal(e.Value.ToString());
+                        decimal pozostaloDoRozliczenia = Convert.ToDecimal(this.txtKwota.Text) - sumaPozostalych;
+                        decimal kwotaPozycji = Convert.ToDecimal(this.Tabelka.Rows[e.RowIndex].Cells["poz_kwota"].Value);
+                        if (pozostaloDoRozliczenia > 0)
                         {
-                            if (num3 > num4)
+                            if (pozostaloDoRozliczenia > kwotaPozycji)
                             {
-                                if (num2 <= num4)
-                                    e.Value = num2;
+                                if (wpisanaWartosc <= kwotaPozycji)
+                                    e.Value = wpisanaWartosc;
                                 else
-                                    e.Value = num4;
+                                    e.Value = kwotaPozycji;
                             }
-                            else if (num2 <= num3)
-                                e.Value = num2;
+                            else if (wpisanaWartosc <= pozostaloDoRozliczenia)
+                                e.Value = wpisanaWartosc;
                             else
-                                e.Value = num3;
+                                e.Value = pozostaloDoRozliczenia;
                         }
                         else
                             e.Value = 0.0;
@@ -1839,14 +1839,14 @@ namespace ZaldeVel.Finanse
             // fills 200.
             if (!Convert.ToBoolean(this.Tabelka[1, e.RowIndex].Value))
             {
-                decimal num1 = Convert.ToDecimal(this.txtDoRoliczenia.Text);
-                decimal num2 = Convert.ToDecimal(this.Tabelka.Rows[e.RowIndex].Cells["poz_kwota"].Value);
-                if (num1 > 0)
+                decimal pozostaloDoRozliczenia = Convert.ToDecimal(this.txtDoRoliczenia.Text);
+                decimal kwotaPozycji = Convert.ToDecimal(this.Tabelka.Rows[e.RowIndex].Cells["poz_kwota"].Value);
+                if (pozostaloDoRozliczenia > 0)
                 {
-                    if (num1 > num2)
-                        this.Tabelka.Rows[e.RowIndex].Cells["rozliczono"].Value = num2;
+                    if (pozostaloDoRozliczenia > kwotaPozycji)
+                        this.Tabelka.Rows[e.RowIndex].Cells["rozliczono"].Value = kwotaPozycji;
                     else
-                        this.Tabelka.Rows[e.RowIndex].Cells["rozliczono"].Value = num1;
+                        this.Tabelka.Rows[e.RowIndex].Cells["rozliczono"].Value = pozostaloDoRozliczenia;
                 }
                 else
                     this.Tabelka.Rows[e.RowIndex].Cells["rozliczono"].Value = 0.0;

@@ -953,8 +953,8 @@ internal class fListaKosztyEksploatacyjne : Form
         btEdycja.Text = "Edytuj (F4)";
         btUsun.Text = "Usuń (F8)";
         btDrukuj.Text = "Wydruki (F12)";
-        float scaleFactor2 = mDanePodstawowe.CalculateScaleFactor(this);
-        spliter.SplitterDistance = (int)(126f * scaleFactor2);
+        float wspolczynnikSkali = mDanePodstawowe.CalculateScaleFactor(this);
+        spliter.SplitterDistance = (int)(126f * wspolczynnikSkali);
         btMinMax.BackgroundImage = cFunkcje.Icona("icon_min");
     }
 
@@ -1024,14 +1024,14 @@ internal class fListaKosztyEksploatacyjne : Form
         {
             if (!mDanePodstawowe.czyWykonywanaArchiwizacja)
             {
-                DataTable oDS2;
-                oDS2 = mDanePodstawowe.mDB.rs_datatabel(mDanePodstawowe.MySql == 1 ? "select max(aktualizacja) as data from paliwo limit 1 " : "select max(aktualizacja) as data from paliwo ", 0);
+                DataTable wynikAktualizacji;
+                wynikAktualizacji = mDanePodstawowe.mDB.rs_datatabel(mDanePodstawowe.MySql == 1 ? "select max(aktualizacja) as data from paliwo limit 1 " : "select max(aktualizacja) as data from paliwo ", 0);
                 try
                 {
-                    if (oDS2.Rows.Count > 0)
+                    if (wynikAktualizacji.Rows.Count > 0)
                     {
-                        DateTime oData33 = Convert.ToDateTime(oDS2.Rows[0].ItemArray[0].ToString());
-                        if (aktualnyCzas < oData33)
+                        DateTime ostatniaAktualizacja = Convert.ToDateTime(wynikAktualizacji.Rows[0].ItemArray[0].ToString());
+                        if (aktualnyCzas < ostatniaAktualizacja)
                         {
                             NoweDane();
                         }

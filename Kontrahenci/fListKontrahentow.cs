@@ -788,26 +788,26 @@ namespace ZaldeVel.Kontrahenci
 					ToolStripMenuItem toolStripMenuItem = mnuNadanie;
 					toolStripMenuItem.Text = string.Concat(toolStripMenuItem.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 					mnuEtykieta.Enabled = false;
-					ToolStripMenuItem text1 = mnuEtykieta;
-					text1.Text = string.Concat(text1.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
+					ToolStripMenuItem pozycjaEtykieta = mnuEtykieta;
+					pozycjaEtykieta.Text = string.Concat(pozycjaEtykieta.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 					menuWykresObrotowKontahenta.Enabled = false;
-					ToolStripMenuItem toolStripMenuItem1 = menuWykresObrotowKontahenta;
-					toolStripMenuItem1.Text = string.Concat(toolStripMenuItem1.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
+					ToolStripMenuItem pozycjaWykresObrotow = menuWykresObrotowKontahenta;
+					pozycjaWykresObrotow.Text = string.Concat(pozycjaWykresObrotow.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 					menuWykreskolowyobrotow.Enabled = false;
-					ToolStripMenuItem text2 = menuWykreskolowyobrotow;
-					text2.Text = string.Concat(text2.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
+					ToolStripMenuItem pozycjaWykresKolowy = menuWykreskolowyobrotow;
+					pozycjaWykresKolowy.Text = string.Concat(pozycjaWykresKolowy.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 					mnuNieRozliczonaSprzedazDlaKontrahenta.Enabled = false;
-					ToolStripMenuItem toolStripMenuItem2 = mnuNieRozliczonaSprzedazDlaKontrahenta;
-					toolStripMenuItem2.Text = string.Concat(toolStripMenuItem2.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
+					ToolStripMenuItem pozycjaSprzedazDlaKontrahenta = mnuNieRozliczonaSprzedazDlaKontrahenta;
+					pozycjaSprzedazDlaKontrahenta.Text = string.Concat(pozycjaSprzedazDlaKontrahenta.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 					mnuNieRozliczoneZakupy.Enabled = false;
-					ToolStripMenuItem text3 = mnuNieRozliczoneZakupy;
-					text3.Text = string.Concat(text3.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
+					ToolStripMenuItem pozycjaNieRozliczoneZakupy = mnuNieRozliczoneZakupy;
+					pozycjaNieRozliczoneZakupy.Text = string.Concat(pozycjaNieRozliczoneZakupy.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 					mnuNieRozliczoneZakupyOdDostawcy.Enabled = false;
-					ToolStripMenuItem toolStripMenuItem3 = mnuNieRozliczoneZakupyOdDostawcy;
-					toolStripMenuItem3.Text = string.Concat(toolStripMenuItem3.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
+					ToolStripMenuItem pozycjaZakupyOdDostawcy = mnuNieRozliczoneZakupyOdDostawcy;
+					pozycjaZakupyOdDostawcy.Text = string.Concat(pozycjaZakupyOdDostawcy.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 					mnuZakupTowarow.Enabled = false;
-					ToolStripMenuItem toolStripMenuItem4 = mnuZakupTowarow;
-					toolStripMenuItem4.Text = string.Concat(toolStripMenuItem4.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
+					ToolStripMenuItem pozycjaZakupTowarow = mnuZakupTowarow;
+					pozycjaZakupTowarow.Text = string.Concat(pozycjaZakupTowarow.Text, (mDanePodstawowe.MF != 2 ? " (w Pro+)" : ""));
 				}
 				else
 				{
@@ -910,8 +910,8 @@ namespace ZaldeVel.Kontrahenci
 					// In LAN mode, the unsettled sales and purchase reports need both the report
 					// bit (16 in p_KONTRAHENCI) and the finance bit (1 in p_FINANSE).
 					int num = mDanePodstawowe.p_KONTRAHENCI & 16;
-					int num1 = mDanePodstawowe.p_FINANSE & 1;
-					if ((num != 16 ? true : num1 != 1))
+					int uprawnienieFinanse = mDanePodstawowe.p_FINANSE & 1;
+					if ((num != 16 ? true : uprawnienieFinanse != 1))
 					{
 						mnuNieRozliczonaSprzedaz.Enabled = false;
 						mnuNieRozliczonaSprzedazDlaKontrahenta.Enabled = false;
@@ -1743,9 +1743,9 @@ namespace ZaldeVel.Kontrahenci
 			if (num > 0)
 			{
 				int rowCount = Grid.RowCount;
-				int num1 = 0;
-				num1 = rowCount - 1;
-				for (int i = 0; i <= num1; i = checked(i + 1))
+				int ostatniWiersz = 0;
+				ostatniWiersz = rowCount - 1;
+				for (int i = 0; i <= ostatniWiersz; i = checked(i + 1))
 				{
 					if (Convert.ToInt32(Grid.Rows[i].Cells["colId"].Value) == num)
 					{
@@ -2056,21 +2056,21 @@ namespace ZaldeVel.Kontrahenci
 			{
 				cKontrahent _cKontrahent = null;
 				_cKontrahent = new cKontrahent();
-				int num1 = 0;
-				string[] strArrays1 = str.Split(new char[] { ';' });
+				int idKontrahenta = 0;
+				string[] identyfikatory = str.Split(new char[] { ';' });
 				// With no rows selected the split gives one empty string, and nothing is printed.
-				if (strArrays1[0] != "")
+				if (identyfikatory[0] != "")
 				{
 					// Entries are created inside the loop, so a failure leaves a null slot in the
 					// array, which InitializeArray avoids in mnuNadanie.
-					DanePaczka[] danePaczkaArray = new DanePaczka[strArrays1.Length];
+					DanePaczka[] danePaczkaArray = new DanePaczka[identyfikatory.Length];
 					num = 0;
 					checked
 					{
 						do
 						{
-							num1 = Convert.ToInt32(strArrays1[num]);
-							_cKontrahent.id = num1;
+							idKontrahenta = Convert.ToInt32(identyfikatory[num]);
+							_cKontrahent.id = idKontrahenta;
 							_cKontrahent.CzyJest();
 							try
 							{
@@ -2100,7 +2100,7 @@ namespace ZaldeVel.Kontrahenci
 							}
 							num++;
 						}
-						while (num <= strArrays1.Length - 1);
+						while (num <= identyfikatory.Length - 1);
 						wKoperta _wKoperta = new wKoperta(danePaczkaArray, "koperta")
 						{
 							MdiParent = mDanePodstawowe._MDI
@@ -2110,9 +2110,9 @@ namespace ZaldeVel.Kontrahenci
 					}
 				}
 			}
-			catch (Exception exception2)
+			catch (Exception blad)
 			{
-				cFunkcje.OknoWiadomosciBlad(exception2.Message);
+				cFunkcje.OknoWiadomosciBlad(blad.Message);
 			}
 		}
 
@@ -2147,11 +2147,11 @@ namespace ZaldeVel.Kontrahenci
 				_cKontrahent = new cKontrahent();
 				try
 				{
-					int num1 = 0;
-					string[] strArrays1 = str.Split(new char[] { ';' });
-					if (strArrays1[0] != "")
+					int idKontrahenta = 0;
+					string[] identyfikatory = str.Split(new char[] { ';' });
+					if (identyfikatory[0] != "")
 					{
-						if (strArrays1.Length <= 1)
+						if (identyfikatory.Length <= 1)
 						{
 							fPotwierdzenieNadania _fPotwierdzenieNadanium = new fPotwierdzenieNadania();
 							_cKontrahent = new cKontrahent()
@@ -2177,12 +2177,12 @@ namespace ZaldeVel.Kontrahenci
 						}
 						else
 						{
-							DanePaczka[] danePaczkaArray = InitializeArray<DanePaczka>(strArrays1.Length);
+							DanePaczka[] danePaczkaArray = InitializeArray<DanePaczka>(identyfikatory.Length);
 							num = 0;
 							do
 							{
-								num1 = Convert.ToInt32(strArrays1[num]);
-								_cKontrahent.id = num1;
+								idKontrahenta = Convert.ToInt32(identyfikatory[num]);
+								_cKontrahent.id = idKontrahenta;
 								_cKontrahent.CzyJest();
 								try
 								{
@@ -2214,15 +2214,15 @@ namespace ZaldeVel.Kontrahenci
 									num++;
 								}
 							}
-							while (num <= strArrays1.Length - 1);
-							fPotwierdzenieNadania _fPotwierdzenieNadanium1 = new fPotwierdzenieNadania();
-							_fPotwierdzenieNadanium1.PodladSeryjne(danePaczkaArray);
+							while (num <= identyfikatory.Length - 1);
+							fPotwierdzenieNadania potwierdzenieSeryjne = new fPotwierdzenieNadania();
+							potwierdzenieSeryjne.PodladSeryjne(danePaczkaArray);
 						}
 					}
 				}
-				catch (Exception exception2)
+				catch (Exception blad)
 				{
-					cFunkcje.OknoWiadomosciBlad(exception2.Message);
+					cFunkcje.OknoWiadomosciBlad(blad.Message);
 				}
 			}
 		}
@@ -2458,8 +2458,8 @@ namespace ZaldeVel.Kontrahenci
 				btZestawienieZakupow.Text = "";
 				btWydruki.Text = "";
 				btUzyj.Text = "";
-                float scaleFactor1 = mDanePodstawowe.CalculateScaleFactor(this);
-				spliter.SplitterDistance = (int)(54f * scaleFactor1);
+                float wspolczynnikSkali = mDanePodstawowe.CalculateScaleFactor(this);
+				spliter.SplitterDistance = (int)(54f * wspolczynnikSkali);
 				btMinMax.BackgroundImage = cFunkcje.Icona("icon_max");
 			}
 		}
@@ -2486,11 +2486,11 @@ namespace ZaldeVel.Kontrahenci
 				{
 					for (int i = 0; i < strArrays.Length; i++)
 					{
-						char[] chrArray1 = new char[] { ':' };
-						string[] strArrays1 = strArrays[i].Split(chrArray1);
+						char[] separatorSzerokosci = new char[] { ':' };
+						string[] kolumnaSzerokosc = strArrays[i].Split(separatorSzerokosci);
 						try
 						{
-							Grid.Columns[strArrays1[0]].Width = Convert.ToInt32(strArrays1[1]);
+							Grid.Columns[kolumnaSzerokosc[0]].Width = Convert.ToInt32(kolumnaSzerokosc[1]);
 						}
 						catch
 						{

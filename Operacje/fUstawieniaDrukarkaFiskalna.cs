@@ -151,18 +151,18 @@ namespace ZaldeVel.Operacje
                     i++;
                 }
             }
-            ArrayList arrayList2 = new ArrayList();
+            ArrayList listaPortow = new ArrayList();
             // Offers COM 1 to COM 255. The stored value is the bare number as text, for example
             // "3" for "COM 3".
             int j = 1;
             while (j <= 255)
             {
-                arrayList2.Add(new ListValues("COM " + j.ToString(), j.ToString()));
+                listaPortow.Add(new ListValues("COM " + j.ToString(), j.ToString()));
                 j++;
             }
             this.cbPortKasyFiskalnej.ValueMember = "ShortName";
             this.cbPortKasyFiskalnej.DisplayMember = "LongName";
-            this.cbPortKasyFiskalnej.DataSource = arrayList2;
+            this.cbPortKasyFiskalnej.DataSource = listaPortow;
             if (mDanePodstawowe.PortDrukarkiFiskalnej != "")
             {
                 int i = 0;
@@ -258,15 +258,15 @@ namespace ZaldeVel.Operacje
             {
                 string text = cWykonajFiskalizacje.Nazwa();
                 int[] array = cWykonajFiskalizacje.StawkiVat();
-                string text2 = "";
-                text2 = "Nazwa drukarki: " + text + Environment.NewLine;
-                text2 = text2 + "Wersja: " + cWykonajFiskalizacje.Wersja() + Environment.NewLine;
-                text2 = text2 + "Numer seryjny drukarki: " + cWykonajFiskalizacje.Numer() + Environment.NewLine;
-                string[] array2 = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J" };
+                string opisDrukarki = "";
+                opisDrukarki = "Nazwa drukarki: " + text + Environment.NewLine;
+                opisDrukarki = opisDrukarki + "Wersja: " + cWykonajFiskalizacje.Wersja() + Environment.NewLine;
+                opisDrukarki = opisDrukarki + "Numer seryjny drukarki: " + cWykonajFiskalizacje.Numer() + Environment.NewLine;
+                string[] literyStawek = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J" };
                 try
                 {
                     // array[0] holds the number of VAT rates the printer reported, and the rates
-                    // themselves start at array[1]. Rate i is labelled with letter array2[i], so
+                    // themselves start at array[1]. Rate i is labelled with letter literyStawek[i], so
                     // only ten letters, A to J, are available. Any exception in this loop,
                     // including a rate past J, is swallowed by the empty catch, and whatever text
                     // was built so far is still shown.
@@ -291,22 +291,22 @@ namespace ZaldeVel.Operacje
                                 // as 10000. Any other value is hundredths of a percent.
                                 if (array[i + 1] == 25500)
                                 {
-                                    text2 = text2 + Environment.NewLine + "Stawka " + array2[i] + ": rezerwowa";
+                                    opisDrukarki = opisDrukarki + Environment.NewLine + "Stawka " + literyStawek[i] + ": rezerwowa";
                                 }
                                 else if (array[i + 1] == 10000)
                                 {
-                                    text2 = text2 + Environment.NewLine + "Stawka " + array2[i] + ": zw";
+                                    opisDrukarki = opisDrukarki + Environment.NewLine + "Stawka " + literyStawek[i] + ": zw";
                                 }
                                 else
                                 {
                                     // Integer division drops the fraction, so 2300 shows as "23%"
                                     // but 550 shows as "5%".
-                                    text2 = string.Concat(new string[]
+                                    opisDrukarki = string.Concat(new string[]
                                     {
-                                    text2,
+                                    opisDrukarki,
                                     Environment.NewLine,
                                     "Stawka ",
-                                    array2[i],
+                                    literyStawek[i],
                                     ": ",
                                     (array[i + 1] / 100).ToString(),
                                     "%"
@@ -324,20 +324,20 @@ namespace ZaldeVel.Operacje
                                 // a percent, as for Elzab.
                                 if (array[i + 1] == -100)
                                 {
-                                    text2 = text2 + Environment.NewLine + "Stawka " + array2[i] + ": rezerwowa";
+                                    opisDrukarki = opisDrukarki + Environment.NewLine + "Stawka " + literyStawek[i] + ": rezerwowa";
                                 }
                                 else if (array[i + 1] == -200)
                                 {
-                                    text2 = text2 + Environment.NewLine + "Stawka " + array2[i] + ": zw";
+                                    opisDrukarki = opisDrukarki + Environment.NewLine + "Stawka " + literyStawek[i] + ": zw";
                                 }
                                 else
                                 {
-                                    text2 = string.Concat(new string[]
+                                    opisDrukarki = string.Concat(new string[]
                                     {
-                                    text2,
+                                    opisDrukarki,
                                     Environment.NewLine,
                                     "Stawka ",
-                                    array2[i],
+                                    literyStawek[i],
                                     ": ",
                                     (array[i + 1] / 100).ToString(),
                                     "%"
@@ -350,7 +350,7 @@ namespace ZaldeVel.Operacje
                 catch
                 {
                 }
-                this.txtOpis.Text = text2;
+                this.txtOpis.Text = opisDrukarki;
             }
             else
             {

@@ -133,13 +133,13 @@ internal partial class fListaPrzelwow : Form
 		if (text != "")
 		{
 			string[] array = text.Split(new char[1] { ';' });
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string[] pary = array;
+			foreach (string para in pary)
 			{
-				string[] array3 = text2.Split(new char[1] { ':' });
+				string[] czesci = para.Split(new char[1] { ':' });
 				try
 				{
-					Grid.Columns[array3[0]].Width = Convert.ToInt32(array3[1]);
+					Grid.Columns[czesci[0]].Width = Convert.ToInt32(czesci[1]);
 				}
 				catch
 				{
@@ -196,13 +196,13 @@ internal partial class fListaPrzelwow : Form
 		if (text != "")
 		{
 			string[] array = text.Split(new char[1] { ';' });
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string[] pary = array;
+			foreach (string para in pary)
 			{
-				string[] array3 = text2.Split(new char[1] { ':' });
+				string[] czesci = para.Split(new char[1] { ':' });
 				try
 				{
-					Grid.Columns[array3[0]].Width = Convert.ToInt32(array3[1]);
+					Grid.Columns[czesci[0]].Width = Convert.ToInt32(czesci[1]);
 				}
 				catch
 				{
@@ -259,13 +259,13 @@ internal partial class fListaPrzelwow : Form
 		if (text != "")
 		{
 			string[] array = text.Split(new char[1] { ';' });
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string[] pary = array;
+			foreach (string para in pary)
 			{
-				string[] array3 = text2.Split(new char[1] { ':' });
+				string[] czesci = para.Split(new char[1] { ':' });
 				try
 				{
-					Grid.Columns[array3[0]].Width = Convert.ToInt32(array3[1]);
+					Grid.Columns[czesci[0]].Width = Convert.ToInt32(czesci[1]);
 				}
 				catch
 				{
@@ -866,14 +866,14 @@ internal partial class fListaPrzelwow : Form
 			{
 			case 1:
 			{
-				wPrzelew obj2 = new wPrzelew(Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value), "przelew")
+				wPrzelew wydrukPrzelewu = new wPrzelew(Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value), "przelew")
 				{
 					MdiParent = (Form)mDanePodstawowe._MDI
 				};
 				// The preview window is an MDI child of the main window and is shown without being
 				// modal, so several previews can be open at once.
-				obj2.Drukuj(cWydrukTyp.TYP_PODGLAD);
-				obj2.Show();
+				wydrukPrzelewu.Drukuj(cWydrukTyp.TYP_PODGLAD);
+				wydrukPrzelewu.Show();
 				break;
 			}
 			case 2:
@@ -888,12 +888,12 @@ internal partial class fListaPrzelwow : Form
 			}
 			case 3:
 			{
-				wPrzelewZUS obj3 = new wPrzelewZUS(Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value), "przelew")
+				wPrzelewZUS wydrukZus = new wPrzelewZUS(Convert.ToInt32(Grid.Rows[Grid.CurrentRow.Index].Cells["colId"].Value), "przelew")
 				{
 					MdiParent = (Form)mDanePodstawowe._MDI
 				};
-				obj3.Drukuj(cWydrukTyp.TYP_PODGLAD);
-				obj3.Show();
+				wydrukZus.Drukuj(cWydrukTyp.TYP_PODGLAD);
+				wydrukZus.Show();
 				break;
 			}
 			}
@@ -906,8 +906,8 @@ internal partial class fListaPrzelwow : Form
 
 	private void fListaPrzelwow_FormClosed(object sender, FormClosedEventArgs e)
 	{
-		ObslugaFormy me4 = new ObslugaFormy(this, nazwaFormy);
-		me4.ZapiszPozycji();
+		ObslugaFormy obslugaFormy = new ObslugaFormy(this, nazwaFormy);
+		obslugaFormy.ZapiszPozycji();
 		switch (typ)
 		{
 		case 1:
@@ -963,10 +963,10 @@ internal partial class fListaPrzelwow : Form
 		// 54 is the collapsed bar width in unscaled pixels; a wider panel means the bar was
 		// expanded, so 0 is stored for minmax, otherwise 1. MinMax sets the same 54 and 126.
 		int num = 54;
-		float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-		if (num2 != 1f)
+		float skala = mDanePodstawowe.CalculateScaleFactor(this);
+		if (skala != 1f)
 		{
-			num = (int)((float)num * num2);
+			num = (int)((float)num * skala);
 		}
 		if (panelPrzyciski.Width > num)
 		{
@@ -1009,10 +1009,10 @@ internal partial class fListaPrzelwow : Form
 	private void btMinMax_Click(object sender, EventArgs e)
 	{
 		int num = 54;
-		float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-		if (num2 != 1f)
+		float skala = mDanePodstawowe.CalculateScaleFactor(this);
+		if (skala != 1f)
 		{
-			num = (int)((float)num * num2);
+			num = (int)((float)num * skala);
 		}
 		// The current panel width decides the toggle direction: wider than the scaled 54
 		// collapses, otherwise expands.
@@ -1029,10 +1029,10 @@ internal partial class fListaPrzelwow : Form
 	private void btMinMax_MouseDown(object sender, MouseEventArgs e)
 	{
 		int num = 54;
-		float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-		if (num2 != 1f)
+		float skala = mDanePodstawowe.CalculateScaleFactor(this);
+		if (skala != 1f)
 		{
-			num = (int)((float)num * num2);
+			num = (int)((float)num * skala);
 		}
 		if (panelPrzyciski.Width > num)
 		{
@@ -1047,10 +1047,10 @@ internal partial class fListaPrzelwow : Form
 	private void btMinMax_MouseUp(object sender, MouseEventArgs e)
 	{
 		int num = 54;
-		float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-		if (num2 != 1f)
+		float skala = mDanePodstawowe.CalculateScaleFactor(this);
+		if (skala != 1f)
 		{
-			num = (int)((float)num * num2);
+			num = (int)((float)num * skala);
 		}
 		if (panelPrzyciski.Width > num)
 		{

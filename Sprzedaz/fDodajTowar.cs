@@ -840,17 +840,17 @@ namespace ZaldeVel.Sprzedaz
         /// </summary>
         private void OstatnieCeny()
         {
-            int num1 = 0;
+            int liczbaWierszy = 0;
             string str = cTypDokZapytanieSelect.SprzedazoweRozliczanychPrzezFinanseBezWalutowychIMarzy;
             if (mDanePodstawowe.PROPLUS == 1 && mDanePodstawowe.PokazujOstatnieCeny)
             {
                 DataTable dataTable = new DataTable("Customers");
-                DataColumn column1 = new DataColumn("data");
-                DataColumn column2 = new DataColumn("ilosc");
-                DataColumn column3 = new DataColumn("wartosc");
-                dataTable.Columns.Add(column1);
-                dataTable.Columns.Add(column2);
-                dataTable.Columns.Add(column3);
+                DataColumn kolumnaData = new DataColumn("data");
+                DataColumn kolumnaIlosc = new DataColumn("ilosc");
+                DataColumn kolumnaWartosc = new DataColumn("wartosc");
+                dataTable.Columns.Add(kolumnaData);
+                dataTable.Columns.Add(kolumnaIlosc);
+                dataTable.Columns.Add(kolumnaWartosc);
                 string zapytanie = "";
                 // MySQL limits the query to 6 rows. For other databases the loop's counter stops
                 // after the sixth row instead.
@@ -862,7 +862,7 @@ namespace ZaldeVel.Sprzedaz
                 DataRow dataRow = (DataRow)null;
                 while (!zestawRekordowService.czyKoniec())
                 {
-                    ++num1;
+                    ++liczbaWierszy;
                     dataRow = dataTable.NewRow();
                     dataRow["data"] = (object)zestawRekordowService.wartoscData("sprz").ToShortDateString();
                     dataRow["ilosc"] = (object)zestawRekordowService.wartoscDziesietna("ilosc");
@@ -874,13 +874,13 @@ namespace ZaldeVel.Sprzedaz
                     zestawRekordowService.nastepnyRekord();
                     // Counter 6 is reached after the sixth row is added, so at most six rows
                     // appear.
-                    if (num1 > 5)
+                    if (liczbaWierszy > 5)
                         break;
                 }
                 this.GridCena.Focus();
                 this.GridCena.DataSource = (object)dataTable;
                 mDanePodstawowe.CalculateScaleFactor((Form)this);
-                if (num1 > 0)
+                if (liczbaWierszy > 0)
                 {
                     this.lblOstanieceny.Visible = true;
                     this.GridCena.Visible = true;
@@ -900,23 +900,23 @@ namespace ZaldeVel.Sprzedaz
             if (mDanePodstawowe.PROPLUS == 1 && mDanePodstawowe.PokazujOstatnieCenyDlaKontrahenta)
             {
                 DataTable dataTable = new DataTable("Customers");
-                DataColumn column1 = new DataColumn("data");
-                DataColumn column2 = new DataColumn("ilosc");
-                DataColumn column3 = new DataColumn("wartosc");
-                dataTable.Columns.Add(column1);
-                dataTable.Columns.Add(column2);
-                dataTable.Columns.Add(column3);
+                DataColumn kolumnaData = new DataColumn("data");
+                DataColumn kolumnaIlosc = new DataColumn("ilosc");
+                DataColumn kolumnaWartosc = new DataColumn("wartosc");
+                dataTable.Columns.Add(kolumnaData);
+                dataTable.Columns.Add(kolumnaIlosc);
+                dataTable.Columns.Add(kolumnaWartosc);
                 string zapytanie = "";
                 if (mDanePodstawowe.MySql == 1)
                     zapytanie = "select d.sprz,p.ilosc,p.cena,p.cenab from dane as p left join dok  as  d on d.id= p.nrdok where d.typ in (" + str + ") and p.idtow =" + this.mId.ToString() + " and d.idkontr=" + this.midK.ToString() + "  order by p.nrdok desc   limit 6";
                 else
                     zapytanie = "select d.sprz,p.ilosc,p.cena,p.cenab from dane as p left join dok  as  d on d.id= p.nrdok where d.typ in (" + str + ") and p.idtow =" + this.mId.ToString() + " and d.idkontr=" + this.midK.ToString() + " order by p.nrdok desc ";
                 IZestawRekordowService zestawRekordowService = (IZestawRekordowService)new ZestawRekordowService(zapytanie);
-                int num2 = 0;
+                int liczbaWierszyKontrahenta = 0;
                 DataRow dataRow = (DataRow)null;
                 while (!zestawRekordowService.czyKoniec())
                 {
-                    ++num2;
+                    ++liczbaWierszyKontrahenta;
                     dataRow = dataTable.NewRow();
                     dataRow["data"] = (object)zestawRekordowService.wartoscData("sprz").ToShortDateString();
                     dataRow["ilosc"] = (object)zestawRekordowService.wartoscDziesietna("ilosc");
@@ -926,16 +926,16 @@ namespace ZaldeVel.Sprzedaz
                         dataRow["wartosc"] = (object)zestawRekordowService.wartoscDziesietna("cena").ToString(mDanePodstawowe.Mask);
                     dataTable.Rows.Add(dataRow);
                     zestawRekordowService.nastepnyRekord();
-                    if (num2 > 5)
+                    if (liczbaWierszyKontrahenta > 5)
                         break;
                 }
                 this.GridCenaK.Focus();
                 this.GridCenaK.DataSource = (object)dataTable;
                 // When the all-customers grid is empty, the customer grid moves into its place so
                 // no gap is left.
-                if (num2 > 0)
+                if (liczbaWierszyKontrahenta > 0)
                 {
-                    if (num1 == 0)
+                    if (liczbaWierszy == 0)
                     {
                         this.lblOstaniecenyK.Left = this.lblOstanieceny.Left;
                         this.GridCenaK.Left = this.GridCena.Left;
@@ -1066,18 +1066,18 @@ namespace ZaldeVel.Sprzedaz
                 TextBoxPlaceholder txtWartosc = this.txtWartosc;
                 // Net from gross at the line's VAT rate. Example: gross 123.00 at V 0.23 gives 123
                 // / 1.23 = 100.00.
-                Decimal num1 = this.mWartoscb / (Decimal.One + this.V);
+                Decimal nettoZBrutto = this.mWartoscb / (Decimal.One + this.V);
                 // Formatting with the mask and parsing back rounds the value to the mask's
                 // precision before it is stored.
-                Decimal num2 = Convert.ToDecimal(num1.ToString(mDanePodstawowe.Mask));
-                string str1 = num2.ToString(mDanePodstawowe.Mask);
-                txtWartosc.Text = str1;
+                Decimal wartoscNetto = Convert.ToDecimal(nettoZBrutto.ToString(mDanePodstawowe.Mask));
+                string tekstNetto = wartoscNetto.ToString(mDanePodstawowe.Mask);
+                txtWartosc.Text = tekstNetto;
                 fDodajTowar fDodajTowar = this;
-                num2 = this.mWartoscb / (Decimal.One + this.V);
-                Decimal num3 = Convert.ToDecimal(num2.ToString(mDanePodstawowe.Mask));
-                num2 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask));
-                Decimal num4 = num2;
-                fDodajTowar.mWartosc = num4;
+                wartoscNetto = this.mWartoscb / (Decimal.One + this.V);
+                Decimal zaokraglonaNetto = Convert.ToDecimal(wartoscNetto.ToString(mDanePodstawowe.Mask));
+                wartoscNetto = Convert.ToDecimal(zaokraglonaNetto.ToString(mDanePodstawowe.Mask));
+                Decimal nowaWartoscNetto = wartoscNetto;
+                fDodajTowar.mWartosc = nowaWartoscNetto;
             }
             else
             {
@@ -1085,18 +1085,18 @@ namespace ZaldeVel.Sprzedaz
                 TextBoxPlaceholder txtBrutto = this.txtBrutto;
                 // The VAT amount is rounded on its own before it is added to net. Example: net
                 // 100.00 at V 0.23 gives VAT 23.00 and gross 123.00.
-                Decimal num1 = this.mWartosc * this.V;
-                Decimal num2 = Convert.ToDecimal(num1.ToString(mDanePodstawowe.Mask)) + this.mWartosc;
-                string str1 = num2.ToString(mDanePodstawowe.Mask);
-                txtBrutto.Text = str1;
+                Decimal skladnik = this.mWartosc * this.V;
+                Decimal zaokraglona = Convert.ToDecimal(skladnik.ToString(mDanePodstawowe.Mask)) + this.mWartosc;
+                string tekstBrutto = zaokraglona.ToString(mDanePodstawowe.Mask);
+                txtBrutto.Text = tekstBrutto;
                 fDodajTowar fDodajTowar = this;
-                Decimal num3 = this.mWartosc * this.V;
-                num2 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask));
-                num1 = this.mWartosc;
-                Decimal num4 = num2 + num1;
-                num2 = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
-                Decimal num5 = num2;
-                fDodajTowar.mWartoscb = num5;
+                Decimal kwotaVat = this.mWartosc * this.V;
+                zaokraglona = Convert.ToDecimal(kwotaVat.ToString(mDanePodstawowe.Mask));
+                skladnik = this.mWartosc;
+                Decimal sumaBrutto = zaokraglona + skladnik;
+                zaokraglona = Convert.ToDecimal(sumaBrutto.ToString(mDanePodstawowe.Mask));
+                Decimal nowaWartoscBrutto = zaokraglona;
+                fDodajTowar.mWartoscb = nowaWartoscBrutto;
             }
             // Margin and markup are shown only at this licence level. Any parse failure, including
             // a non-numeric label text, resets both to zero in the catch.
@@ -1119,9 +1119,9 @@ namespace ZaldeVel.Sprzedaz
                                     Label lblMarza = this.lblMarza;
                                     // Margin as a share of the sale price. Example: cost 80, sale
                                     // 100 gives -(80/100 - 1) * 100 = 20.
-                                    Decimal num1 = -(Convert.ToDecimal(this.lblCZ.Text) / Convert.ToDecimal(this.txtSprzedaz.Text) - Decimal.One) * new Decimal(100);
-                                    string str1 = num1.ToString(mDanePodstawowe.Mask);
-                                    lblMarza.Text = str1;
+                                    Decimal marza = -(Convert.ToDecimal(this.lblCZ.Text) / Convert.ToDecimal(this.txtSprzedaz.Text) - Decimal.One) * new Decimal(100);
+                                    string tekstMarzy = marza.ToString(mDanePodstawowe.Mask);
+                                    lblMarza.Text = tekstMarzy;
                                 }
                                 else
                                 {
@@ -1129,9 +1129,9 @@ namespace ZaldeVel.Sprzedaz
                                     // Same margin formula with cost and sale taken from the
                                     // purchase-mode fields. Example: purchase 80 against sale 100
                                     // gives 20.
-                                    Decimal num1 = -(Convert.ToDecimal(this.txtSprzedaz.Text) / Convert.ToDecimal(this.lblCenaSprzedazyWartosc.Text) - Decimal.One) * new Decimal(100);
-                                    string str1 = num1.ToString(mDanePodstawowe.Mask);
-                                    lblMarza.Text = str1;
+                                    Decimal marza = -(Convert.ToDecimal(this.txtSprzedaz.Text) / Convert.ToDecimal(this.lblCenaSprzedazyWartosc.Text) - Decimal.One) * new Decimal(100);
+                                    string tekstMarzy = marza.ToString(mDanePodstawowe.Mask);
+                                    lblMarza.Text = tekstMarzy;
                                 }
                             }
                             else
@@ -1148,16 +1148,16 @@ namespace ZaldeVel.Sprzedaz
                                 Label lblNarzut = this.lblNarzut;
                                 // Markup over cost. Example: cost 80, sale 100 gives (100/80 - 1)
                                 // * 100 = 25.
-                                Decimal num1 = (Convert.ToDecimal(this.txtSprzedaz.Text) / Convert.ToDecimal(this.lblCZ.Text) - Decimal.One) * new Decimal(100);
-                                string str1 = num1.ToString(mDanePodstawowe.Mask);
-                                lblNarzut.Text = str1;
+                                Decimal narzut = (Convert.ToDecimal(this.txtSprzedaz.Text) / Convert.ToDecimal(this.lblCZ.Text) - Decimal.One) * new Decimal(100);
+                                string tekstNarzutu = narzut.ToString(mDanePodstawowe.Mask);
+                                lblNarzut.Text = tekstNarzutu;
                             }
                             else
                             {
                                 Label lblNarzut = this.lblNarzut;
-                                Decimal num1 = (Convert.ToDecimal(this.lblCenaSprzedazyWartosc.Text) / Convert.ToDecimal(this.txtSprzedaz.Text) - Decimal.One) * new Decimal(100);
-                                string str1 = num1.ToString(mDanePodstawowe.Mask);
-                                lblNarzut.Text = str1;
+                                Decimal narzut = (Convert.ToDecimal(this.lblCenaSprzedazyWartosc.Text) / Convert.ToDecimal(this.txtSprzedaz.Text) - Decimal.One) * new Decimal(100);
+                                string tekstNarzutu = narzut.ToString(mDanePodstawowe.Mask);
+                                lblNarzut.Text = tekstNarzutu;
                             }
                         }
                         else
@@ -1199,32 +1199,32 @@ namespace ZaldeVel.Sprzedaz
             if (!this.txtCena.Visible)
             {
                 this.txtCena.Text = this.txtSprzedaz.Text;
-                Decimal num2;
+                Decimal cenaZPola;
                 try
                 {
-                    num2 = Convert.ToDecimal(this.txtCena.Text);
+                    cenaZPola = Convert.ToDecimal(this.txtCena.Text);
                 }
                 catch
                 {
-                    num2 = new Decimal();
+                    cenaZPola = new Decimal();
                 }
                 // In net mode the typed price is net and gross is derived with the VAT amount
                 // rounded separately. In gross mode net is derived by division.
                 if (!this.czyBrutto)
                 {
-                    this.Cena = num2;
-                    Decimal num3 = this.Cena * this.V;
-                    Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask)) + this.Cena;
-                    this.Cenab = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                    this.Cena = cenaZPola;
+                    Decimal kwotaVat = this.Cena * this.V;
+                    Decimal sumaBrutto = Convert.ToDecimal(kwotaVat.ToString(mDanePodstawowe.Mask)) + this.Cena;
+                    this.Cenab = Convert.ToDecimal(sumaBrutto.ToString(mDanePodstawowe.Mask));
                     this.mSprzedaz = this.Cena;
                     this.mSprzedazb = this.Cenab;
                 }
                 else
                 {
-                    this.Cenab = num2;
-                    Decimal num3 = this.Cenab / (Decimal.One + this.V);
-                    Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask));
-                    this.Cena = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                    this.Cenab = cenaZPola;
+                    Decimal cenaNetto = this.Cenab / (Decimal.One + this.V);
+                    Decimal cenaNettoZaokr = Convert.ToDecimal(cenaNetto.ToString(mDanePodstawowe.Mask));
+                    this.Cena = Convert.ToDecimal(cenaNettoZaokr.ToString(mDanePodstawowe.Mask));
                     this.mSprzedazb = this.Cenab;
                     this.mSprzedaz = this.Cena;
                 }
@@ -1233,29 +1233,29 @@ namespace ZaldeVel.Sprzedaz
             {
                 // With the price list visible, only the list price pair is refreshed here. The
                 // sale price pair is left for the co branch below.
-                Decimal num2;
+                Decimal cenaZPola;
                 try
                 {
-                    num2 = Convert.ToDecimal(this.txtCena.Text);
+                    cenaZPola = Convert.ToDecimal(this.txtCena.Text);
                 }
                 catch
                 {
-                    num2 = new Decimal();
+                    cenaZPola = new Decimal();
                 }
                 if (!this.czyBrutto)
                 {
-                    this.Cena = num2;
-                    Decimal num3 = this.Cena * this.V;
-                    Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask)) + this.Cena;
-                    this.Cenab = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                    this.Cena = cenaZPola;
+                    Decimal kwotaVat = this.Cena * this.V;
+                    Decimal sumaBrutto = Convert.ToDecimal(kwotaVat.ToString(mDanePodstawowe.Mask)) + this.Cena;
+                    this.Cenab = Convert.ToDecimal(sumaBrutto.ToString(mDanePodstawowe.Mask));
                     this.mSprzedazb = this.Cenab;
                 }
                 else
                 {
-                    this.Cenab = num2;
-                    Decimal num3 = this.Cenab / (Decimal.One + this.V);
-                    Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask));
-                    this.Cena = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                    this.Cenab = cenaZPola;
+                    Decimal cenaNetto = this.Cenab / (Decimal.One + this.V);
+                    Decimal cenaNettoZaokr = Convert.ToDecimal(cenaNetto.ToString(mDanePodstawowe.Mask));
+                    this.Cena = Convert.ToDecimal(cenaNettoZaokr.ToString(mDanePodstawowe.Mask));
                     this.mSprzedaz = this.Cena;
                 }
             }
@@ -1265,7 +1265,7 @@ namespace ZaldeVel.Sprzedaz
                 return;
             if (this.mCenab == Decimal.Zero)
                 return;
-            Decimal num5 = new Decimal();
+            Decimal wartoscPom = new Decimal();
             switch (co)
             {
                 case 1:
@@ -1285,27 +1285,27 @@ namespace ZaldeVel.Sprzedaz
                         {
                             // The typed price is rounded to the mask precision first. The
                             // other-basis price is then derived from the rounded value.
-                            Decimal num1 = Convert.ToDecimal(this.txtSprzedaz.Text);
-                            Decimal num2 = Convert.ToDecimal(num1.ToString(mDanePodstawowe.Mask));
-                            Decimal num3 = num2;
-                            this.Sprzedaz = num3;
+                            Decimal cenaWpisana = Convert.ToDecimal(this.txtSprzedaz.Text);
+                            Decimal cenaPom = Convert.ToDecimal(cenaWpisana.ToString(mDanePodstawowe.Mask));
+                            Decimal cenaDoZapisu = cenaPom;
+                            this.Sprzedaz = cenaDoZapisu;
                             fDodajTowar fDodajTowar = this;
-                            num2 = this.mSprzedaz * (Decimal.One + this.V);
-                            Decimal num4 = Convert.ToDecimal(num2.ToString(mDanePodstawowe.Mask));
-                            num3 = num4;
-                            fDodajTowar.mSprzedazb = num3;
+                            cenaPom = this.mSprzedaz * (Decimal.One + this.V);
+                            Decimal cenaBruttoZaokr = Convert.ToDecimal(cenaPom.ToString(mDanePodstawowe.Mask));
+                            cenaDoZapisu = cenaBruttoZaokr;
+                            fDodajTowar.mSprzedazb = cenaDoZapisu;
                         }
                         else
                         {
-                            Decimal num1 = Convert.ToDecimal(this.txtSprzedaz.Text);
-                            Decimal num2 = Convert.ToDecimal(num1.ToString(mDanePodstawowe.Mask));
-                            Decimal num3 = num2;
-                            this.Sprzedazb = num3;
+                            Decimal cenaWpisana = Convert.ToDecimal(this.txtSprzedaz.Text);
+                            Decimal cenaPom = Convert.ToDecimal(cenaWpisana.ToString(mDanePodstawowe.Mask));
+                            Decimal cenaDoZapisu = cenaPom;
+                            this.Sprzedazb = cenaDoZapisu;
                             fDodajTowar fDodajTowar = this;
-                            num2 = this.mSprzedazb / (Decimal.One + this.V);
-                            Decimal num4 = Convert.ToDecimal(num2.ToString(mDanePodstawowe.Mask));
-                            num3 = num4;
-                            fDodajTowar.mSprzedaz = num3;
+                            cenaPom = this.mSprzedazb / (Decimal.One + this.V);
+                            Decimal cenaNettoZaokr = Convert.ToDecimal(cenaPom.ToString(mDanePodstawowe.Mask));
+                            cenaDoZapisu = cenaNettoZaokr;
+                            fDodajTowar.mSprzedaz = cenaDoZapisu;
                         }
                     }
                     else
@@ -1320,22 +1320,22 @@ namespace ZaldeVel.Sprzedaz
                     {
                         if (this.txtRabat.Visible)
                         {
-                            Decimal num1 = myMath.UsuwanieZerZKonca(Decimal.Round((Decimal.One - this.mSprzedaz / this.mCena) * new Decimal(100), 4));
-                            this.Rabat = Convert.ToDecimal(num1.ToString());
+                            Decimal rabatObliczony = myMath.UsuwanieZerZKonca(Decimal.Round((Decimal.One - this.mSprzedaz / this.mCena) * new Decimal(100), 4));
+                            this.Rabat = Convert.ToDecimal(rabatObliczony.ToString());
                         }
                         else
                             this.Rabat = Decimal.Zero;
                     }
                     else if (this.txtRabat.Visible)
                     {
-                        Decimal num1 = myMath.UsuwanieZerZKonca(Decimal.Round((Decimal.One - this.mSprzedazb / this.mCenab) * new Decimal(100), 4));
-                        this.Rabat = Convert.ToDecimal(num1.ToString());
+                        Decimal rabatObliczony = myMath.UsuwanieZerZKonca(Decimal.Round((Decimal.One - this.mSprzedazb / this.mCenab) * new Decimal(100), 4));
+                        this.Rabat = Convert.ToDecimal(rabatObliczony.ToString());
                     }
                     else
                         this.Rabat = Decimal.Zero;
                     TextBoxWartosc txtRabat = this.txtRabat;
-                    num5 = this.Rabat;
-                    string str = num5.ToString();
+                    wartoscPom = this.Rabat;
+                    string str = wartoscPom.ToString();
                     txtRabat.Text = str;
                     break;
                 case 3:
@@ -1352,37 +1352,37 @@ namespace ZaldeVel.Sprzedaz
                         {
                             // On an unparsable discount the value falls back to zero and the field
                             // is rewritten so it shows what is actually applied.
-                            Decimal num2;
+                            Decimal rabatWpisany;
                             try
                             {
-                                num2 = Convert.ToDecimal(this.txtRabat.Text);
+                                rabatWpisany = Convert.ToDecimal(this.txtRabat.Text);
                             }
                             catch
                             {
-                                num2 = new Decimal();
+                                rabatWpisany = new Decimal();
                             }
-                            this.Rabat = num2;
-                            TextBoxWartosc txtRabat1 = this.txtRabat;
-                            num5 = this.Rabat;
-                            string str1 = num5.ToString();
-                            txtRabat1.Text = str1;
+                            this.Rabat = rabatWpisany;
+                            TextBoxWartosc poleRabatu = this.txtRabat;
+                            wartoscPom = this.Rabat;
+                            string tekstRabatu = wartoscPom.ToString();
+                            poleRabatu.Text = tekstRabatu;
                         }
                     }
                     else
                         this.Rabat = Decimal.Zero;
-                    fDodajTowar fDodajTowar1 = this;
+                    fDodajTowar formularzNetto = this;
                     // Net and gross sale prices are each discounted from their own list price and
                     // rounded separately. Example: list 100.00 net and 123.00 gross with 10%
                     // discount give 90.00 and 110.70.
-                    num5 = this.mCena * (Decimal.One - this.Rabat / new Decimal(100));
-                    Decimal num6 = Convert.ToDecimal(num5.ToString(mDanePodstawowe.Mask));
-                    Decimal num7 = num6;
-                    fDodajTowar1.mSprzedaz = num7;
-                    fDodajTowar fDodajTowar2 = this;
-                    num5 = this.mCenab * (Decimal.One - this.Rabat / new Decimal(100));
-                    Decimal num8 = Convert.ToDecimal(num5.ToString(mDanePodstawowe.Mask));
-                    Decimal num9 = num8;
-                    fDodajTowar2.mSprzedazb = num9;
+                    wartoscPom = this.mCena * (Decimal.One - this.Rabat / new Decimal(100));
+                    Decimal sprzedazNettoZaokr = Convert.ToDecimal(wartoscPom.ToString(mDanePodstawowe.Mask));
+                    Decimal nowaSprzedazNetto = sprzedazNettoZaokr;
+                    formularzNetto.mSprzedaz = nowaSprzedazNetto;
+                    fDodajTowar formularzBrutto = this;
+                    wartoscPom = this.mCenab * (Decimal.One - this.Rabat / new Decimal(100));
+                    Decimal sprzedazBruttoZaokr = Convert.ToDecimal(wartoscPom.ToString(mDanePodstawowe.Mask));
+                    Decimal nowaSprzedazBrutto = sprzedazBruttoZaokr;
+                    formularzBrutto.mSprzedazb = nowaSprzedazBrutto;
                     // Only the sale price for the active basis is shown. The other basis is kept
                     // in its field.
                     if (!this.czyBrutto)
@@ -1578,30 +1578,30 @@ namespace ZaldeVel.Sprzedaz
         /// </summary>
         private void txtCena_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Decimal num2;
+            Decimal cenaZPola;
             try
             {
-                num2 = Convert.ToDecimal(this.txtCena.Text);
+                cenaZPola = Convert.ToDecimal(this.txtCena.Text);
             }
             catch
             {
-                num2 = new Decimal();
+                cenaZPola = new Decimal();
             }
             if (!this.czyBrutto)
             {
-                this.Cena = num2;
-                Decimal num3 = this.Cena * this.V;
-                Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask)) + this.Cena;
-                this.Cenab = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                this.Cena = cenaZPola;
+                Decimal kwotaVat = this.Cena * this.V;
+                Decimal sumaBrutto = Convert.ToDecimal(kwotaVat.ToString(mDanePodstawowe.Mask)) + this.Cena;
+                this.Cenab = Convert.ToDecimal(sumaBrutto.ToString(mDanePodstawowe.Mask));
                 this.mSprzedaz = this.Cena;
                 this.mSprzedazb = this.Cenab;
             }
             else
             {
-                this.Cenab = num2;
-                Decimal num3 = this.Cenab / (Decimal.One + this.V);
-                Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask));
-                this.Cena = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                this.Cenab = cenaZPola;
+                Decimal cenaNetto = this.Cenab / (Decimal.One + this.V);
+                Decimal cenaNettoZaokr = Convert.ToDecimal(cenaNetto.ToString(mDanePodstawowe.Mask));
+                this.Cena = Convert.ToDecimal(cenaNettoZaokr.ToString(mDanePodstawowe.Mask));
                 this.mSprzedazb = this.Cenab;
                 this.mSprzedaz = this.Cena;
             }
@@ -1614,30 +1614,30 @@ namespace ZaldeVel.Sprzedaz
         /// </summary>
         private void txtCena_Leave(object sender, EventArgs e)
         {
-            Decimal num2;
+            Decimal cenaZPola;
             try
             {
-                num2 = Convert.ToDecimal(this.txtCena.Text);
+                cenaZPola = Convert.ToDecimal(this.txtCena.Text);
             }
             catch
             {
-                num2 = new Decimal();
+                cenaZPola = new Decimal();
             }
             if (!this.czyBrutto)
             {
-                this.Cena = num2;
-                Decimal num3 = this.Cena * this.V;
-                Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask)) + this.Cena;
-                this.Cenab = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                this.Cena = cenaZPola;
+                Decimal kwotaVat = this.Cena * this.V;
+                Decimal sumaBrutto = Convert.ToDecimal(kwotaVat.ToString(mDanePodstawowe.Mask)) + this.Cena;
+                this.Cenab = Convert.ToDecimal(sumaBrutto.ToString(mDanePodstawowe.Mask));
                 this.mSprzedaz = this.Cena;
                 this.mSprzedazb = this.Cenab;
             }
             else
             {
-                this.Cenab = num2;
-                Decimal num3 = this.Cenab / (Decimal.One + this.V);
-                Decimal num4 = Convert.ToDecimal(num3.ToString(mDanePodstawowe.Mask));
-                this.Cena = Convert.ToDecimal(num4.ToString(mDanePodstawowe.Mask));
+                this.Cenab = cenaZPola;
+                Decimal cenaNetto = this.Cenab / (Decimal.One + this.V);
+                Decimal cenaNettoZaokr = Convert.ToDecimal(cenaNetto.ToString(mDanePodstawowe.Mask));
+                this.Cena = Convert.ToDecimal(cenaNettoZaokr.ToString(mDanePodstawowe.Mask));
                 this.mSprzedazb = this.Cenab;
                 this.mSprzedaz = this.Cena;
             }
@@ -1745,12 +1745,12 @@ namespace ZaldeVel.Sprzedaz
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle cellStyle1 = new DataGridViewCellStyle();
-            DataGridViewCellStyle cellStyle2 = new DataGridViewCellStyle();
-            DataGridViewCellStyle cellStyle3 = new DataGridViewCellStyle();
-            DataGridViewCellStyle cellStyle4 = new DataGridViewCellStyle();
-            DataGridViewCellStyle cellStyle5 = new DataGridViewCellStyle();
-            DataGridViewCellStyle cellStyle6 = new DataGridViewCellStyle();
+            DataGridViewCellStyle stylNaglowkaCena = new DataGridViewCellStyle();
+            DataGridViewCellStyle stylIloscCena = new DataGridViewCellStyle();
+            DataGridViewCellStyle stylWartoscCena = new DataGridViewCellStyle();
+            DataGridViewCellStyle stylNaglowkaCenaK = new DataGridViewCellStyle();
+            DataGridViewCellStyle stylIloscCenaK = new DataGridViewCellStyle();
+            DataGridViewCellStyle stylWartoscCenaK = new DataGridViewCellStyle();
             this.btAnuluj = new Button();
             this.btDodaj = new Button();
             this.txtNazwa = new TextBoxPlaceholder();
@@ -2047,14 +2047,14 @@ namespace ZaldeVel.Sprzedaz
             this.GridCena.BackgroundColor = SystemColors.Control;
             this.GridCena.BorderStyle = BorderStyle.None;
             this.GridCena.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            cellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            cellStyle1.BackColor = SystemColors.Control;
-            cellStyle1.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)238);
-            cellStyle1.ForeColor = SystemColors.WindowText;
-            cellStyle1.SelectionBackColor = SystemColors.Highlight;
-            cellStyle1.SelectionForeColor = SystemColors.HighlightText;
-            cellStyle1.WrapMode = DataGridViewTriState.True;
-            this.GridCena.ColumnHeadersDefaultCellStyle = cellStyle1;
+            stylNaglowkaCena.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            stylNaglowkaCena.BackColor = SystemColors.Control;
+            stylNaglowkaCena.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)238);
+            stylNaglowkaCena.ForeColor = SystemColors.WindowText;
+            stylNaglowkaCena.SelectionBackColor = SystemColors.Highlight;
+            stylNaglowkaCena.SelectionForeColor = SystemColors.HighlightText;
+            stylNaglowkaCena.WrapMode = DataGridViewTriState.True;
+            this.GridCena.ColumnHeadersDefaultCellStyle = stylNaglowkaCena;
             this.GridCena.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.GridCena.Columns.AddRange(new DataGridViewColumn[3]
             {
@@ -2080,14 +2080,14 @@ namespace ZaldeVel.Sprzedaz
             this.colData.Name = "colData";
             this.colData.ReadOnly = true;
             this.colIlosc.DataPropertyName = "ilosc";
-            cellStyle2.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.colIlosc.DefaultCellStyle = cellStyle2;
+            stylIloscCena.Alignment = DataGridViewContentAlignment.MiddleRight;
+            this.colIlosc.DefaultCellStyle = stylIloscCena;
             this.colIlosc.HeaderText = "Ilość";
             this.colIlosc.Name = "colIlosc";
             this.colIlosc.ReadOnly = true;
             this.colWartosc.DataPropertyName = "wartosc";
-            cellStyle3.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.colWartosc.DefaultCellStyle = cellStyle3;
+            stylWartoscCena.Alignment = DataGridViewContentAlignment.MiddleRight;
+            this.colWartosc.DefaultCellStyle = stylWartoscCena;
             this.colWartosc.HeaderText = "Cena";
             this.colWartosc.Name = "colWartosc";
             this.colWartosc.ReadOnly = true;
@@ -2106,14 +2106,14 @@ namespace ZaldeVel.Sprzedaz
             this.GridCenaK.BackgroundColor = SystemColors.Control;
             this.GridCenaK.BorderStyle = BorderStyle.None;
             this.GridCenaK.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            cellStyle4.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            cellStyle4.BackColor = SystemColors.Control;
-            cellStyle4.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)238);
-            cellStyle4.ForeColor = SystemColors.WindowText;
-            cellStyle4.SelectionBackColor = SystemColors.Highlight;
-            cellStyle4.SelectionForeColor = SystemColors.HighlightText;
-            cellStyle4.WrapMode = DataGridViewTriState.True;
-            this.GridCenaK.ColumnHeadersDefaultCellStyle = cellStyle4;
+            stylNaglowkaCenaK.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            stylNaglowkaCenaK.BackColor = SystemColors.Control;
+            stylNaglowkaCenaK.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)238);
+            stylNaglowkaCenaK.ForeColor = SystemColors.WindowText;
+            stylNaglowkaCenaK.SelectionBackColor = SystemColors.Highlight;
+            stylNaglowkaCenaK.SelectionForeColor = SystemColors.HighlightText;
+            stylNaglowkaCenaK.WrapMode = DataGridViewTriState.True;
+            this.GridCenaK.ColumnHeadersDefaultCellStyle = stylNaglowkaCenaK;
             this.GridCenaK.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.GridCenaK.Columns.AddRange(new DataGridViewColumn[3]
             {
@@ -2139,14 +2139,14 @@ namespace ZaldeVel.Sprzedaz
             this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
             this.dataGridViewTextBoxColumn1.ReadOnly = true;
             this.dataGridViewTextBoxColumn2.DataPropertyName = "ilosc";
-            cellStyle5.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.dataGridViewTextBoxColumn2.DefaultCellStyle = cellStyle5;
+            stylIloscCenaK.Alignment = DataGridViewContentAlignment.MiddleRight;
+            this.dataGridViewTextBoxColumn2.DefaultCellStyle = stylIloscCenaK;
             this.dataGridViewTextBoxColumn2.HeaderText = "Ilosc";
             this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
             this.dataGridViewTextBoxColumn2.ReadOnly = true;
             this.dataGridViewTextBoxColumn3.DataPropertyName = "wartosc";
-            cellStyle6.Alignment = DataGridViewContentAlignment.MiddleRight;
-            this.dataGridViewTextBoxColumn3.DefaultCellStyle = cellStyle6;
+            stylWartoscCenaK.Alignment = DataGridViewContentAlignment.MiddleRight;
+            this.dataGridViewTextBoxColumn3.DefaultCellStyle = stylWartoscCenaK;
             this.dataGridViewTextBoxColumn3.HeaderText = "Cena";
             this.dataGridViewTextBoxColumn3.Name = "dataGridViewTextBoxColumn3";
             this.dataGridViewTextBoxColumn3.ReadOnly = true;

@@ -244,13 +244,13 @@ namespace ZaldeVel.Operacje.Uzytkownik
 					';'
 				}))
 				{
-					string[] array2 = text.Split(new char[]
+					string[] kolumnaSzerokosc = text.Split(new char[]
 					{
 						':'
 					});
 					try
 					{
-						Grid.Columns[array2[0]].Width = Convert.ToInt32(array2[1]);
+						Grid.Columns[kolumnaSzerokosc[0]].Width = Convert.ToInt32(kolumnaSzerokosc[1]);
 					}
 					catch
 					{
@@ -364,10 +364,10 @@ namespace ZaldeVel.Operacje.Uzytkownik
 			// factor of 1.5 the limit is 81. A panel wider than this is treated as expanded, so
 			// saving 0 restores the expanded strip.
 			int num = 54;
-			float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-			if (num2 != 1f)
+			float wspolczynnikSkali = mDanePodstawowe.CalculateScaleFactor(this);
+			if (wspolczynnikSkali != 1f)
 			{
-				num = (int)(54f * num2);
+				num = (int)(54f * wspolczynnikSkali);
 			}
 			if (panelPrzyciski.Width > num)
 			{
@@ -410,10 +410,10 @@ namespace ZaldeVel.Operacje.Uzytkownik
 		private void btMinMax_Click(object sender, EventArgs e)
 		{
 			int num = 54;
-			float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-			if (num2 != 1f)
+			float wspolczynnikSkali = mDanePodstawowe.CalculateScaleFactor(this);
+			if (wspolczynnikSkali != 1f)
 			{
-				num = (int)(54f * num2);
+				num = (int)(54f * wspolczynnikSkali);
 			}
 			if (panelPrzyciski.Width > num)
 			{
@@ -484,10 +484,10 @@ namespace ZaldeVel.Operacje.Uzytkownik
 		private void btMinMax_MouseDown(object sender, MouseEventArgs e)
 		{
 			int num = 54;
-			float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-			if (num2 != 1f)
+			float wspolczynnikSkali = mDanePodstawowe.CalculateScaleFactor(this);
+			if (wspolczynnikSkali != 1f)
 			{
-				num = (int)(54f * num2);
+				num = (int)(54f * wspolczynnikSkali);
 			}
 			if (panelPrzyciski.Width > num)
 			{
@@ -500,10 +500,10 @@ namespace ZaldeVel.Operacje.Uzytkownik
 		private void btMinMax_MouseUp(object sender, MouseEventArgs e)
 		{
 			int num = 54;
-			float num2 = mDanePodstawowe.CalculateScaleFactor(this);
-			if (num2 != 1f)
+			float wspolczynnikSkali = mDanePodstawowe.CalculateScaleFactor(this);
+			if (wspolczynnikSkali != 1f)
 			{
-				num = (int)(54f * num2);
+				num = (int)(54f * wspolczynnikSkali);
 			}
 			if (panelPrzyciski.Width > num)
 			{
