@@ -723,7 +723,7 @@ namespace ZaldeVel.Przelewy
 			mPrzelew.data = Convert.ToDateTime(txtData.Text);
 			mPrzelew.rachunek = txtNrOdbiorca.Text;
 			// The payment kind is stored as the combo index, where 0 is Przelew and 1 is Wpłata.
-			// Line 640 restores it the same way.
+			// The ID setter and Load restore it the same way.
 			mPrzelew.przelew = cbRodzaj.SelectedIndex;
 			mPrzelew.kwota = kwota;
 			mPrzelew.zleceniodawca = txtZleceniodawca.Text;
@@ -736,7 +736,7 @@ namespace ZaldeVel.Przelewy
 			mPrzelew.symbol = TypWplaty;
 			mPrzelew.rok = rok;
 			mPrzelew.nr = nr;
-			// The month is stored as its zero-based index in text form. Lines 650 and 819 read it
+			// The month is stored as its zero-based index in text form. The ID setter and Load read it
 			// back as an index, so both sides must keep the same convention.
 			mPrzelew.okres = cbMiesiac.SelectedIndex.ToString();
 			mPrzelew.uzupelnienie = txtZobowiazanie.Text;
@@ -810,7 +810,7 @@ namespace ZaldeVel.Przelewy
 
 				// Assigning cbKonto fires cbKonto_SelectedIndexChanged, which overwrites
 				// txtNrOdbiorca with the fund account. The stored account must therefore be
-				// assigned after this line, as it is on line 763.
+				// assigned after this line, as it is below.
 				cbKonto.Text = mPrzelew.nazwa;
 				txtData.Text = mPrzelew.data.ToShortDateString();
 				txtKwota.Text = Convert.ToString(mPrzelew.kwota);
@@ -820,7 +820,7 @@ namespace ZaldeVel.Przelewy
 				txtNrZleceniodawca.Text = mPrzelew.rachunekZleceniodawcy;
 				txtNIP.Text = mPrzelew.nip;
 
-				// Codes not listed here keep index 0 from line 746.
+				// Codes not listed here keep index 0 set above.
 				switch (mPrzelew.identyfikator)
 				{
 					case "R":
@@ -846,7 +846,7 @@ namespace ZaldeVel.Przelewy
 
 				txtIdentyfikator.Text = mPrzelew.tytulem;
 
-				// Symbols not listed here keep index 0 from line 748.
+				// Symbols not listed here keep index 0 set above.
 				switch (mPrzelew.symbol)
 				{
 					case "S":
