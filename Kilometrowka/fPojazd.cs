@@ -417,13 +417,13 @@ namespace ZaldeVel.Kilometrowka
         private void btZapisz_Click(object sender, EventArgs e)
         {
             SaveButton.Enabled = false;
-            // An empty lblOpis means the last przepiszOpis run found nothing missing. It runs on
-            // Load and on leaving Marka, NrRej, Typ or Wartosc, but not on leaving Wlasciciel or
-            // Pojemnosc.
+            // An empty lblOpis means nothing is missing. przepiszOpis runs here again, so a field
+            // emptied without leaving it is caught too.
+            przepiszOpis();
             if (string.IsNullOrEmpty(lblOpis.Text))
             {
-                // Zapisane is set before Zapisz or Dodaj runs.
-                Zapisane = true;
+                try
+                {
                 Pojazd.nazwa = txtWlasciciel.Text;
                 Pojazd.id = ID;
                 Pojazd.nrRej = txtNrRej.Text;
@@ -446,12 +446,19 @@ namespace ZaldeVel.Kilometrowka
                 if (ID != 0)
                 {
                     Pojazd.Zapisz(ID);
+                    Zapisane = true;
                     this.Close();
                 }
                 else
                 {
                     Pojazd.Dodaj();
+                    Zapisane = true;
                     Close();
+                }
+                }
+                catch (FormatException)
+                {
+                    cFunkcje.OknoWiadomosciOstrzezenie("Niepoprawna wartość lub pojemność.");
                 }
             }
             else
@@ -505,9 +512,11 @@ namespace ZaldeVel.Kilometrowka
         {
             // mDanePodstawowe.Przecinek must be exactly one character, or Convert.ToChar throws on
             // every key press.
+            if (e.KeyChar == '.')
+                e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
             if ((e.KeyChar >= 48 && e.KeyChar <= 57) || e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || e.KeyChar == '.' || e.KeyChar == 8 || e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24)
             {
-                // Only a second Przecinek is refused. A '.' is not counted against it.
+                // A second Przecinek is refused; a '.' is typed as it.
                 if (txtWartosc.Text.IndexOf(mDanePodstawowe.Przecinek) > -1 && e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek))
                 {
                     e.Handled = true;

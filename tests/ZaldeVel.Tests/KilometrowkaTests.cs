@@ -91,6 +91,32 @@ namespace ZaldeVel.Tests
         }
 
         [Fact]
+        public void Pojazd_ZPojemnosciaZJednostkaLubBezWlasciciela_NieJestZapisany()
+        {
+            var okno = new fPojazd();
+            okno.Show();
+            okno.txtNrRej.Text = "KR 1002P";
+            okno.txtMarka.Text = "Fiat Panda";
+            okno.txtWlasciciel.Text = "Anna Nowak";
+            // The capacity pasted with its unit.
+            okno.txtPojemnosc.Text = "1242 ccm";
+            okno.txtWartosc.Text = 0.8358m.ToString();
+            Wywolaj(okno, "przepiszOpis");
+            var komunikaty = ZKomunikatami(() => okno.SaveButton.PerformClick());
+            Assert.Contains(komunikaty, k => k.Contains("Niepoprawna wartość lub pojemność."));
+            Assert.False(okno.Zapisane);
+            Assert.True(okno.SaveButton.Enabled);
+
+            // The owner emptied without leaving the field.
+            okno.txtPojemnosc.Text = "1242";
+            okno.txtWlasciciel.Text = "";
+            komunikaty = ZKomunikatami(() => okno.SaveButton.PerformClick());
+            Assert.Contains(komunikaty, k => k.Contains("Musisz podać właściciela pojazdu!"));
+            Assert.Equal(0, BazaFixture.Zapytanie("select id from samochod where nrrej = 'KR 1002P'").Rows.Count);
+            okno.Close();
+        }
+
+        [Fact]
         public void Trasa_DodanaZListy_JestWBazieINaLiscie()
         {
             var lista = new fListaTrasy();
