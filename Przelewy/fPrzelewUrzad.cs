@@ -599,6 +599,12 @@ namespace ZaldeVel.Przelewy
                         this.txtOkres.Text = Convert.ToString(Convert.ToInt32(this.txtOkres.Text) % 0x65);
                         this.txtOkres2.Text = Convert.ToString(Convert.ToInt32(this.txtOkres2.Text) % 0x65);
                         break;
+
+                    // Day type carries one number, not wrapped.
+                    case 5:
+                        this.txtOkres2.Visible = false;
+                        this.txtOkres.Visible = true;
+                        break;
                 }
             }
             catch
@@ -802,10 +808,11 @@ namespace ZaldeVel.Przelewy
 
         private void txtKwota_KeyPress(object sender, KeyPressEventArgs e)
         {
+            if (e.KeyChar == '.')
+                e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
             if ((((e.KeyChar >= '0') && (e.KeyChar <= '9')) || ((e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek)) || (e.KeyChar == '.'))) || (((e.KeyChar == '\b') || (e.KeyChar == '\x0016')) || (e.KeyChar == '\x0001')) || (e.KeyChar == '\x0018'))
             {
-                // Allows only one decimal separator (mDanePodstawowe.Przecinek). A '.' is accepted
-                // every time, even when a separator is already present.
+                // Allows only one decimal separator (mDanePodstawowe.Przecinek); a '.' is typed as it.
                 if ((this.txtKwota.Text.IndexOf(mDanePodstawowe.Przecinek) > -1) && (e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek)))
                 {
                     e.Handled = true;
@@ -951,10 +958,10 @@ namespace ZaldeVel.Przelewy
 
         private void ZmienSymbolWComboBox()
         {
-            // Matches the stored short symbol against the display text. Display items are long
-            // names like "VAT - podatek...", so an exact match on "VAT" alone finds nothing and
-            // the selection is left unchanged.
-            int num = this.cbSymbol.FindStringExact(this.mPrzelew.symbol);
+            // Matches the stored short symbol against the start of the display text: "VAT" finds
+            // "VAT - podatek..." and not "VAT7 - ...". With no match the selection is left
+            // unchanged.
+            int num = this.cbSymbol.FindString(this.mPrzelew.symbol + " ");
             if (num != -1)
             {
                 this.cbSymbol.SelectedIndex = num;
