@@ -196,8 +196,10 @@ namespace ZaldeVel.Finanse
         // Kwota - wymuszenie odpowiedniego formatu
         private void txtKwota_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Accepts digits, the configured decimal separator, '.', Backspace (8) and Ctrl+V
-            // (22), Ctrl+A (1) and Ctrl+X (24); every other key is swallowed.
+            // Accepts digits, the configured decimal separator ('.' is typed as it), Backspace (8)
+            // and Ctrl+V (22), Ctrl+A (1) and Ctrl+X (24); every other key is swallowed.
+            if (e.KeyChar == '.')
+                e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
             if ((e.KeyChar >= 48 && e.KeyChar <= 57) || (e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek)) || (e.KeyChar == 46) || e.KeyChar == 8 || e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24)
             {
                 // Rejects a second configured separator, so at most one can be typed.

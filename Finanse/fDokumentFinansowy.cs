@@ -1304,8 +1304,7 @@ namespace ZaldeVel.Finanse
                                 }
                             }
                             // The form is closed before the calling list refreshes. mWywolanie
-                            // must be set by the caller; if it is null, the exception is swallowed
-                            // by the catch below.
+                            // must be set by the caller; both lists that open this form set it.
                             this.Close();
                             this.mWywolanie.Odswiez();
                         }
@@ -1321,8 +1320,9 @@ namespace ZaldeVel.Finanse
                         "Niepoprawne rozliczenie dokumentów. Nie może być wartości pozostało do rozliczenia mniejszej niż 0.");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                cFunkcje.OknoWiadomosciBlad("Nie można zapisać dokumentu. " + ex.Message);
             }
 
             // The button was disabled in btZapisz_Click to stop double saves. It is enabled again
@@ -1803,6 +1803,8 @@ namespace ZaldeVel.Finanse
             mDanePodstawowe.Asc(e.KeyChar);
             if (!(this.Tabelka.Columns[this.Tabelka.CurrentCell.ColumnIndex].Name == "rozliczono"))
                 return;
+            if (e.KeyChar == '.')
+                e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
             if (e.KeyChar >= '0' && e.KeyChar <= '9' || e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || (e.KeyChar == '.' || e.KeyChar == '\b') || (e.KeyChar == '\x0016' || e.KeyChar == '\x0001' || e.KeyChar == '\x0018'))
             {
                 // A second decimal separator is refused.

@@ -197,7 +197,7 @@ namespace ZaldeVel.Finanse
                 txtOpis.Text = dok.opis;
                 var pozycja = new cPozycja { nrDok = idDokument };
                 pozycja.CzyJest();
-                while (!pozycja.czyKoniec())
+                while (!pozycja.czyPoczatek())
                 {
                     tPozycje.Rows.Add(pozycja.nazwa, pozycja.brutto);
                     pozycja.nastepnyRekord();

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZaldeVel.Finanse;
@@ -83,6 +85,12 @@ namespace ZaldeVel.Tests
             DataGridViewRow wiersz = kp.Tabelka.Rows.Cast<DataGridViewRow>().Single(w => Convert.ToInt32(w.Cells["dok_id"].Value) == idFv);
             Assert.Equal(1230m, Convert.ToDecimal(wiersz.Cells["poz_kwota"].Value));
 
+            // An amount pasted as text that is no number is not saved, and the user is told.
+            kp.txtKwota.Text = "5OO";
+            List<string> bledy = ZKomunikatami(() => Wywolaj(kp, "btZapisz_Click"));
+            Assert.Contains(bledy, k => k.Contains("Nie można zapisać dokumentu."));
+            Assert.Equal(0, BazaFixture.Zapytanie("select id from finanse where idkontr = " + idK).Rows.Count);
+
             kp.txtDataSp.Value = new DateTime(2023, 11, 15);
             kp.txtKwota.Text = 500m.ToString();
             Wywolaj(kp, "txtKwota_KeyUp", new KeyEventArgs(Keys.D0));
@@ -162,7 +170,44 @@ namespace ZaldeVel.Tests
             string tekst = Wydruk<wKP>();
             Assert.Contains("Od kogo: Jan Wpłacający", tekst);
             Assert.Contains("Słownie: jeden tysiąc dwieście trzydzieści cztery złote 56/100", tekst);
+
+            // Opened again from the list, the KP shows its one payment.
+            Zaznacz(lista, id);
+            Wywolaj(lista, "btEdycja_Click");
+            fDokumentKp edycja = Application.OpenForms.OfType<fDokumentKp>().Single();
+            Assert.Equal(1, edycja.Tabelka.Rows.Count);
+            edycja.Close();
             lista.Close();
+        }
+
+        [Fact]
+        public void Wplata_KropkaWKwocieJestPrzecinkiemPolskim()
+        {
+            var wplata = new fAddKP();
+            List<string> komunikaty;
+            CultureInfo kultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+            try
+            {
+                wplata.Show();
+                wplata.txtNazwa.Text = "Zaliczka";
+                wplata.txtKwota.Text = "";
+                foreach (char znak in "12.5.0")
+                {
+                    var klawisz = new KeyPressEventArgs(znak);
+                    Wywolaj(wplata, "txtKwota_KeyPress", klawisz);
+                    if (!klawisz.Handled)
+                        wplata.txtKwota.AppendText(klawisz.KeyChar.ToString());
+                }
+                komunikaty = ZKomunikatami(() => wplata.btDodaj.PerformClick());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultura;
+            }
+            Assert.Empty(komunikaty);
+            Assert.Equal(12.50m, wplata.Kwota);
+            wplata.Close();
         }
 
         [Fact]
@@ -257,8 +302,14 @@ namespace ZaldeVel.Tests
 
             lista = new fListaPrzelwow(2);
             lista.Show();
+            bool dzienWidoczny = false;
             komunikaty = ZOknem<fPrzelewUrzad>(f =>
             {
+                f.cbSymbol.SelectedValue = "VAT";
+                f.cbOkres.SelectedIndex = 2;
+                f.cbOkres.SelectedIndex = 5;
+                dzienWidoczny = f.txtOkres.Visible;
+                f.txtOkres.Text = "15";
                 f.txtOdbiorca.Text = "Urząd Skarbowy Kraków-Krowodrza";
                 f.txtNrOdbiorca.Text = "94 1010 1270 0000 0022 2300 0000";
                 f.txtKwota.Text = 1234.56m.ToString();
@@ -277,6 +328,13 @@ namespace ZaldeVel.Tests
             Assert.Contains("DO URZĘDU SKARBOWEGO", tekst);
             Assert.Contains("Identyfikator: 6762461659", tekst);
             Assert.Contains(slownie, tekst);
+            // The day period shows its number field; saved again from the list's editor, the
+            // transfer keeps its symbol and period.
+            Assert.True(dzienWidoczny);
+            ZOknem<fPrzelewUrzad>(f => f.btDrukuj.PerformClick(), () => Wywolaj(lista, "btEdycja_Click"));
+            DataTable urzad = BazaFixture.Zapytanie("select symbol, okres from przelew where id = " + id);
+            Assert.Equal("VAT", urzad.Rows[0]["symbol"]);
+            Assert.Equal(DateTime.Now.ToString("yy") + "J15", urzad.Rows[0]["okres"]);
             lista.Close();
 
             // The ZUS list is archival (adding is off there); the ZUS form itself still saves.
