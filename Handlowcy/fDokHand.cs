@@ -550,6 +550,8 @@ namespace ZaldeVel.Handlowcy
 		}
 		private void txtProwizja_KeyPress(object sender, KeyPressEventArgs e)
 		{
+			if (e.KeyChar == '.')
+				e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
 			if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || e.KeyChar == '.' || e.KeyChar == '\b' || e.KeyChar == '\u0016' || e.KeyChar == '\u0001' || e.KeyChar == '\u0018')
 			{
 				// A second decimal separator is rejected, so the text still parses as a single
@@ -575,6 +577,8 @@ namespace ZaldeVel.Handlowcy
 		}
 		private void txtKoszt_KeyPress(object sender, KeyPressEventArgs e)
 		{
+			if (e.KeyChar == '.')
+				e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
 			if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || e.KeyChar == '.' || e.KeyChar == '\b' || e.KeyChar == '\u0016' || e.KeyChar == '\u0001' || e.KeyChar == '\u0018')
 			{
 				if (txtKoszt.Text.IndexOf(mDanePodstawowe.Przecinek) > -1 && e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek))

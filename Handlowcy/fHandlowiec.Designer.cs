@@ -285,6 +285,8 @@ internal class fHandlowiec : Form
 
     private void txtProcent_KeyPress(object sender, KeyPressEventArgs e)
     {
+        if (e.KeyChar == '.')
+            e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
         if ((e.KeyChar >= '0' && e.KeyChar <= '9') ||
             e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || e.KeyChar == '.' || e.KeyChar == 8 ||
             e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24)

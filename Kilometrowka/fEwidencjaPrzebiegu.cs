@@ -480,9 +480,11 @@ namespace ZaldeVel.Kilometrowka
       {
          // Digits, the locale separator, '.', backspace and the Ctrl+V, Ctrl+A and Ctrl+X control
          // codes are allowed; any other key is swallowed.
+         if (e.KeyChar == '.')
+            e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
          if ((e.KeyChar >= '0' && e.KeyChar <= '9') || (e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek)) || e.KeyChar == 46 || e.KeyChar == 8 || e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24)
          {
-            // Only one locale decimal separator is allowed; a typed '.' is not checked against it.
+            // Only one locale decimal separator is allowed; a typed '.' becomes it above.
             if ((txtKm.Text.IndexOf(mDanePodstawowe.Przecinek) > -1) && e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek))
             {
                e.Handled = true;

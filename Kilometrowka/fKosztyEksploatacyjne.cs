@@ -422,6 +422,8 @@ namespace ZaldeVel.Kilometrowka
         {
             // Codes 8, 22, 1 and 24 are Backspace, Ctrl+V, Ctrl+A and Ctrl+X, so editing and
             // clipboard keys still work while every other non-digit is blocked.
+            if (e.KeyChar == '.')
+                e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
             if ((e.KeyChar >= '0' && e.KeyChar <= '9') || (e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek)) || (e.KeyChar == '.') || (e.KeyChar == 8 || e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24))
             {
                 // Only one configured decimal separator may be typed. A second one is swallowed.

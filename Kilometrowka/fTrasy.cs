@@ -317,11 +317,13 @@ namespace ZaldeVel.Kilometrowka
 
         private void txtKM_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Accepts digits, the configured separator, '.', Backspace, Ctrl+V, Ctrl+A and Ctrl+X.
+            // Accepts digits, the configured separator ('.' is typed as it), Backspace, Ctrl+V, Ctrl+A and Ctrl+X.
             // Enter jumps to Save, and every other key is dropped.
+            if (e.KeyChar == '.')
+                e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
             if ((e.KeyChar >= 48 && e.KeyChar <= 57) || e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || e.KeyChar == '.' || e.KeyChar == 8 || e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24)
             {
-                // Only a second Przecinek is refused. A '.' is not counted against it.
+                // A second Przecinek is refused.
                 if (txtKM.Text.IndexOf(mDanePodstawowe.Przecinek) > -1 && e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek))
                 {
                     e.Handled = true;

@@ -386,10 +386,9 @@ namespace ZaldeVel.Operacje
                 mDanePodstawowe.dokumentyOSS = cbDokumentyOSS.Checked;
             }
 
-            // This throws if the default-document combo has no selection, for example when no type
-            // passed the filters. It happens after btZapisz has been disabled, and the button
-            // would then stay disabled.
-            mDanePodstawowe.DomyslnyDokument = cbDomyslnyDokument.SelectedValue.ToString();
+            // With no selection in the default-document combo, for example when no type passed the
+            // filters, the stored default stays.
+            mDanePodstawowe.DomyslnyDokument = (cbDomyslnyDokument.SelectedValue ?? mDanePodstawowe.DomyslnyDokument).ToString();
             mDanePodstawowe.mParametry.Zapisz("DomyslnyDokument", mDanePodstawowe.DomyslnyDokument);
             mDanePodstawowe.mParametry.Zapisz("MetodaKasowa", mDanePodstawowe.MetodaKasowa);
             mDanePodstawowe.mParametry.Zapisz("PamietajWyszukiwanie", mDanePodstawowe.PamietajWyszukiwanie);

@@ -575,10 +575,11 @@ namespace ZaldeVel.Przelewy
 		private void txtKwota_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 
+			if (e.KeyChar == '.')
+				e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
 			if (e.KeyChar >= '0' & e.KeyChar <= '9' || e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || e.KeyChar == '.' || e.KeyChar == 8 || e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24)
 			{
-				// Only a second decimal separator is blocked; '.' is still accepted repeatedly
-				// since it is checked separately.
+				// A second decimal separator is blocked; '.' is typed as the separator.
 				if (txtKwota.Text.IndexOf(mDanePodstawowe.Przecinek) > -1 && e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek))
 				{
 					e.Handled = true;

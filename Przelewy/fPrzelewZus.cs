@@ -922,8 +922,10 @@ namespace ZaldeVel.Przelewy
 
 		private void txtKwota_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			// Accepts digits, the configured decimal separator, '.' and the editing control keys.
-			// A second configured separator is rejected.
+			// Accepts digits, the configured decimal separator ('.' is typed as it) and the editing
+			// control keys. A second configured separator is rejected.
+			if (e.KeyChar == '.')
+				e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
 			if ((e.KeyChar >= '0' && e.KeyChar <= '9') || (e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek) || e.KeyChar == '.' || e.KeyChar == 8 || e.KeyChar == 22 || e.KeyChar == 1 || e.KeyChar == 24))
 			{
 				if (txtKwota.Text.IndexOf(Convert.ToChar(mDanePodstawowe.Przecinek)) > -1 && e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek))

@@ -726,12 +726,13 @@ namespace ZaldeVel.Slowniki
         /// </summary>
         private void txtWartosc_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allowed keys are digits, the configured decimal separator, '.', Backspace (8), and
-            // Ctrl+V (22), Ctrl+A (1) and Ctrl+X (24). Pasted text is not filtered.
+            // Allowed keys are digits, the configured decimal separator ('.' is typed as it),
+            // Backspace (8), and Ctrl+V (22), Ctrl+A (1) and Ctrl+X (24). Pasted text is not filtered.
+            if (e.KeyChar == '.')
+                e.KeyChar = Convert.ToChar(mDanePodstawowe.Przecinek);
             if (e.KeyChar >= '0' & e.KeyChar <= '9' | (e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek)) | (e.KeyChar == '.') | (e.KeyChar == 8) | e.KeyChar == 22 | e.KeyChar == 1 | e.KeyChar == 24)
             {
-                // Only a second configured separator is blocked. Several '.' characters can still
-                // be typed, and such text is saved as 0.
+                // A second configured separator is blocked.
                 if (txtWartosc.Text.IndexOf(mDanePodstawowe.Przecinek) > -1 && e.KeyChar == Convert.ToChar(mDanePodstawowe.Przecinek))
                 {
                     e.Handled = true;
